@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SweetLibrary;
+using SweetLibrary; using static Fennoro.SweetLibrary;
 using LearningAssesment;
 using SweetOther;
 

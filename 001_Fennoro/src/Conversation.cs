@@ -1,6 +1,6 @@
 namespace Fennoro
 {
-    using SweetLibrary;
+    using global::SweetLibrary;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -23,7 +23,7 @@ namespace Fennoro
         {
             public List<int> Words;
             public int Group;
-            public RectArea Area;
+            public SweetLibrary.RectArea Area;
             public int NextInsertionTop;
         }
 
@@ -31,13 +31,13 @@ namespace Fennoro
 
         public event WordDroppedHandler WordDropped;
 
-        public RectArea MovableArea
+        public SweetLibrary.RectArea MovableArea
         {
             get { return movableArea; }
             set { movableArea = value; }
         }
 
-        public RectArea TextArea
+        public new SweetLibrary.RectArea TextArea
         {
             get { return textArea; }
             set { textArea = value; }
@@ -52,7 +52,7 @@ namespace Fennoro
         private int topIndex, bottIndex;
         private bool isWordMoving;
         private bool inWordMoveHandle;
-        private RectArea movableArea = new RectArea();
+        private SweetLibrary.RectArea movableArea = new SweetLibrary.RectArea();
 
         public VScrollBar textScroll = null;
 
@@ -480,7 +480,7 @@ namespace Fennoro
 
         public override void SaveWindowNormalStateInfo(ResizeForm resizeForm)
         {
-            RectArea rect;
+            SweetLibrary.RectArea rect;
 
             base.SaveWindowNormalStateInfo(resizeForm);
             // These keys must match the ones read back in MakeReadyBeforeResize for the Normal
@@ -521,7 +521,7 @@ namespace Fennoro
         {
             base.MakeReadyBeforeResize(resizeForm, windowState);
 
-            RectArea rect;
+            SweetLibrary.RectArea rect;
             GroupInfo group;
             int i;
 

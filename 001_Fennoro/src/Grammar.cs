@@ -2,7 +2,7 @@ namespace Fennoro
 {
     using System.Drawing;
     using System.Windows.Forms;
-    using SweetLibrary;
+    using static SweetLibrary;
     using WMPLib;
 
     public class Grammar : Pronunciation
@@ -111,7 +111,7 @@ namespace Fennoro
             this.pictureBoxPersianTxtOnOffBtn.Location = new Point(931, 438);
             this.pictureBoxPersianTxtOnOffBtn.Name = "pictureBoxPersianTxtOnOffBtn";
             this.pictureBoxPersianTxtOnOffBtn.SizeMode = PictureBoxSizeMode.StretchImage;
-            this.pictureBoxPersianTxtOnOffBtn.Cursor = ButtonMouseIcon.GetButtonMouseIcon();
+            this.pictureBoxPersianTxtOnOffBtn.Cursor = SweetLibrary.GetButtonMouseIcon();
             this.pictureBoxPersianTxtOnOffBtn.Size = new System.Drawing.Size(82, 37);
             this.pictureBoxPersianTxtOnOffBtn.TabIndex = 148;
             this.pictureBoxPersianTxtOnOffBtn.Click += new System.EventHandler(this.pictureBoxPersianTxtOnOffBtn_Click);
@@ -122,7 +122,7 @@ namespace Fennoro
             this.pictureBoxSecondaryPersianTxtOnOffBtn.Location = new Point(931, 487);
             this.pictureBoxSecondaryPersianTxtOnOffBtn.Name = "pictureBoxSecondaryPersianTxtOnOffBtn";
             this.pictureBoxSecondaryPersianTxtOnOffBtn.SizeMode = PictureBoxSizeMode.StretchImage;
-            this.pictureBoxSecondaryPersianTxtOnOffBtn.Cursor = ButtonMouseIcon.GetButtonMouseIcon();
+            this.pictureBoxSecondaryPersianTxtOnOffBtn.Cursor = SweetLibrary.GetButtonMouseIcon();
             this.pictureBoxSecondaryPersianTxtOnOffBtn.Size = new System.Drawing.Size(82, 37);
             this.pictureBoxSecondaryPersianTxtOnOffBtn.TabIndex = 149;
             this.pictureBoxSecondaryPersianTxtOnOffBtn.Click += new System.EventHandler(this.pictureBoxSecondaryPersianTxtOnOffBtn_Click);

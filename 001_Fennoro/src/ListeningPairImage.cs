@@ -18,7 +18,7 @@ namespace Fennoro
         /// One entry per pair, in file order, kept parallel to answerStatus. Answer is 0 when the
         /// even picture of the pair is right and 1 when the odd one is.
         /// </summary>
-        List<TwoAnswerPractice> subPractices = new List<TwoAnswerPractice>();
+        List<SweetLibrary.TwoAnswerPractice> subPractices = new List<SweetLibrary.TwoAnswerPractice>();
         private PictureBox practiceBackImg0;
         private PictureBox practiceImage0;
         private PictureBox practiceImage1;
@@ -171,7 +171,7 @@ namespace Fennoro
                     {
                         lbl = SweetLibrary.GetStringFromFile(languageFile);
                         if (lbl.ToUpper() == (seekSubPartStr + "_" + langPartName + "_answer_end}}").ToUpper()) break;
-                        TwoAnswerPractice twoAnswerPractice;
+                        SweetLibrary.TwoAnswerPractice twoAnswerPractice;
                         twoAnswerPractice.AnswerA = "Correct";
                         twoAnswerPractice.AnswerB = "Incorrect";
                         // Each line must be a number from 0 to 255, or Convert.ToByte throws and

@@ -14,10 +14,10 @@ namespace Fennoro {
         Timer visualEffecttimer;
         int maxTranslatedNdx = -1;
         protected PictureWithScroll picture;
-        protected RectArea pictureArea;
+        protected SweetLibrary.RectArea pictureArea;
         protected string langPartName;
         protected bool hasSoundFile;
-        AnimationTypes animationType;
+        SweetLibrary.AnimationTypes animationType;
         bool hasTranslation;
         string thisPartName;
         Timer showPictureTimer;
@@ -223,7 +223,7 @@ namespace Fennoro {
             footnoteBtn.Tooltp.Text = "نمايش نکات";
         }
         public void Initialize(string partName, bool hasTranslatedText, bool hasTooltip, bool fitHorizontally,
-            int picAreaLeft, int picAreaTop, int picAreaWidth, int picAreaHeight, AnimationTypes animType) {
+            int picAreaLeft, int picAreaTop, int picAreaWidth, int picAreaHeight, SweetLibrary.AnimationTypes animType) {
             langPartName = partName;
             animationType = animType;
             hasTranslation = hasTranslatedText;
@@ -347,7 +347,7 @@ namespace Fennoro {
             int toPos;
             int lineCnt = 0;
             string messageStr, lineStr;
-            ColorBandType bandInfo;
+            SweetLibrary.ColorBandType bandInfo;
             // Dividing by 1 leaves every coordinate unchanged.
             const int percentRateToActualSize = 1;
 

@@ -31,9 +31,9 @@ namespace Fennoro
         protected override void LoadMPFile()
         {
             string s;
-            if (SweetLibrary.SweetLibrary.SeekSection(languageFile, seekSubPartStr + "_reading_practice2_mpfile_beg}}"))
+            if (SweetLibrary.SeekSection(languageFile, seekSubPartStr + "_reading_practice2_mpfile_beg}}"))
             {
-                s = SweetLibrary.SweetLibrary.GetStringFromFile(languageFile);
+                s = SweetLibrary.GetStringFromFile(languageFile);
                 // No clip is used when the section is empty, says NONE in any case, or holds only
                 // blanks. The speaker button is then hidden.
                 if (s == seekSubPartStr + "_reading_practice2_mpfile_end}}" || s.ToUpper() == "NONE" || s.Trim() == "")
@@ -50,8 +50,8 @@ namespace Fennoro
             {
                 MessageBox.Show(this.Name + seekSubPartStr + "_reading_practice2_mpfile_beg}} not found");
             }
-            ((ProgressBar)SweetLibrary.SweetLibrary.loadingProgress.Controls["loadingProgressBar"]).PerformStep();
-            ((ProgressBar)SweetLibrary.SweetLibrary.loadingProgress.Controls["loadingProgressBar"]).Refresh();
+            ((ProgressBar)SweetLibrary.loadingProgress.Controls["loadingProgressBar"]).PerformStep();
+            ((ProgressBar)SweetLibrary.loadingProgress.Controls["loadingProgressBar"]).Refresh();
         }
 
         protected override void LoadPractice()
@@ -63,16 +63,16 @@ namespace Fennoro
             String seekWord = "_reading_practice2_beg}}";
             try
             {
-                if (SweetLibrary.SweetLibrary.SeekSection(languageFile, seekSubPartStr + "_reading_practice2_beg}}"))
+                if (SweetLibrary.SeekSection(languageFile, seekSubPartStr + "_reading_practice2_beg}}"))
                 {
                     seekWord = "_reading_practice2_beg}} number of questions";
-                    s = SweetLibrary.SweetLibrary.GetStringFromFile(languageFile);
+                    s = SweetLibrary.GetStringFromFile(languageFile);
                     // Convert.ToByte throws on text that is not a number or is outside 0..255. The
                     // catch below reports it.
                     maxQuestion = Convert.ToByte(s);
 
                     seekWord = "_reading_practice2_beg}} number of check boxes";
-                    s = SweetLibrary.SweetLibrary.GetStringFromFile(languageFile);
+                    s = SweetLibrary.GetStringFromFile(languageFile);
                     maxCheckBox = Convert.ToByte(s);
 
                     seekWord = "_reading_practice_beg}} check box description";
@@ -80,7 +80,7 @@ namespace Fennoro
                     for (Byte i = 0; i < maxQuestion; i++)
                     {
                         seekWord = "_reading_practice_beg}} question text ";
-                        s = SweetLibrary.SweetLibrary.GetStringFromFile(languageFile);
+                        s = SweetLibrary.GetStringFromFile(languageFile);
                         // The end marker is matched case-insensitively. Meeting it early stops
                         // loading with fewer questions than maxQuestion.
                         if (s.ToUpper() == (seekSubPartStr + "_reading_practice_end}}").ToUpper())
@@ -100,7 +100,7 @@ namespace Fennoro
                             {
                                 return;
                             }
-                            s = SweetLibrary.SweetLibrary.GetStringFromFile(languageFile);
+                            s = SweetLibrary.GetStringFromFile(languageFile);
                             if (s.ToUpper() == (seekSubPartStr + "_reading_practice2_end}}").ToUpper())
                             {
                                 return;
@@ -139,7 +139,7 @@ namespace Fennoro
                 }
 
                 seekWord = "_reading_practice2_answer_beg}}";
-                if (SweetLibrary.SweetLibrary.SeekSection(languageFile, seekSubPartStr + "_reading_practice2_answer_beg}}"))
+                if (SweetLibrary.SeekSection(languageFile, seekSubPartStr + "_reading_practice2_answer_beg}}"))
                 {
                     seekWord = "_reading_practice2_beg}} Answer ";
                     Byte qnNumber = 0;
@@ -148,7 +148,7 @@ namespace Fennoro
                     // questions[qnNumber] throw, and the catch below handles it.
                     while (languageFile.Position != languageFile.Length)
                     {
-                        s = SweetLibrary.SweetLibrary.GetStringFromFile(languageFile);
+                        s = SweetLibrary.GetStringFromFile(languageFile);
                         if (s.ToUpper() == (seekSubPartStr + "_reading_practice2_answer_end}}").ToUpper())
                         {
                             break;
@@ -198,7 +198,7 @@ namespace Fennoro
             {
                 // The clip name is relative to avDataPath and is joined to it by plain
                 // concatenation.
-                mediaPlayer.URL = SweetLibrary.SweetLibrary.avDataPath + mpFileName;
+                mediaPlayer.URL = SweetLibrary.avDataPath + mpFileName;
                 mediaPlayer.Ctlcontrols.play();
                 // The polling timer only starts while the boxes are still locked. After they are
                 // unlocked, replaying the clip does not start it again.

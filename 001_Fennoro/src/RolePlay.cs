@@ -66,7 +66,7 @@ namespace Fennoro
         private ISpeechGrammarRule sentenceRule;
 
         private SpeechRecognitionEngine recognizer;
-        private Grammar myGrammar;
+        private System.Speech.Recognition.Grammar myGrammar;
         private int recognizingTxtNdx;
         private string textForRecognition = "";
         private DictationGrammar dictationGrammar;
@@ -2177,7 +2177,7 @@ namespace Fennoro
                         speechText = speechText.Trim();
                         speechText = RemoveIgnoreWord(speechText);
                         gb.Append(speechText);
-                        myGrammar = new Grammar(gb);
+                        myGrammar = new System.Speech.Recognition.Grammar(gb);
                         myGrammar.Name = "SweetGrammar";
                         try
                         {
@@ -2272,7 +2272,7 @@ namespace Fennoro
             recognizer.UnloadAllGrammars();
             GrammarBuilder gb = new GrammarBuilder();
             gb.Append("Test");
-            myGrammar = new Grammar(gb);
+            myGrammar = new System.Speech.Recognition.Grammar(gb);
             try
             {
                 recognizer.LoadGrammar(myGrammar);
@@ -2846,7 +2846,7 @@ namespace Fennoro
                     recognizer.UnloadAllGrammars();
                     GrammarBuilder gb2 = new GrammarBuilder();
                     gb2.Append(inputStr);
-                    myGrammar = new Grammar(gb2);
+                    myGrammar = new System.Speech.Recognition.Grammar(gb2);
                     recognizer.LoadGrammar(myGrammar);
                     break;
 

@@ -265,13 +265,13 @@ namespace Fennoro
             int maxUnits = 2;
             switch (SweetLibrary.learningLanguage)
             {
-                case SweetLibrary.LearningLanguage.english:
+                case LearningLanguage.english:
                     maxUnits = SweetLibrary.endUnit;
                     if (SweetLibrary.selectedBook == SweetLibrary.BookTypes.ThirdEd)
                         maxUnits = SweetLibrary.endUnit;
                     break;
 
-                case SweetLibrary.LearningLanguage.german:
+                case LearningLanguage.german:
                     // German uses a fixed unit count: 40, or 36 for the third edition.
                     maxUnits = 40;
                     if (SweetLibrary.selectedBook == SweetLibrary.BookTypes.ThirdEd)
@@ -506,10 +506,10 @@ namespace Fennoro
                     // Languages other than English and German stop here without loading.
                     default:
                         return;
-                    case SweetLibrary.LearningLanguage.english:
+                    case LearningLanguage.english:
                         LoadLessonParts(Convert.ToByte(((MyPictureBox)sender).Index + 1));
                         break;
-                    case SweetLibrary.LearningLanguage.german:
+                    case LearningLanguage.german:
                         LoadLessonParts(Convert.ToByte(((MyPictureBox)sender).Index));
                         break;
                 }
@@ -718,10 +718,10 @@ namespace Fennoro
                         Grammar grammarForm = new Grammar();
                         switch (SweetLibrary.learningLanguage)
                         {
-                            case SweetLibrary.LearningLanguage.english:
+                            case LearningLanguage.english:
                                 grammarForm.Initialize("grammar", false, false, true, 95, 120, 929, 220, SweetLibrary.AnimationTypes.eyePlusMoveArmHead);
                                 break;
-                            case SweetLibrary.LearningLanguage.german:
+                            case LearningLanguage.german:
                                 // German grammar uses a smaller area. Other languages get no
                                 // Initialize call.
                                 grammarForm.Initialize("grammar", false, false, true, 95, 84, 543, 185, SweetLibrary.AnimationTypes.eyePlusMoveArmHead);

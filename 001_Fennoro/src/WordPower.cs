@@ -81,7 +81,7 @@ namespace Fennoro
             words = new DragDropWord();
             // The hidden langTxtPattern label is only a template, and its font and height are used
             // for the word labels.
-            words.Initialize(langTxtPattern.Font, wordArea, langTxtPattern.Height, false);
+            words.Initialize(langTxtPattern.Font, wordArea, langTxtPattern.Height, false, 0);
 
             SweetLibrary.RectArea movableArea;
             // Dragged words are confined to this 870 x 480 region starting at (100, 74).
@@ -259,7 +259,7 @@ namespace Fennoro
 
                         // The drop area is the frame's bounds, not the picture's. With a long list
                         // that makes it 322 pixels tall instead of 162.
-                        words.AddGroup(GroupImageBack(lCount).Left, GroupImageBack(lCount).Top, GroupImageBack(lCount).Width, GroupImageBack(lCount).Height);
+                        words.AddGroup(GroupImageBack(lCount).Left, GroupImageBack(lCount).Top, GroupImageBack(lCount).Width, GroupImageBack(lCount).Height, 0);
                     }
 
                     location = "_wordpower_beg}} words ";

@@ -17,7 +17,17 @@ namespace Fennoro
         static double imageScaleFactor = 1;
         private static double xFactor = 1;
         private static double yFactor = 1;
-        public enum ControlPositionType { Image, NonImage, BandImage, BandNonImage, Position, FlashObject };
+        /// <summary>
+        /// How a saved area scales (ScaleArea, ScaleScreen). Ctrl scales like an Image control
+        /// (size by the image factor, position per axis); RectArea and ActualPos, areas given in
+        /// form coordinates, scale per axis like NonImage; Resize and NonCtrl1To1, places inside a
+        /// picture, scale position and size by the image factor like BandImage, keeping the
+        /// aspect; ViaLeftTop scales the top-left and bottom-right corners per axis, so areas that
+        /// touch keep touching; NonControl, a note whose unscaled place is saved, moves like
+        /// Position.
+        /// </summary>
+        public enum ControlPositionType { Image, NonImage, BandImage, BandNonImage, Position, FlashObject,
+            Resize, ActualPos, NonControl, Ctrl, NonCtrl1To1, RectArea, ViaLeftTop };
         public const float ver3ToVer4Factor = 1.28f;
         private struct ControlPosition
         {
@@ -74,7 +84,7 @@ namespace Fennoro
         /// An existing name is kept, not overwritten. Use UpdateNonControlInfo to change the stored
         /// area. Ctl stays null, so ScaleScreen and NormalScreen skip this entry.
         /// </summary>
-        public void AddNonControlInfo(string name, RectArea area, ControlPositionType type)
+        public void AddNonControlInfo(string name, SweetLibrary.RectArea area, ControlPositionType type)
         {
             if (!ctlPositionInfo.ContainsKey(name))
             {
@@ -88,6 +98,11 @@ namespace Fennoro
 
                 ctlPositionInfo.Add(name, tempPosition);
             }
+        }
+
+        public void AddNonControlInfo(string name, SweetLibrary.RectArea area)
+        {
+            AddNonControlInfo(name, area, ControlPositionType.NonImage);
         }
         /// <summary>
         /// A null control is ignored, and an already registered name keeps its first recorded
@@ -110,7 +125,7 @@ namespace Fennoro
             }
         }
 
-        public void UpdateNonControlInfo(string name, RectArea area)
+        public void UpdateNonControlInfo(string name, SweetLibrary.RectArea area)
         {
             if (ctlPositionInfo.ContainsKey(name))
             {
@@ -144,7 +159,7 @@ namespace Fennoro
         public SweetLibrary.RectArea NonControlInfo(string name)
         {
             ControlPosition tempPosition;
-            RectArea tempArea;
+            SweetLibrary.RectArea tempArea;
             if (ctlPositionInfo.TryGetValue(name, out tempPosition))
             {
                 tempArea.left = tempPosition.Left;
@@ -162,9 +177,9 @@ namespace Fennoro
             return tempArea;
         }
 
-        public SweetLibrary.RectArea ScaleArea(RectArea area, ControlPositionType type)
+        public SweetLibrary.RectArea ScaleArea(SweetLibrary.RectArea area, ControlPositionType type)
         {
-            RectArea tempArea;
+            SweetLibrary.RectArea tempArea;
             tempArea.left = 0;
             tempArea.top = 0;
             tempArea.width = 0;
@@ -174,6 +189,7 @@ namespace Fennoro
             switch (type)
             {
                 case ControlPositionType.Image:
+                case ControlPositionType.Ctrl:
                     tempArea.height = ScaleImage(area.height);
                     tempArea.width = ScaleImage(area.width);
                     tempArea.left = ScaleNonImageWidth(area.left);
@@ -181,6 +197,8 @@ namespace Fennoro
                     break;
                 case ControlPositionType.NonImage:
                 case ControlPositionType.BandNonImage:
+                case ControlPositionType.RectArea:
+                case ControlPositionType.ActualPos:
                     tempArea.height = ScaleNonImageHeight(area.height);
                     tempArea.width = ScaleNonImageWidth(area.width);
                     tempArea.left = ScaleNonImageWidth(area.left);
@@ -189,13 +207,26 @@ namespace Fennoro
                 // Band images scale position as well as size by the single image factor, so the
                 // whole band keeps its proportions.
                 case ControlPositionType.BandImage:
+                case ControlPositionType.Resize:
+                case ControlPositionType.NonCtrl1To1:
                     tempArea.height = ScaleImage(area.height);
                     tempArea.width = ScaleImage(area.width);
                     tempArea.left = ScaleImage(area.left);
                     tempArea.top = ScaleImage(area.top);
                     break;
+                case ControlPositionType.ViaLeftTop:
+                    tempArea.left = ScaleNonImageWidth(area.left);
+                    tempArea.top = ScaleNonImageHeight(area.top);
+                    tempArea.width = ScaleNonImageWidth(area.left + area.width) - tempArea.left;
+                    tempArea.height = ScaleNonImageHeight(area.top + area.height) - tempArea.top;
+                    break;
             }
             return tempArea;
+        }
+
+        public SweetLibrary.RectArea ScaleArea(SweetLibrary.RectArea area)
+        {
+            return ScaleArea(area, ControlPositionType.NonImage);
         }
 
         /// <summary>
@@ -388,7 +419,7 @@ namespace Fennoro
         }
 
         /// <summary>
-        /// Only entries with a control are touched, and only the Image, NonImage, Position and
+        /// Only entries with a control are touched, and only the Image, NonImage, Position, NonControl and
         /// FlashObject types. Band entries and entries added through AddNonControlInfo are left to
         /// the caller through ScaleArea.
         /// </summary>
@@ -417,6 +448,7 @@ namespace Fennoro
                             posKeyValue.Value.Ctl.Top = ScaleNonImageHeight(posKeyValue.Value.Top);
                             break;
                         case ControlPositionType.Position:
+                        case ControlPositionType.NonControl:
                             posKeyValue.Value.Ctl.Left = ScaleNonImageWidth(posKeyValue.Value.Left);
                             posKeyValue.Value.Ctl.Top = ScaleNonImageHeight(posKeyValue.Value.Top);
                             break;

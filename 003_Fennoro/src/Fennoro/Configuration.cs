@@ -43,9 +43,9 @@ namespace Fennoro
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Configuration));
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.restoreBtn = new SweetBaseForms.MyButton();
-            this.backupBtn = new SweetBaseForms.MyButton();
-            this.closeBtn = new SweetBaseForms.MyButton();
+            this.restoreBtn = new MyButton();
+            this.backupBtn = new MyButton();
+            this.closeBtn = new MyButton();
             this.pictureBoxCloseBtn = new System.Windows.Forms.PictureBox();
             this.dummybutton = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.restoreBtn)).BeginInit();

@@ -582,7 +582,7 @@ namespace Fennoro
                     {
                         // Fully installed levels use a numbered folder, e.g. fullInstallationPath
                         // + "3\".
-                        SweetLibrary.avDataPath = SweetLibrary.fullInstallationPath + SweetLibrary.BookNo.ToString() + "\\";
+                        SweetLibrary.avDataPath = SweetLibrary.fullInstallationPath + SweetLibrary.BookNo.ToString() + Path.DirectorySeparatorChar;
                         isLevelNotSpecified = false;
                     }
                 }
@@ -601,7 +601,7 @@ namespace Fennoro
                         }
                         else
                         {
-                            SweetLibrary.avDataPath = SweetLibrary.fullInstallationPath + SweetLibrary.BookNo.ToString() + "\\";
+                            SweetLibrary.avDataPath = SweetLibrary.fullInstallationPath + SweetLibrary.BookNo.ToString() + Path.DirectorySeparatorChar;
                             isLevelNotSpecified = false;
                         }
                     }

@@ -29,11 +29,11 @@ namespace Fennoro
             newUserBtn.ShowClicked();
             Form frm = new NewUserNetwork();
             frm.ShowDialog();
-            if (SweetLibrary.SweetLibrary.newUserDefined)
+            if (SweetLibrary.newUserDefined)
             {
                 Hide();
                 InsertNewUser();
-                WriteLastloggedInUser(SweetLibrary.SweetLibrary.UserCode);
+                WriteLastloggedInUser(SweetLibrary.UserCode);
                 Close();
             }
         }
@@ -93,7 +93,7 @@ namespace Fennoro
             try
             {
                 ds = new DataSet();
-                daUser = new OleDbDataAdapter("SELECT * FROM SweetUser where BookNo=" + SweetLibrary.SweetLibrary.BookNo.ToString() + " order by Name", oleDbConnection1);
+                daUser = new OleDbDataAdapter("SELECT * FROM SweetUser where BookNo=" + SweetLibrary.BookNo.ToString() + " order by Name", oleDbConnection1);
 
                 daUser.Fill(ds, "SweetUser");
             }
@@ -108,13 +108,13 @@ namespace Fennoro
             usersCombo.DisplayMember = "Name";
             usersCombo.ValueMember = "Code";
             usersCombo.DataSource = ds.Tables["SweetUser"];
-            SweetLibrary.SweetLibrary.UserCode = ReadLastloggedInUser();
-            if (SweetLibrary.SweetLibrary.UserCode == -1)
+            SweetLibrary.UserCode = ReadLastloggedInUser();
+            if (SweetLibrary.UserCode == -1)
             {
                 usersCombo.SelectedItem = usersCombo.Items[0];
 
-                SweetLibrary.SweetLibrary.UserName = ((DataRowView) (usersCombo.Items[usersCombo.SelectedIndex])).Row["Name"].ToString();
-                SweetLibrary.SweetLibrary.UserCode = Convert.ToInt32(usersCombo.SelectedValue);
+                SweetLibrary.UserName = ((DataRowView) (usersCombo.Items[usersCombo.SelectedIndex])).Row["Name"].ToString();
+                SweetLibrary.UserCode = Convert.ToInt32(usersCombo.SelectedValue);
 
                 userPassword = ((DataRowView) (usersCombo.Items[usersCombo.SelectedIndex])).Row["Passwordd"].ToString();
             }
@@ -122,9 +122,9 @@ namespace Fennoro
             {
                 foreach (DataRow dr in ds.Tables["SweetUser"].Rows)
                 {
-                    if (Convert.ToInt32(dr["Code"]) == SweetLibrary.SweetLibrary.UserCode)
+                    if (Convert.ToInt32(dr["Code"]) == SweetLibrary.UserCode)
                     {
-                        SweetLibrary.SweetLibrary.UserName = dr["Name"].ToString();
+                        SweetLibrary.UserName = dr["Name"].ToString();
                         userPassword = dr["Passwordd"].ToString();
                         isNewPasswordNeeded = Convert.ToByte(dr["IsPasswordReset"]) > 0;
                         break;
@@ -132,7 +132,7 @@ namespace Fennoro
                 }
                 for (int i = 0; i < usersCombo.Items.Count; i++)
                 {
-                    if (((DataRowView)usersCombo.Items[i]).Row["Name"].ToString() == SweetLibrary.SweetLibrary.UserName)
+                    if (((DataRowView)usersCombo.Items[i]).Row["Name"].ToString() == SweetLibrary.UserName)
                     {
                         usersCombo.SelectedItem = usersCombo.Items[i];
                         break;
@@ -144,7 +144,7 @@ namespace Fennoro
         protected override void InsertNewUser()
         {
             string st = "";
-            if (SweetLibrary.SweetLibrary.NetworkVersion)
+            if (SweetLibrary.NetworkVersion)
             {
                 st = "1";
             }
@@ -152,10 +152,10 @@ namespace Fennoro
             {
                 st = "0";
             }
-            string cmdText = "Insert into SweetUser (Name,Passwordd,IsNetWorkUser,SpeechConfidenceLevel,BookNo,IsClassBook,LessonNo,PartNo,SubpartNo,ShowResolutionMsg,IsInroductionMovieSeen,IsPasswordReset,HasAdminRights) values(?,?," + st + ",0," + SweetLibrary.SweetLibrary.BookNo.ToString() + ",1,1,1,1,1,0,0,0)";
+            string cmdText = "Insert into SweetUser (Name,Passwordd,IsNetWorkUser,SpeechConfidenceLevel,BookNo,IsClassBook,LessonNo,PartNo,SubpartNo,ShowResolutionMsg,IsInroductionMovieSeen,IsPasswordReset,HasAdminRights) values(?,?," + st + ",0," + SweetLibrary.BookNo.ToString() + ",1,1,1,1,1,0,0,0)";
             OleDbCommand myOleDbCommand = new OleDbCommand(cmdText, oleDbConnection1);
-            myOleDbCommand.Parameters.AddWithValue("?", SweetLibrary.SweetLibrary.UserName ?? "");
-            myOleDbCommand.Parameters.AddWithValue("?", Encode(SweetLibrary.SweetLibrary.UserName, password.Text));
+            myOleDbCommand.Parameters.AddWithValue("?", SweetLibrary.UserName ?? "");
+            myOleDbCommand.Parameters.AddWithValue("?", Encode(SweetLibrary.UserName, password.Text));
             oleDbConnection1.Open();
             try
             {
@@ -164,7 +164,7 @@ namespace Fennoro
                 {
                     myOleDbCommand.Parameters.Clear();
                     myOleDbCommand.CommandText = "SELECT @@IDENTITY AS 'UserCode'";
-                    SweetLibrary.SweetLibrary.UserCode = Convert.ToInt32(myOleDbCommand.ExecuteScalar());
+                    SweetLibrary.UserCode = Convert.ToInt32(myOleDbCommand.ExecuteScalar());
                 }
             }
             catch (System.Exception e)
@@ -174,16 +174,16 @@ namespace Fennoro
             finally
             {
                 oleDbConnection1.Close();
-                SweetLibrary.SweetLibrary.SpeechConfidenceLevel = 0;
+                SweetLibrary.SpeechConfidenceLevel = 0;
             }
         }
 
 		private void UpdatePassword()
 		{
-			string cmdText = "update SweetUser set Passwordd = ?" + " , IsPasswordReset = 0 "+" where Code = "+ SweetLibrary.SweetLibrary.UserCode.ToString();
+			string cmdText = "update SweetUser set Passwordd = ?" + " , IsPasswordReset = 0 "+" where Code = "+ SweetLibrary.UserCode.ToString();
             
 			OleDbCommand myOleDbCommand = new OleDbCommand(cmdText, oleDbConnection1);
-			myOleDbCommand.Parameters.AddWithValue("?", SweetLibrary.SweetLibraryNetwork.NewPassword ?? "");
+			myOleDbCommand.Parameters.AddWithValue("?", SweetLibraryNetwork.NewPassword ?? "");
 			oleDbConnection1.Open();
 			try
 			{
@@ -211,7 +211,7 @@ namespace Fennoro
                 msg.ShowMsg("کلمه رمز نمیتواند خالی باشد", "", MessageBoxButtons.OK, FarsiMsg.MsgType.None);
                 return false;
             }
-            if (Decode(SweetLibrary.SweetLibrary.UserName, userPassword) != password.Text)
+            if (Decode(SweetLibrary.UserName, userPassword) != password.Text)
             {
                 FarsiMsg msg = new FarsiMsg();
                 msg.ShowMsg("کلمه رمز درست نیست!", null, MessageBoxButtons.OK,
@@ -227,7 +227,7 @@ namespace Fennoro
                     msg.ShowMsg("کلمه رمز شما توسط مدیر سیستم پاک شده است، برای ادامه باید کلمه رمز جدید تعریف نمایید", "", MessageBoxButtons.OK, FarsiMsg.MsgType.None);
                     ChangePassword frm = new ChangePassword();
                     frm.ShowDialog();
-                    if (SweetLibrary.SweetLibraryNetwork.NewPassword == "")
+                    if (SweetLibraryNetwork.NewPassword == "")
                     {
                         return false;
                     }
@@ -248,7 +248,7 @@ namespace Fennoro
 			}
 			Form frm = new ChangePassword();
 			frm.ShowDialog();
-			if (SweetLibrary.SweetLibraryNetwork.NewPassword == "")
+			if (SweetLibraryNetwork.NewPassword == "")
 			{
 				return;
 			}
@@ -258,25 +258,25 @@ namespace Fennoro
         protected override void GetNeededData()
         {
             isNewPasswordNeeded = Convert.ToByte(((DataRowView)usersCombo.Items[usersCombo.SelectedIndex]).Row["IsPasswordReset"]) > 0;
-            SweetLibrary.SweetLibraryNetwork.HasCurrentUserAdminRights = Convert.ToByte(((DataRowView)usersCombo.Items[usersCombo.SelectedIndex]).Row["HasAdminRights"]) > 0;
+            SweetLibraryNetwork.HasCurrentUserAdminRights = Convert.ToByte(((DataRowView)usersCombo.Items[usersCombo.SelectedIndex]).Row["HasAdminRights"]) > 0;
             userPassword = ((DataRowView)usersCombo.Items[usersCombo.SelectedIndex]).Row["Passwordd"].ToString(); 
             
         }
 
 		protected override void OkButtonOperation()
 		{
-			string tmpAVPath = SweetLibrary.SweetLibrary.avDataPath;
-			SweetLibrary.SweetLibrary.avDataPath = "";
+			string tmpAVPath = SweetLibrary.avDataPath;
+			SweetLibrary.avDataPath = "";
                 axTiny1.ServerIP = SweetLibraryNetwork.ServerIPOrName;
 				axTiny1.NetWorkINIT = true;
 				if (axTiny1.TinyErrCode == 7)
 				{
-					SweetLibrary.SweetLibrary.ShowSpecialMessage(9997);
+					SweetLibrary.ShowSpecialMessage(9997);
 					Close();
 				}
                 if (axTiny1.TinyErrCode == 0)
                 {
-                    axTiny1.UserPassWord = SweetLibrary.SweetLibrary.Decrypt3DES("<3DES_KEY>", "<ENCRYPTED_DONGLE_PASSWORD>", false, ';');
+                    axTiny1.UserPassWord = SweetLibrary.Decrypt3DES("<3DES_KEY>", "<ENCRYPTED_DONGLE_PASSWORD>", false, ';');
 
 					
                     axTiny1.ShowTinyInfo = true;
@@ -294,7 +294,7 @@ namespace Fennoro
                                         {
                                             continue;
                                         }
-                                        SweetLibrary.SweetLibrary.myArry[i * 2] = 3016 + i;
+                                        SweetLibrary.myArry[i * 2] = 3016 + i;
                                         break;
                                     }
                                 case 2:
@@ -303,7 +303,7 @@ namespace Fennoro
                                         {
                                             continue;
                                         }
-                                        SweetLibrary.SweetLibrary.myArry[i * 2] = 3016 + i;
+                                        SweetLibrary.myArry[i * 2] = 3016 + i;
                                         break;
                                     }
                                 case 3:
@@ -312,7 +312,7 @@ namespace Fennoro
                                         {
                                             continue;
                                         }
-                                        SweetLibrary.SweetLibrary.myArry[i * 2] = 3016 + i;
+                                        SweetLibrary.myArry[i * 2] = 3016 + i;
                                         break;
                                     }
                                 case 4:
@@ -321,17 +321,17 @@ namespace Fennoro
                                         {
                                             continue;
                                         }
-                                        SweetLibrary.SweetLibrary.myArry[i * 2] = 3016 + i;
+                                        SweetLibrary.myArry[i * 2] = 3016 + i;
                                         break;
                                     }
                                 default:
                                     {
-                                        SweetLibrary.SweetLibrary.myArry[i * 2] = 2812 + i;
+                                        SweetLibrary.myArry[i * 2] = 2812 + i;
                                         break;
                                     }
                             }
                         }
-                        SweetLibrary.SweetLibrary.avDataPath = tmpAVPath;
+                        SweetLibrary.avDataPath = tmpAVPath;
 					}
 					else
 					{
@@ -343,12 +343,12 @@ namespace Fennoro
 				{
 					if (axTiny1.TinyErrCode == 1)
 					{
-						SweetLibrary.SweetLibrary.ShowSpecialMessage(9999);
+						SweetLibrary.ShowSpecialMessage(9999);
 					}
 					Close();
                     return;
 				}
-			SweetLibrary.SweetLibrary.SaveUserLoginTime(SweetLibraryNetwork.GetServerDate());
+			SweetLibrary.SaveUserLoginTime(SweetLibraryNetwork.GetServerDate());
 
 		}
 
@@ -358,21 +358,21 @@ namespace Fennoro
 			{
 				FarsiMsg msg = new FarsiMsg();
 				string  s = "کلمه رمز شما هنوز تعریف نشده یا توسط مدیر سیستم پاک شده است، برای ادامه باید کلمه رمز جدید تعریف نمایید";
-				if (SweetLibrary.SweetLibrary.UserName.ToString().ToUpper() == "ADMIN")
+				if (SweetLibrary.UserName.ToString().ToUpper() == "ADMIN")
 				{
-					s = " کاربر"+ SweetLibrary.SweetLibrary.UserName + " ، " + s;
+					s = " کاربر"+ SweetLibrary.UserName + " ، " + s;
 				}
 				msg.ShowMsg(s,"", MessageBoxButtons.OK, FarsiMsg.MsgType.None);
 				ChangePassword frm = new ChangePassword();
 				frm.ShowDialog();
-				if (SweetLibrary.SweetLibraryNetwork.NewPassword == "")
+				if (SweetLibraryNetwork.NewPassword == "")
 				{
 					return;
 				}
 				UpdatePassword();
 				isNewPasswordNeeded = false;
 				OkButtonOperation();
-                SweetLibrary.SweetLibrary.GetUserInfo(SweetLibrary.SweetLibrary.UserCode);
+                SweetLibrary.GetUserInfo(SweetLibrary.UserCode);
                 Close();
 			}
 		}

@@ -9,7 +9,7 @@ using CrystalDecisions.CrystalReports.Engine;
 
 namespace Fennoro
 {
-	public partial class ProgressReport : SweetOther.ProgressReportBase
+	public partial class ProgressReport : ProgressReportBase
 	{
 		private System.ComponentModel.IContainer components = null;
 		protected CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;

@@ -1002,7 +1002,7 @@ namespace Fennoro
             this.waitMsg.Size = new System.Drawing.Size(252, 104);
             this.waitMsg.TabIndex = 105;
             this.waitMsg.Text = "لطفا چند لحظه صبر کنید تا گزارش آماده شود";
-            this.waitMsg.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.waitMsg.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.waitMsg.Tooltp = null;
             this.waitMsg.Visible = false;
             // 

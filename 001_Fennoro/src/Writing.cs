@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+
+namespace Fennoro
+{
+    /// <summary>
+    /// Lesson part of the kinds WRITING and ACTIVITY: the lesson frame of LearningPart (parts,
+    /// practices, notes, dictionary, help, progress) with no exercise of its own.
+    /// </summary>
+    public class Writing : LearningPart
+    {
+        public Writing()
+        {
+            this.AutoScaleMode = AutoScaleMode.None;
+            this.Name = "Writing";
+        }
+    }
+}
