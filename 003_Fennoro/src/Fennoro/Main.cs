@@ -776,6 +776,9 @@ namespace Fennoro
 
         private void Main_Shown(object sender, EventArgs e)
         {
+            // Shown comes once on .NET; Mono raises it again on every Visible = true below.
+            this.Shown -= new System.EventHandler(this.Main_Shown);
+
             // Right-aligns the user name with the close button. Unscaled: 964 + 46 - 189 = 821.
             userName.Left = pictureBoxCloseBtn.Left + pictureBoxCloseBtn.Width - userName.Width;
             LastLessonBtn.Left = (this.Width - LastLessonBtn.Width) / 2;
