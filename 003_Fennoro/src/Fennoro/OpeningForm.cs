@@ -139,7 +139,8 @@ namespace Fennoro
             fileStream.Close();
             // Navigation comes only after the file is closed, so the browser always opens a fully
             // written file.
-            webBrowser1.Url = new Uri(filePath, UriKind.Absolute);
+            // WORKINGDIR may be relative (e.g. Temp); an absolute Uri needs the full path.
+            webBrowser1.Url = new Uri(Path.GetFullPath(filePath), UriKind.Absolute);
        }
 
 	}
