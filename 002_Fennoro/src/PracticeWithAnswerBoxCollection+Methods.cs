@@ -49,7 +49,8 @@ namespace Fennoro
                                             this.notes, 4,textArea, 0);
             // This overwrites the field's initial 7, so all box placement uses a 20-pixel gap.
             answerOfs = 20;
-            textBoxNumberImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "\\SweetResources\\redcircle.png");           
+            // Image.FromFile does not follow MONO_IOMAP, so the separators are mended here.
+            textBoxNumberImage = Image.FromFile((AppDomain.CurrentDomain.BaseDirectory + "\\SweetResources\\redcircle.png").Replace('\\', '/'));           
        }
 
        public void SetTextVisibleState(bool visible)
