@@ -334,7 +334,7 @@ namespace Fennoro
                 // Marks this lesson's subpart rows as counted. From now on GetSubpartLastPoints
                 // uses them as the baseline, so the next attempt adds only the change since this
                 // one.
-                sqlCommand1.CommandText = "update SubpartPoint set Valid = 1 where UserCode=" + SweetLibrary.UserCode + " and CDNo=" + SweetLibrary.BookNo + " and IsClassBook =" + classBook + " and LessonNo=" + SweetLibrary.unitNo + "";
+                sqlCommand1.CommandText = "update SubpartPoint set Valid = 1 where UserCode=" + SweetLibrary.UserCode + " and CDNo=" + SweetLibrary.BookNo + " and IsClassBook =" + classBook + " and UnitNo=" + SweetLibrary.unitNo + "";
                 retCode = sqlCommand1.ExecuteNonQuery();
                 trans.Commit();
             }
