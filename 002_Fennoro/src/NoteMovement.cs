@@ -755,15 +755,15 @@ namespace Fennoro
             return false;
         }
         /// <summary>
-        /// The early return lets only PictureNote through, so the text cases in the switch below
-        /// are not reached by this method.
+        /// Takes over a note dropped from the form onto the text. Picture notes come through the
+        /// overload with the panel.
         /// </summary>
         public void AddToTextCollectionNotes(MyNote note)
         {
             if (notes == null)
                 notes = new List<MyNote>();
 
-            if (noteType != NotesOnTextType.PictureNote) return;
+            if (noteType == NotesOnTextType.PictureNote) return;
 
             bool fromFormSurface = false;
             int textIndex = RetNearTextIndexToPosition(note.Left, note.Top, out fromFormSurface);
