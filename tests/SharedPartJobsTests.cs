@@ -84,6 +84,26 @@ namespace Fennoro.Tests
         }
 
         [Fact]
+        public void MinimizedNoteIsShownMinimizedWhenThePartOpensAgain()
+        {
+            App.Start();
+            LearningPart part = OpenGrammarPractice();
+            AddNoteMode(part);
+            App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
+            MyNote note = App.Do(() => FormNotes(part).Single());
+            App.Do(() => note.NoteText = "hcommon minimized");
+            App.Do(() => App.Click(App.Field<Label>(note, "minimizeBtn")));
+            ClosePart(part);
+
+            part = OpenGrammarPractice();
+            note = App.Do(() => FormNotes(part).Single());
+            Assert.Equal(FormWindowState.Minimized, App.Do(() => note.WindowStatus));
+            Assert.True(App.Do(() => note.Height < MyNote.DefinedHeight && !App.Field<TextBox>(note, "textBox").Visible));
+            ClosePart(part);
+            DeleteNotes();
+        }
+
+        [Fact]
         public void FormNoteDraggedOntoTheTextIsKeptOnTheText()
         {
             App.Start();
@@ -124,6 +144,18 @@ namespace Fennoro.Tests
             Assert.Equal(new object[] { 0L, 1L, 1L }, SubpartPoint());
             Assert.Equal((long)first[1] - 1, second[1]);
             Assert.Equal((long)first[2] + 1, second[2]);
+        }
+
+        [Fact]
+        public void LeavingAPartWithAnUncheckedAnswerRecordsNothing()
+        {
+            App.Start();
+            object[] before = SubpartPoint();
+            LearningPart part = OpenGrammarPractice();
+            PracticeWithAnswerBoxCollection boxes = App.Field<PracticeWithAnswerBoxCollection>(part, "practiceWithAnswerBox");
+            App.Do(() => boxes.AnswerBoxes.Single(b => b.CorrectAnswer != "").AnswerTextBox.Text = "is");
+            ClosePart(part);
+            Assert.Equal(before, SubpartPoint());
         }
 
         //==============================
