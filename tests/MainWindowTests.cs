@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Fennoro.Tests
@@ -56,7 +59,7 @@ namespace Fennoro.Tests
         public void ExitAsksAndEndsTheProgramOnlyOnYes()
         {
             App.Start();
-            App.Answer<FarsiMsg>(f => App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.No)));
+            Reply(DialogResult.No);
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
             Assert.True(App.Do(() => App.Main.Visible && !App.Field<Timer>(App.Main, "timerForCloseFormAfterFlashObjectClick").Enabled));
 
@@ -67,6 +70,99 @@ namespace Fennoro.Tests
         }
 
         //==============================
+        // Configuration: a backup of the user's scores and notes brings them back after a loss.
+
+        [Fact]
+        public void ConfigurationBackupThenRestoreBringsBackTheUsersScoresAndNotes()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            string file = Path.Combine(Path.GetTempPath(), "hmain-backup-" + Guid.NewGuid().ToString("N"));
+            Sql("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
+            Sql("insert into UserNote (UserCode,BookNo,IsClassBook,UnitNo,LessonNo,PartNo,SubpartNo,NoteText,R,G,B,XOfs,YOfs,CharNo,GroupNo,IsOnScrollableArea,WindowStatus,OnSurface,RightAlign) values(?,2,1,1,1,2,1,'my note, kept',255,255,0,10,20,0,0,0,0,1,0)", user);
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
+            Configuration conf = App.Opened<Configuration>();
+
+            List<string> said = Reply(DialogResult.OK);
+            App.Begin(() => App.Click(App.Field<MyButton>(conf, "backupBtn")));
+            ChooseFile(App.Field<FileDialog>(conf, "saveFileDialog1"), file);
+            App.WaitFor(() => said.Count == 1);
+            Assert.Equal("ذخیره اطلاعات کاربر با موفقیت انجام شد", said[0]);
+            Sql("delete from UserNote where UserCode=?", user);
+
+            said = Reply(DialogResult.Yes, DialogResult.OK);
+            App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
+            ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
+            App.WaitFor(() => said.Count == 2);
+
+            Assert.Equal("بازیابی اطلاعات کاربر با موفقیت انجام شد", said[1]);
+            Assert.Equal("my note, kept", Sql("select NoteText from UserNote where UserCode=?", user));
+            Assert.Equal(1L, Sql("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05' and TotalPoints=7", user));
+            App.Do(() => App.Click(App.Field<PictureBox>(conf, "pictureBoxCloseBtn")));
+            App.WaitFor(() => App.Do(() => !conf.Visible));
+            Sql("delete from UserNote where UserCode=?", user);
+            Sql("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
+            File.Delete(file);
+        }
+
+        //==============================
+
+        /// <summary>
+        /// Queues the user's answers to the next message boxes, in order; the list gets each
+        /// message as it is answered. A message box shown again (the program reuses one for
+        /// several messages) is answered again.
+        /// </summary>
+        static List<string> Reply(params DialogResult[] buttons)
+        {
+            List<string> said = new List<string>();
+            foreach (DialogResult button in buttons)
+                App.Answer<FarsiMsg>(f =>
+                {
+                    string message = f.Controls.OfType<Label>().First().Text;
+                    EventHandler shownAgain = null;
+                    shownAgain = (o, e) =>
+                    {
+                        if (f.Visible)
+                        {
+                            f.Tag = null;
+                            f.VisibleChanged -= shownAgain;
+                        }
+                    };
+                    f.VisibleChanged += shownAgain;
+                    App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == button));
+                    lock (said)
+                        said.Add(message);
+                });
+            return said;
+        }
+
+        /// <summary>
+        /// Types the file name into the open file dialog and presses its Open/Save button.
+        /// </summary>
+        static void ChooseFile(FileDialog dialog, string fileName)
+        {
+            App.WaitFor(() => App.Do(() => App.Field<Form>(dialog, "form") != null && App.Field<Form>(dialog, "form").Visible));
+            App.Do(() =>
+            {
+                App.Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
+                App.Click(App.Field<Button>(dialog, "openSaveButton"));
+            });
+        }
+
+        /// <summary>
+        /// Runs SQL on the program's database file; the first value of the first row.
+        /// </summary>
+        static object Sql(string sql, params object[] values)
+        {
+            using (SqliteConnection con = new SqliteConnection("Data Source=" + Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
+            {
+                con.Open();
+                SqliteCommand cmd = new SqliteCommand(sql, con);
+                foreach (object value in values)
+                    cmd.Parameters.Add(new SqliteParameter { Value = value });
+                return cmd.ExecuteScalar();
+            }
+        }
 
         /// <summary>
         /// The book's contents, its first unit, a lesson and a part: the part's form once it
@@ -102,7 +198,7 @@ namespace Fennoro.Tests
         /// </summary>
         static void ExitAndStartAgain()
         {
-            App.Answer<FarsiMsg>(f => App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes)));
+            Reply(DialogResult.Yes);
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
             Thread ui = (Thread)typeof(App).GetField("ui", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.True(ui.Join(60000), "the program did not end");
