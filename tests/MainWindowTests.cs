@@ -106,6 +106,143 @@ namespace Fennoro.Tests
         }
 
         //==============================
+        // Change user: a new user is made in the login and becomes the user Main shows.
+
+        [Fact]
+        public void ChangeUserMakesANewUserThatMainShows()
+        {
+            App.Start();
+            int first = SweetLibrary.UserCode;
+            App.Answer<Login>(f => App.Click(App.Field<MyButton>(f, "newUserBtn")));
+            App.Answer<NewUser>(f => { App.Field<TextBox>(f, "userName").Text = "Reza"; App.Click(App.Field<MyButton>(f, "OkBtn")); });
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+
+            Assert.Equal("Reza", App.Do(() => App.Field<Label>(App.Main, "userName").Text));
+            Assert.Equal((long)SweetLibrary.UserCode, Sql("select Code from SweetUser where Name='Reza' and BookNo=2"));
+            Assert.NotEqual(first, SweetLibrary.UserCode);
+
+            // Back to the first user, chosen in the login's list.
+            App.Answer<Login>(f =>
+            {
+                ComboBox users = App.Field<ComboBox>(f, "usersCombo");
+                users.SelectedIndex = users.FindStringExact(App.FirstUser);
+                App.Click(App.Field<MyButton>(f, "OkBtn"));
+            });
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+            Assert.Equal(App.FirstUser, App.Do(() => App.Field<Label>(App.Main, "userName").Text));
+            Assert.Equal(first, SweetLibrary.UserCode);
+        }
+
+        [Fact]
+        public void ChangeUserCancelledKeepsTheUser()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            App.Answer<Login>(f => App.Click(App.Field<MyButton>(f, "closeBtn")));
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+
+            Assert.Equal(user, SweetLibrary.UserCode);
+            Assert.Equal(App.FirstUser, App.Do(() => App.Field<Label>(App.Main, "userName").Text));
+        }
+
+        //==============================
+        // Level: the installed level is chosen again; cancel keeps it; a level not installed
+        // (locked) ends the program.
+
+        [Fact]
+        public void LevelChosenAgainKeepsUserAndData()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            string data = SweetLibrary.avDataPath;
+            ChooseLevel("Level 1");
+
+            Assert.Equal(2, SweetLibrary.BookNo);
+            Assert.Equal(data, SweetLibrary.avDataPath);
+            Assert.Equal(user, SweetLibrary.UserCode);
+            Assert.Equal("Level 1", App.Do(() => App.Field<Label>(App.Main, "levelName").Text));
+        }
+
+        [Fact]
+        public void LevelCancelledRestoresLevelAndData()
+        {
+            App.Start();
+            string data = SweetLibrary.avDataPath;
+            App.Answer<LevelSelect>(f => f.Close());
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
+
+            Assert.Equal(2, SweetLibrary.BookNo);
+            Assert.Equal(data, SweetLibrary.avDataPath);
+            Assert.True(App.Do(() => App.Main.Visible));
+        }
+
+        [Fact]
+        public void LevelNotInstalledEndsTheProgram()
+        {
+            App.Start();
+            Main main = App.Main;
+            ChooseLevel("Level 2");
+
+            WaitForEnd();
+            Assert.True(main.IsDisposed);
+            StartAgain();
+            Assert.Equal(2, SweetLibrary.BookNo);
+        }
+
+        //==============================
+        // Help: the general topic first, then each topic button shows its picture.
+
+        [Fact]
+        public void HelpShowsEachTopicsPicture()
+        {
+            App.Start();
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxHelpBtn")));
+            Help help = App.Opened<Help>();
+            PictureBox picture = App.Field<PictureBox>(help, "pictureBox1");
+            Assert.NotNull(App.Do(() => picture.BackgroundImage));
+
+            foreach (string topic in new[] { "conversationBtn", "grammarBtn", "pronunciationBtn", "listeningBtn", "wordPowerBtn",
+                "readingBtn", "culturalPointsBtn", "dictionaryBtn", "virtualLearningBtn", "optionsBtn", "evaluationBtn",
+                "progressRepBtn", "noteBtn", "generalHlpBtn", "humanCompareBtn", "smartEngineCompareBtn", "startBtn" })
+            {
+                System.Drawing.Image before = App.Do(() => picture.BackgroundImage);
+                App.Do(() => App.Click(App.Field<MyButton>(help, topic)));
+                Assert.NotSame(before, App.Do(() => picture.BackgroundImage));
+                Assert.Equal(App.Do(() => picture.BackgroundImage.Height), App.Do(() => picture.Height));
+            }
+            App.Do(() => App.Click(App.Field<MyButton>(help, "closeBtn")));
+            App.WaitFor(() => App.Do(() => !help.Visible));
+        }
+
+        //==============================
+        // About us: each movie button plays its movie.
+
+        [Fact]
+        public void AboutUsMovieButtonsPlayTheirMovies()
+        {
+            App.Start();
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxAboutUsBtn")));
+            AboutUs about = App.Opened<AboutUs>();
+            Assert.Equal("5.12", App.Do(() => App.Field<Label>(about, "versionNo").Text));
+
+            List<string> movies = new List<string>();
+            foreach (string button in new[] { "abouUsingBtn", "AboutCompanyBtn", "aboutMasterBtn", "aboutLearningBtn" })
+            {
+                App.Answer<DescriptionMovie>(f => { movies.Add(Path.GetFileName(App.Field<string>(f, "movieFullPath").Replace('\\', '/'))); f.Close(); });
+                App.Do(() => App.Click(App.Field<MyButton>(about, button)));
+            }
+            Assert.Equal(new[] { "stefadeh az narmafzar.mp4", "moarefi moaseseh.mp4", "salam va moarefi ostad.mp4", "moareffi narmafzar.mp4" }, movies);
+            App.Do(() => App.Click(App.Field<MyButton>(about, "closeBtn")));
+            App.WaitFor(() => App.Do(() => !about.Visible));
+        }
+
+        //==============================
+
+        static void ChooseLevel(string level)
+        {
+            App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == level)));
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
+        }
 
         /// <summary>
         /// Queues the user's answers to the next message boxes, in order; the list gets each
@@ -193,16 +330,30 @@ namespace Fennoro.Tests
         }
 
         /// <summary>
-        /// Main's close button, Yes to the question, the program's thread ends; then the program
-        /// starts again as a user starts it: the level, then the login.
+        /// Main's close button, Yes to the question, the program ends; then it starts again.
         /// </summary>
         static void ExitAndStartAgain()
         {
             Reply(DialogResult.Yes);
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
+            WaitForEnd();
+            StartAgain();
+        }
+
+        /// <summary>
+        /// The program's thread ends (App keeps it private).
+        /// </summary>
+        static void WaitForEnd()
+        {
             Thread ui = (Thread)typeof(App).GetField("ui", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.True(ui.Join(60000), "the program did not end");
+        }
 
+        /// <summary>
+        /// The program starts again as a user starts it: the level, then the login.
+        /// </summary>
+        static void StartAgain()
+        {
             // A new process starts with these cleared; this one keeps its statics.
             SweetLibrary.exitApplication = false;
             App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
