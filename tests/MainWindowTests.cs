@@ -105,6 +105,30 @@ namespace Fennoro.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void ConfigurationRestoreOfAnotherProgramsFileKeepsTheUsersScores()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            string file = Path.Combine(Path.GetTempPath(), "hmain-other-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(file, "[User]\r\nSara\r\n[User]\r\n[Software]\r\nOther,5\r\n[Software]\r\n", System.Text.Encoding.Unicode);
+            Sql("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
+            Configuration conf = App.Opened<Configuration>();
+
+            List<string> said = Reply(DialogResult.Yes, DialogResult.OK);
+            App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
+            ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
+            App.WaitFor(() => said.Count == 2);
+
+            Assert.Equal("فایل انتخاب شده خراب یا مربوط به این نرم افزار نیست، بازیابی ممکن نیست", said[1]);
+            Assert.Equal(1L, Sql("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user));
+            App.Do(() => App.Click(App.Field<PictureBox>(conf, "pictureBoxCloseBtn")));
+            App.WaitFor(() => App.Do(() => !conf.Visible));
+            Sql("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
+            File.Delete(file);
+        }
+
         //==============================
         // Change user: a new user is made in the login and becomes the user Main shows.
 
