@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Fennoro.Tests
@@ -56,7 +59,7 @@ namespace Fennoro.Tests
         public void ExitAsksAndEndsTheProgramOnlyOnYes()
         {
             App.Start();
-            App.Answer<FarsiMsg>(f => App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.No)));
+            Reply(DialogResult.No);
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
             Assert.True(App.Do(() => App.Main.Visible && !App.Field<Timer>(App.Main, "timerForCloseFormAfterFlashObjectClick").Enabled));
 
@@ -67,6 +70,260 @@ namespace Fennoro.Tests
         }
 
         //==============================
+        // Configuration: a backup of the user's scores and notes brings them back after a loss.
+
+        [Fact]
+        public void ConfigurationBackupThenRestoreBringsBackTheUsersScoresAndNotes()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            string file = Path.Combine(Path.GetTempPath(), "hmain-backup-" + Guid.NewGuid().ToString("N"));
+            Sql("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
+            Sql("insert into UserNote (UserCode,BookNo,IsClassBook,UnitNo,LessonNo,PartNo,SubpartNo,NoteText,R,G,B,XOfs,YOfs,CharNo,GroupNo,IsOnScrollableArea,WindowStatus,OnSurface,RightAlign) values(?,2,1,1,1,2,1,'my note, kept',255,255,0,10,20,0,0,0,0,1,0)", user);
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
+            Configuration conf = App.Opened<Configuration>();
+
+            List<string> said = Reply(DialogResult.OK);
+            App.Begin(() => App.Click(App.Field<MyButton>(conf, "backupBtn")));
+            ChooseFile(App.Field<FileDialog>(conf, "saveFileDialog1"), file);
+            App.WaitFor(() => said.Count == 1);
+            Assert.Equal("ذخیره اطلاعات کاربر با موفقیت انجام شد", said[0]);
+            Sql("delete from UserNote where UserCode=?", user);
+
+            said = Reply(DialogResult.Yes, DialogResult.OK);
+            App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
+            ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
+            App.WaitFor(() => said.Count == 2);
+
+            Assert.Equal("بازیابی اطلاعات کاربر با موفقیت انجام شد", said[1]);
+            Assert.Equal("my note, kept", Sql("select NoteText from UserNote where UserCode=?", user));
+            Assert.Equal(1L, Sql("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05' and TotalPoints=7", user));
+            App.Do(() => App.Click(App.Field<PictureBox>(conf, "pictureBoxCloseBtn")));
+            App.WaitFor(() => App.Do(() => !conf.Visible));
+            Sql("delete from UserNote where UserCode=?", user);
+            Sql("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ConfigurationRestoreOfAnotherProgramsFileKeepsTheUsersScores()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            string file = Path.Combine(Path.GetTempPath(), "hmain-other-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(file, "[User]\r\nSara\r\n[User]\r\n[Software]\r\nOther,5\r\n[Software]\r\n", System.Text.Encoding.Unicode);
+            Sql("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
+            Configuration conf = App.Opened<Configuration>();
+
+            List<string> said = Reply(DialogResult.Yes, DialogResult.OK);
+            App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
+            ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
+            App.WaitFor(() => said.Count == 2);
+
+            Assert.Equal("فایل انتخاب شده خراب یا مربوط به این نرم افزار نیست، بازیابی ممکن نیست", said[1]);
+            Assert.Equal(1L, Sql("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user));
+            App.Do(() => App.Click(App.Field<PictureBox>(conf, "pictureBoxCloseBtn")));
+            App.WaitFor(() => App.Do(() => !conf.Visible));
+            Sql("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
+            File.Delete(file);
+        }
+
+        //==============================
+        // Change user: a new user is made in the login and becomes the user Main shows.
+
+        [Fact]
+        public void ChangeUserMakesANewUserThatMainShows()
+        {
+            App.Start();
+            int first = SweetLibrary.UserCode;
+            App.Answer<Login>(f => App.Click(App.Field<MyButton>(f, "newUserBtn")));
+            App.Answer<NewUser>(f => { App.Field<TextBox>(f, "userName").Text = "Reza"; App.Click(App.Field<MyButton>(f, "OkBtn")); });
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+
+            Assert.Equal("Reza", App.Do(() => App.Field<Label>(App.Main, "userName").Text));
+            Assert.Equal((long)SweetLibrary.UserCode, Sql("select Code from SweetUser where Name='Reza' and BookNo=2"));
+            Assert.NotEqual(first, SweetLibrary.UserCode);
+
+            // Back to the first user, chosen in the login's list.
+            App.Answer<Login>(f =>
+            {
+                ComboBox users = App.Field<ComboBox>(f, "usersCombo");
+                users.SelectedIndex = users.FindStringExact(App.FirstUser);
+                App.Click(App.Field<MyButton>(f, "OkBtn"));
+            });
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+            Assert.Equal(App.FirstUser, App.Do(() => App.Field<Label>(App.Main, "userName").Text));
+            Assert.Equal(first, SweetLibrary.UserCode);
+        }
+
+        [Fact]
+        public void ChangeUserCancelledKeepsTheUser()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            App.Answer<Login>(f => App.Click(App.Field<MyButton>(f, "closeBtn")));
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+
+            Assert.Equal(user, SweetLibrary.UserCode);
+            Assert.Equal(App.FirstUser, App.Do(() => App.Field<Label>(App.Main, "userName").Text));
+        }
+
+        //==============================
+        // Level: the installed level is chosen again; cancel keeps it; a level not installed
+        // (locked) ends the program.
+
+        [Fact]
+        public void LevelChosenAgainKeepsUserAndData()
+        {
+            App.Start();
+            int user = SweetLibrary.UserCode;
+            string data = SweetLibrary.avDataPath;
+            ChooseLevel("Level 1");
+
+            Assert.Equal(2, SweetLibrary.BookNo);
+            Assert.Equal(data, SweetLibrary.avDataPath);
+            Assert.Equal(user, SweetLibrary.UserCode);
+            Assert.Equal("Level 1", App.Do(() => App.Field<Label>(App.Main, "levelName").Text));
+        }
+
+        [Fact]
+        public void LevelCancelledRestoresLevelAndData()
+        {
+            App.Start();
+            string data = SweetLibrary.avDataPath;
+            App.Answer<LevelSelect>(f => f.Close());
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
+
+            Assert.Equal(2, SweetLibrary.BookNo);
+            Assert.Equal(data, SweetLibrary.avDataPath);
+            Assert.True(App.Do(() => App.Main.Visible));
+        }
+
+        [Fact]
+        public void LevelNotInstalledEndsTheProgram()
+        {
+            App.Start();
+            Main main = App.Main;
+            ChooseLevel("Level 2");
+
+            WaitForEnd();
+            Assert.True(main.IsDisposed);
+            StartAgain();
+            Assert.Equal(2, SweetLibrary.BookNo);
+        }
+
+        //==============================
+        // Help: the general topic first, then each topic button shows its picture.
+
+        [Fact]
+        public void HelpShowsEachTopicsPicture()
+        {
+            App.Start();
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxHelpBtn")));
+            Help help = App.Opened<Help>();
+            PictureBox picture = App.Field<PictureBox>(help, "pictureBox1");
+            Assert.NotNull(App.Do(() => picture.BackgroundImage));
+
+            foreach (string topic in new[] { "conversationBtn", "grammarBtn", "pronunciationBtn", "listeningBtn", "wordPowerBtn",
+                "readingBtn", "culturalPointsBtn", "dictionaryBtn", "virtualLearningBtn", "optionsBtn", "evaluationBtn",
+                "progressRepBtn", "noteBtn", "generalHlpBtn", "humanCompareBtn", "smartEngineCompareBtn", "startBtn" })
+            {
+                System.Drawing.Image before = App.Do(() => picture.BackgroundImage);
+                App.Do(() => App.Click(App.Field<MyButton>(help, topic)));
+                Assert.NotSame(before, App.Do(() => picture.BackgroundImage));
+                Assert.Equal(App.Do(() => picture.BackgroundImage.Height), App.Do(() => picture.Height));
+            }
+            App.Do(() => App.Click(App.Field<MyButton>(help, "closeBtn")));
+            App.WaitFor(() => App.Do(() => !help.Visible));
+        }
+
+        //==============================
+        // About us: each movie button plays its movie.
+
+        [Fact]
+        public void AboutUsMovieButtonsPlayTheirMovies()
+        {
+            App.Start();
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxAboutUsBtn")));
+            AboutUs about = App.Opened<AboutUs>();
+            Assert.Equal("5.12", App.Do(() => App.Field<Label>(about, "versionNo").Text));
+
+            List<string> movies = new List<string>();
+            foreach (string button in new[] { "abouUsingBtn", "AboutCompanyBtn", "aboutMasterBtn", "aboutLearningBtn" })
+            {
+                App.Answer<DescriptionMovie>(f => { movies.Add(Path.GetFileName(App.Field<string>(f, "movieFullPath").Replace('\\', '/'))); f.Close(); });
+                App.Do(() => App.Click(App.Field<MyButton>(about, button)));
+            }
+            Assert.Equal(new[] { "stefadeh az narmafzar.mp4", "moarefi moaseseh.mp4", "salam va moarefi ostad.mp4", "moareffi narmafzar.mp4" }, movies);
+            App.Do(() => App.Click(App.Field<MyButton>(about, "closeBtn")));
+            App.WaitFor(() => App.Do(() => !about.Visible));
+        }
+
+        //==============================
+
+        static void ChooseLevel(string level)
+        {
+            App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == level)));
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
+        }
+
+        /// <summary>
+        /// Queues the user's answers to the next message boxes, in order; the list gets each
+        /// message as it is answered. A message box shown again (the program reuses one for
+        /// several messages) is answered again.
+        /// </summary>
+        static List<string> Reply(params DialogResult[] buttons)
+        {
+            List<string> said = new List<string>();
+            foreach (DialogResult button in buttons)
+                App.Answer<FarsiMsg>(f =>
+                {
+                    string message = f.Controls.OfType<Label>().First().Text;
+                    EventHandler shownAgain = null;
+                    shownAgain = (o, e) =>
+                    {
+                        if (f.Visible)
+                        {
+                            f.Tag = null;
+                            f.VisibleChanged -= shownAgain;
+                        }
+                    };
+                    f.VisibleChanged += shownAgain;
+                    App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == button));
+                    lock (said)
+                        said.Add(message);
+                });
+            return said;
+        }
+
+        /// <summary>
+        /// Types the file name into the open file dialog and presses its Open/Save button.
+        /// </summary>
+        static void ChooseFile(FileDialog dialog, string fileName)
+        {
+            App.WaitFor(() => App.Do(() => App.Field<Form>(dialog, "form") != null && App.Field<Form>(dialog, "form").Visible));
+            App.Do(() =>
+            {
+                App.Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
+                App.Click(App.Field<Button>(dialog, "openSaveButton"));
+            });
+        }
+
+        /// <summary>
+        /// Runs SQL on the program's database file; the first value of the first row.
+        /// </summary>
+        static object Sql(string sql, params object[] values)
+        {
+            using (SqliteConnection con = new SqliteConnection("Data Source=" + Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
+            {
+                con.Open();
+                SqliteCommand cmd = new SqliteCommand(sql, con);
+                foreach (object value in values)
+                    cmd.Parameters.Add(new SqliteParameter { Value = value });
+                return cmd.ExecuteScalar();
+            }
+        }
 
         /// <summary>
         /// The book's contents, its first unit, a lesson and a part: the part's form once it
@@ -97,16 +354,30 @@ namespace Fennoro.Tests
         }
 
         /// <summary>
-        /// Main's close button, Yes to the question, the program's thread ends; then the program
-        /// starts again as a user starts it: the level, then the login.
+        /// Main's close button, Yes to the question, the program ends; then it starts again.
         /// </summary>
         static void ExitAndStartAgain()
         {
-            App.Answer<FarsiMsg>(f => App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes)));
+            Reply(DialogResult.Yes);
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
+            WaitForEnd();
+            StartAgain();
+        }
+
+        /// <summary>
+        /// The program's thread ends (App keeps it private).
+        /// </summary>
+        static void WaitForEnd()
+        {
             Thread ui = (Thread)typeof(App).GetField("ui", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.True(ui.Join(60000), "the program did not end");
+        }
 
+        /// <summary>
+        /// The program starts again as a user starts it: the level, then the login.
+        /// </summary>
+        static void StartAgain()
+        {
             // A new process starts with these cleared; this one keeps its statics.
             SweetLibrary.exitApplication = false;
             App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
