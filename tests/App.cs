@@ -19,6 +19,7 @@ namespace Fennoro.Tests
     {
         public const string FirstUser = "Sara";
         static readonly List<KeyValuePair<Type, Action<Form>>> answers = new List<KeyValuePair<Type, Action<Form>>>();
+        static readonly HashSet<Form> answered = new HashSet<Form>();
         static Thread ui;
 
         public static Main Main { get { return SweetLibrary.mainForm; } }
@@ -26,23 +27,28 @@ namespace Fennoro.Tests
         public static string Dir { get { return AppDomain.CurrentDomain.BaseDirectory; } }
 
         /// <summary>
-        /// Starts the program once (again after a test closed it). On the very first start the
-        /// database is new: the first-time choice takes level 2 ("Level 1") and makes a new user.
+        /// Starts the program once, and again after a test closed it: the level choice takes level 2
+        /// ("Level 1"); on the very first start the database is new and the login makes a new user,
+        /// later the login takes the level's last user.
         /// </summary>
         public static void Start()
         {
-            if (ui != null && ui.IsAlive)
+            if (ui != null && ui.IsAlive && !Main.IsDisposed)
                 return;
             Directory.SetCurrentDirectory(Dir);
+            Answer<LevelSelect>(f => Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
             if (ui == null)
             {
                 File.Delete(Path.Combine(Dir, "SweetResources", "Fennoro.mdb"));
-                Answer<LevelSelect>(f => Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
                 Answer<Login>(f => Click(Field<MyButton>(f, "newUserBtn")));
                 Answer<NewUser>(f => { Field<TextBox>(f, "userName").Text = FirstUser; Click(Field<MyButton>(f, "OkBtn")); });
             }
             else
             {
+                // The program that a test closed ends first; a new process starts with this cleared.
+                if (!ui.Join(60000))
+                    throw new TimeoutException("the program did not end");
+                SweetLibrary.exitApplication = false;
                 Answer<Login>(f => Click(Field<MyButton>(f, "OkBtn")));
             }
             SweetLibrary.mainForm = null;
@@ -75,7 +81,7 @@ namespace Fennoro.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Visible || form.Tag == (object)answers)
+                if (!form.Visible || answered.Contains(form))
                     continue;
                 KeyValuePair<Type, Action<Form>> answer;
                 lock (answers)
@@ -85,8 +91,12 @@ namespace Fennoro.Tests
                         continue;
                     answers.Remove(answer);
                 }
+                // A dialog shown again (a message box is reused) is answered again.
+                answered.Add(form);
+                EventHandler hidden = null;
+                hidden = delegate { if (!form.Visible) { answered.Remove(form); form.VisibleChanged -= hidden; } };
+                form.VisibleChanged += hidden;
                 // Answered after this tick, so that a dialog it opens runs its own loop.
-                form.Tag = answers;
                 form.BeginInvoke(answer.Value, form);
             }
         }

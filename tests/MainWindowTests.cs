@@ -207,9 +207,8 @@ namespace Fennoro.Tests
             Main main = App.Main;
             ChooseLevel("Level 2");
 
-            WaitForEnd();
-            Assert.True(main.IsDisposed);
-            StartAgain();
+            App.WaitFor(() => main.IsDisposed);
+            App.Start();
             Assert.Equal(2, SweetLibrary.BookNo);
         }
 
@@ -280,16 +279,6 @@ namespace Fennoro.Tests
                 App.Answer<FarsiMsg>(f =>
                 {
                     string message = f.Controls.OfType<Label>().First().Text;
-                    EventHandler shownAgain = null;
-                    shownAgain = (o, e) =>
-                    {
-                        if (f.Visible)
-                        {
-                            f.Tag = null;
-                            f.VisibleChanged -= shownAgain;
-                        }
-                    };
-                    f.VisibleChanged += shownAgain;
                     App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == button));
                     lock (said)
                         said.Add(message);
@@ -359,28 +348,9 @@ namespace Fennoro.Tests
         static void ExitAndStartAgain()
         {
             Reply(DialogResult.Yes);
-            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
-            WaitForEnd();
-            StartAgain();
-        }
-
-        /// <summary>
-        /// The program's thread ends (App keeps it private).
-        /// </summary>
-        static void WaitForEnd()
-        {
-            Thread ui = (Thread)typeof(App).GetField("ui", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            Assert.True(ui.Join(60000), "the program did not end");
-        }
-
-        /// <summary>
-        /// The program starts again as a user starts it: the level, then the login.
-        /// </summary>
-        static void StartAgain()
-        {
-            // A new process starts with these cleared; this one keeps its statics.
-            SweetLibrary.exitApplication = false;
-            App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
+            Main main = App.Main;
+            App.Do(() => App.Click(App.Field<PictureBox>(main, "pictureBoxCloseBtn")));
+            App.WaitFor(() => main.IsDisposed);
             App.Start();
         }
 
