@@ -474,9 +474,9 @@ namespace Fennoro
                 headerColumn5, headerColumn6, headerColumn7, headerColumn8, headerColumn9, headerColumn10, headerColumn11});
             headerDataGrid.DataSource = headerDataTable;
 
-            // Typing column 0 as Image makes the bound grid generate a DataGridViewImageColumn;
-            // the cast below relies on that.
-            DataColumn practiceColumn0 = new DataColumn("PracticeColumn0", typeof(Image));
+            // Typing column 0 as Bitmap makes the bound grid generate a DataGridViewImageColumn;
+            // the cast below relies on that (Mono's grid makes image columns for Bitmap only).
+            DataColumn practiceColumn0 = new DataColumn("PracticeColumn0", typeof(Bitmap));
             DataColumn practiceColumn1 = new DataColumn("PracticeColumn1", typeof(string));
             DataColumn practiceColumn2 = new DataColumn("PracticeColumn2", typeof(string));
             DataColumn practiceColumn3 = new DataColumn("PracticeColumn3", typeof(string));

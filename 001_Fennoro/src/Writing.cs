@@ -12,6 +12,13 @@ namespace Fennoro
         {
             this.AutoScaleMode = AutoScaleMode.None;
             this.Name = "Writing";
+            this.Shown += new System.EventHandler(this.Writing_Shown);
+        }
+
+        // As in the other parts, user actions are taken once the form is shown.
+        private void Writing_Shown(object sender, System.EventArgs e)
+        {
+            isReadyForUserAction = true;
         }
     }
 }
