@@ -74,16 +74,17 @@ namespace Fennoro
         }
 
         /// <summary>
-        /// One meaning under the names of each caller: outside a dialog (none, Start, Finish), its
+        /// One meaning under the names of each caller: outside a dialog (none, Finish), its
         /// first line, a first text with its own time, a line inside the dialog (the "not
-        /// completed" state the answer-box collection tests), and its last line.
+        /// completed" state the answer-box collection tests; ConnectionPractice's Start, so each
+        /// item of a column starts its own row), and its last line.
         /// </summary>
         public enum LangTextDialogStatus
         {
             none, firstLangText, noDependenTime, dependenTime, lastLangText,
-            None = none, Start = none, Finish = none,
+            None = none, Finish = none,
             FirstLineOfCharacter = firstLangText,
-            Middle = dependenTime, Continue = dependenTime, IsNotCompleted = dependenTime,
+            Start = dependenTime, Middle = dependenTime, Continue = dependenTime, IsNotCompleted = dependenTime,
             LastLine = lastLangText, End = lastLangText, Stop = lastLangText
         }
 

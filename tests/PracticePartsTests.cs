@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace Fennoro.Tests
+{
+    /// <summary>
+    /// The listening, reading, connection and writing parts of unit 1, opened as the user opens
+    /// them (class book, unit, lesson, part, practice button), answered, checked, and scored
+    /// through the lesson assessment (SubpartPoint) when the user leaves them.
+    /// </summary>
+    public class PracticePartsTests
+    {
+        //==============================
+        // One test a part kind.
+
+        [Fact]
+        public void ListeningTablePlaysARowChecksTheTypedCellShowsKeyAndScriptAndScores()
+        {
+            App.Start();
+            ListeningTable form = (ListeningTable)OpenPart(2, 3, 1);
+            DataGridView grid = App.Field<DataGridView>(form, "practiceDataGrid");
+
+            Assert.Equal("Tom", App.Do(() => grid[2, 0].Value.ToString()));
+            App.Do(() => App.Call(form, "practiceDataGrid_CellClick", grid, new DataGridViewCellEventArgs(0, 0)));
+            Assert.EndsWith("u1audio.wav", App.Do(() => App.Field<AxWMPLib.AxWindowsMediaPlayer>(form, "mediaPlayer").URL));
+            App.Do(() => grid[3, 0].Value = " hello ");
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxCheckAnswerBtn")));
+            Assert.Equal(Color.LightGreen, App.Do(() => grid.Rows[0].Cells[3].Style.BackColor));
+
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxAnswerKeyBtn")));
+            Assert.True(App.Do(() => App.Field<DataGridView>(form, "answerDataGrid").Visible));
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxScriptBtn")));
+            Assert.Contains("Tom: Hello, Ann.", App.Do(() => App.Field<TextBox>(form, "script").Visible ? App.Field<TextBox>(form, "script").Text : ""));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 1, 0 }, Points(2, 3, 1));
+        }
+
+        [Fact]
+        public void ListeningTwoAnswerUnlocksAfterTheItemPlaysTakesTheRightAnswerAndScoresOnNext()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 3, 2);
+            RadioButton answerA = App.Field<RadioButton>(form, "answerA");
+
+            Assert.Equal("Ann is fine.", App.Do(() => answerA.Text));
+            Assert.False(App.Do(() => answerA.Enabled));
+            App.Do(() => App.Click(App.Field<MyButton>(form, "subPracticeSpeakerBtn")));
+            App.WaitFor(() => App.Do(() => answerA.Enabled));
+            App.Do(() => App.Click(answerA));
+
+            // The next practice button takes the answers to the lesson assessment.
+            LearningPart next = ClickPracticeButton(form, 3);
+            Assert.IsType<ListeningTwoAnswer>(next);
+            Assert.Equal(new[] { 1, 0 }, Points(2, 3, 2));
+            CloseHome(next);
+        }
+
+        [Fact]
+        public void ListeningPairImageUnlocksThePairAfterItPlaysAndMarksTheRightPicture()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 3, 4);
+            PictureBox right = App.Field<PictureBox>(form, "practiceImage1");
+
+            Assert.False(App.Do(() => right.Enabled));
+            App.Do(() => App.Click(App.Field<MyButton>(form, "subPracticeSpeakerBtn0")));
+            App.WaitFor(() => App.Do(() => right.Enabled));
+            App.Do(() => App.Click(right));
+            Assert.True(App.Do(() => App.Field<PictureBox>(form, "checkMark0").Visible && !right.Enabled));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 1, 0 }, Points(2, 3, 4));
+        }
+
+        [Fact]
+        public void ReadingPracticeTakesTheRightOptionAndScores()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 4, 1);
+            List<MyCheckBox> boxes = App.Field<List<MyCheckBox>>(form, "checkBoxes");
+
+            Assert.Equal(new[] { "Yes", "No" }, App.Do(() => boxes.Select(b => b.Text).ToArray()));
+            App.Do(() => App.Click(boxes[0]));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 1, 0 }, Points(2, 4, 1));
+        }
+
+        [Fact]
+        public void ReadingPracticeMultipleOpensItsOptionsAfterTheRecordingAndScores()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 4, 2);
+            List<MyCheckBox> boxes = App.Field<List<MyCheckBox>>(form, "checkBoxes");
+
+            Assert.Equal(new[] { "Fine.", "Tired." }, App.Do(() => boxes.Select(b => b.Text).ToArray()));
+            Assert.False(App.Do(() => boxes[0].Enabled));
+            App.Do(() => App.Click(App.Field<MyButton>(form, "speakerBtn")));
+            App.WaitFor(() => App.Do(() => boxes[0].Enabled));
+            App.Do(() => App.Click(boxes[0]));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 1, 0 }, Points(2, 4, 2));
+        }
+
+        [Fact]
+        public void ConnectionPracticeDrawsLinesChecksThemShowsTheKeyAndScores()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 5, 2);
+
+            Connect(form, 0, 0);
+            Connect(form, 1, 1);
+            Assert.Equal(2, App.Do(() => App.Field<System.Collections.IList>(form, "lines").Count));
+            App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
+            Assert.False(App.Do(() => App.Field<MyButton>(form, "checkAnswerBtn").Visible));
+            App.Do(() => App.Click(App.Field<MyButton>(form, "answerKeyBtn")));
+            Assert.Equal("1a\r\n2b", App.Do(() => App.Field<TextBox>(form, "answer").Text.Trim()));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 2, 0 }, Points(2, 5, 2));
+        }
+
+        [Fact]
+        public void WritingOpensInTheLessonFrameAndItsPartButtonsLeadOn()
+        {
+            App.Start();
+            LearningPart form = OpenPart(3, 1, 1);
+            Assert.IsType<Writing>(form);
+
+            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(form, "partButtons")[1]));
+            App.WaitFor(() => App.Do(() => form.IsDisposed));
+            LearningPart next = App.Opened<LearningPart>();
+            Assert.IsType<Appendix>(next);
+            CloseHome(next);
+        }
+
+        //==============================
+
+        /// <summary>
+        /// Class book, unit 1, lesson, part, then the part's practice button, as the user goes.
+        /// </summary>
+        static LearningPart OpenPart(byte lesson, byte part, byte sub)
+        {
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxClassBookBtn")));
+            Contents contents = App.Opened<Contents>();
+            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(contents, "lessonButtons")[0]));
+            LessonParts parts = App.Opened<LessonParts>();
+            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "partButtons").Count(b => b.Visible) >= lesson));
+            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "partButtons")[lesson - 1]));
+            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "part2Buttons").Count(b => b.Visible) >= part));
+            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "part2Buttons")[part - 1]));
+            LearningPart form = App.Opened<LearningPart>();
+            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction")));
+            MyPictureBox practiceBtn = App.Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1];
+            if (practiceBtn != null && !practiceBtn.AlwaysClicked)
+            {
+                form = ClickPracticeButton(form, sub);
+            }
+            return form;
+        }
+
+        static LearningPart ClickPracticeButton(LearningPart form, byte sub)
+        {
+            App.Do(() => App.Click(App.Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1]));
+            App.WaitFor(() => App.Do(() => form.IsDisposed));
+            form = App.Opened<LearningPart>();
+            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction")));
+            return form;
+        }
+
+        static void CloseHome(LearningPart form)
+        {
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxHomeBtn")));
+            App.WaitFor(() => App.Do(() => form.IsDisposed && Application.OpenForms.Cast<Form>().Where(f => f.Visible).SequenceEqual(new Form[] { App.Main })));
+        }
+
+        /// <summary>
+        /// The user's mouse on a column item: click one in column 1, move onto one in column 2,
+        /// click it.
+        /// </summary>
+        static void Connect(LearningPart form, int item1, int item2)
+        {
+            MyLabel from = App.Do(() => App.Field<PracticeWithAnswerBoxCollection>(form, "practiceWithAnswerBox1")[item1].label);
+            MyLabel to = App.Do(() => App.Field<PracticeWithAnswerBoxCollection>(form, "practiceWithAnswerBox2")[item2].label);
+            App.Do(() =>
+            {
+                Raise(from, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                Raise(to, "OnMouseEnter", EventArgs.Empty);
+                Raise(to, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+            });
+        }
+
+        static void Raise(Control control, string handler, EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>
+        /// The right and wrong counts the lesson assessment saved for a sub-part of unit 1, or
+        /// null when it saved none.
+        /// </summary>
+        static int[] Points(byte lesson, byte part, byte sub)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
+            {
+                connection.Open();
+                SqliteCommand command = new SqliteCommand("select CorrectAnswered, WrongAnswered from SubpartPoint where UserCode=? and CDNo=? and UnitNo=1 and LessonNo=? and PartNo=? and SubpartNo=?", connection);
+                foreach (int value in new[] { SweetLibrary.UserCode, SweetLibrary.BookNo, lesson, part, sub })
+                {
+                    command.Parameters.Add(new SqliteParameter { Value = value });
+                }
+                using (SqliteDataReader reader = command.ExecuteReader())
+                {
+                    return reader.Read() ? new[] { Convert.ToInt32(reader[0]), Convert.ToInt32(reader[1]) } : null;
+                }
+            }
+        }
+    }
+}
