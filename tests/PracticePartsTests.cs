@@ -81,6 +81,30 @@ namespace Fennoro.Tests
         }
 
         [Fact]
+        public void ListiningRadioBtnPictureOpensEachRowAfterItsClipChecksTheLettersAndScores()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 3, 5);
+            RadioButton row1B = App.Field<RadioButton>(form, "checkRadioBtn1");
+            RadioButton row2A = App.Field<RadioButton>(form, "checkRadioBtn6");
+
+            App.Do(() => App.Click(App.Field<MyButton>(form, "subPracticeSpeakerBtn")));
+            App.WaitFor(() => App.Do(() => row1B.AutoCheck));
+            App.Do(() => App.Click(row1B));
+            App.WaitFor(() => App.Do(() => row2A.AutoCheck));
+            App.Do(() => App.Click(row2A));
+            PictureBox check = App.Field<PictureBox>(form, "pictureBoxCheckAnswerBtn");
+            Assert.True(App.Do(() => check.Visible));
+            App.Do(() => App.Click(check));
+            Assert.Equal(Color.LightGreen, App.Do(() => row1B.BackColor));
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxAnswerKeyBtn")));
+            Assert.Contains("1) B", App.Do(() => App.Field<TextBox>(form, "answer").Visible ? App.Field<TextBox>(form, "answer").Text : ""));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 2, 0 }, Points(2, 3, 5));
+        }
+
+        [Fact]
         public void ReadingPracticeTakesTheRightOptionAndScores()
         {
             App.Start();
@@ -141,6 +165,41 @@ namespace Fennoro.Tests
             LearningPart next = App.Opened<LearningPart>();
             Assert.IsType<Appendix>(next);
             CloseHome(next);
+        }
+
+        //==============================
+        // Rules the scoring rests on.
+
+        [Fact]
+        public void AFirstWrongAnswerCountsWrongThoughTheRightOneFollows()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 3, 3);
+            RadioButton formal = App.Field<RadioButton>(form, "answerA");
+
+            App.Do(() => App.Click(App.Field<MyButton>(form, "subPracticeSpeakerBtn")));
+            App.WaitFor(() => App.Do(() => formal.Enabled));
+            App.Do(() => App.Click(formal));
+            App.Do(() => App.Click(App.Field<RadioButton>(form, "answerB")));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 0, 1 }, Points(2, 3, 3));
+        }
+
+        [Fact]
+        public void AnUnansweredItemKeepsTheSubPartOutOfTheScore()
+        {
+            App.Start();
+            int[] before = Points(2, 3, 5);
+            LearningPart form = OpenPart(2, 3, 5);
+            RadioButton row1B = App.Field<RadioButton>(form, "checkRadioBtn1");
+
+            App.Do(() => App.Click(App.Field<MyButton>(form, "subPracticeSpeakerBtn")));
+            App.WaitFor(() => App.Do(() => row1B.AutoCheck));
+            App.Do(() => App.Click(row1B));
+
+            CloseHome(form);
+            Assert.Equal(before, Points(2, 3, 5));
         }
 
         //==============================
