@@ -202,6 +202,34 @@ namespace Fennoro.Tests
             Assert.Equal(before, Points(2, 3, 5));
         }
 
+        [Fact]
+        public void ABlankTableCellIsMarkedMissedAndLeftOutOfTheScore()
+        {
+            App.Start();
+            int[] before = Points(2, 3, 1);
+            LearningPart form = OpenPart(2, 3, 1);
+            DataGridView grid = App.Field<DataGridView>(form, "practiceDataGrid");
+
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxCheckAnswerBtn")));
+            Assert.Equal(Color.OrangeRed, App.Do(() => grid.Rows[0].Cells[3].Style.BackColor));
+
+            CloseHome(form);
+            Assert.Equal(before, Points(2, 3, 1));
+        }
+
+        [Fact]
+        public void AWrongConnectionTurnsRedAndCountsWrong()
+        {
+            App.Start();
+            LearningPart form = OpenPart(2, 5, 2);
+
+            Connect(form, 0, 1);
+            App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
+
+            CloseHome(form);
+            Assert.Equal(new[] { 0, 1 }, Points(2, 5, 2));
+        }
+
         //==============================
 
         /// <summary>
