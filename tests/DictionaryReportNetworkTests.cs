@@ -1,0 +1,351 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Fennoro.Tests
+{
+    /// <summary>
+    /// The dictionary and the progress report of a lesson part, and the network edition's forms
+    /// behind its switch.
+    /// </summary>
+    public class DictionaryReportNetworkTests
+    {
+        const string Yes = "بله";
+        const string Ok = "تایید";
+        static string lastMsg;
+
+        //==================== dictionary
+
+        [Fact]
+        public void DictionaryFindsTypedWordShowsItsMeaningAndSpeaksIt()
+        {
+            App.Start();
+            LearningPart part = OpenLesson();
+            App.Begin(() => App.Click(App.Field<PictureBox>(part, "pictureBoxDictionaryBtn")));
+            Dictionary dict = App.Opened<Dictionary>();
+
+            App.Do(() => App.Field<TextBox>(dict, "srchWord").Text = "hel");
+            App.WaitFor(() => SelectedWord(dict) == "hello");
+            Assert.Equal(new[] { "سلام", "Hello, Ann!" }, Meaning(dict));
+
+            App.Do(() => App.Click(App.Field<MyButton>(dict, "speakerBtn")));
+            Assert.Equal(-5, App.Field<System.Speech.Synthesis.SpeechSynthesizer>(dict, "textToSpeechNew").Rate);
+
+            App.Do(() => App.Click(App.Field<PictureBox>(dict, "pictureBoxCloseBtn")));
+            App.WaitFor(() => !App.Do(() => dict.Visible));
+            CloseLesson(part);
+        }
+
+        [Fact]
+        public void DictionaryPrefixFindsFirstMatchAndLastWordEndsTheLastPage()
+        {
+            App.Start();
+            LearningPart part = OpenLesson();
+            App.Begin(() => App.Click(App.Field<PictureBox>(part, "pictureBoxDictionaryBtn")));
+            Dictionary dict = App.Opened<Dictionary>();
+
+            // "h" matches hello, hi and how: the first of them is selected.
+            App.Do(() => App.Field<TextBox>(dict, "srchWord").Text = "h");
+            App.WaitFor(() => SelectedWord(dict) == "hello");
+
+            // The last word is shown on a last page that ends on it, not at the top of the list.
+            App.Do(() => App.Field<TextBox>(dict, "srchWord").Text = "wel");
+            App.WaitFor(() => SelectedWord(dict) == "welcome");
+            Assert.Equal("evening", App.Do(() => dict.Controls.OfType<MyLabel>().OrderBy(l => l.Top).First().Text));
+            Assert.Equal("Welcome to the class!", Meaning(dict).Last());
+
+            App.Do(() => App.Click(App.Field<PictureBox>(dict, "pictureBoxCloseBtn")));
+            App.WaitFor(() => !App.Do(() => dict.Visible));
+            CloseLesson(part);
+        }
+
+        //==================== progress report
+
+        [Fact]
+        public void ProgressReportShowsThePointsSavedOnLeavingALessonInEachView()
+        {
+            App.Start();
+            // Leaving a lesson part saves its assessment as the lesson's next phase.
+            CloseLesson(OpenLesson());
+            LearningPart part = OpenLesson();
+            ProgressReport rep = OpenReport(part);
+            DataRow saved = ShownPhaseRow();
+            int notAnswered = Convert.ToInt32(saved["TotalExercises"]) - Convert.ToInt32(saved["TotalPoints"]) - Convert.ToInt32(saved["TotalWrongAnswered"]);
+
+            ClickBox(rep, "pictureBoxProgressRepBtn");
+            ClickBox(rep, "pictureBoxGridRepBtn");
+            DataGridViewRow unit1 = Rows(rep).First();
+            Assert.Equal("Unit 1", unit1.Cells["Part"].Value);
+            Assert.Equal("%" + Math.Round(Convert.ToDouble(saved["TotalPoints"]) * 100 / Convert.ToDouble(saved["TotalExercises"])), unit1.Cells["5"].Value);
+
+            ClickBox(rep, "pictureBoxAnswerRepBtn");
+            ClickBox(rep, "pictureBoxGridRepBtn");
+            Assert.Equal(notAnswered, Convert.ToInt32(Rows(rep).First().Cells["NotAnswered5"].Value));
+
+            ClickBox(rep, "pictureBoxChartRepBtn");
+            Assert.IsType<SweetOther.AnsweredReportChart>(Viewer(rep).ReportSource);
+            Assert.Equal(notAnswered, Convert.ToInt32(Rows(rep).First().Cells["NotAnswered5"].Value));
+            App.Do(() => App.Field<ComboBox>(rep, "lessonCombo").SelectedIndex = 1);
+            Assert.IsType<SweetOther.AnsweredOneLessonReportChart>(Viewer(rep).ReportSource);
+            Assert.Equal(notAnswered, Convert.ToInt32(Rows(rep).Last().Cells["NotAnswered"].Value));
+
+            ClickBox(rep, "pictureBoxUserHistoryRepBtn");
+            Assert.IsType<SweetOther.UserHistoryReportTable>(Viewer(rep).ReportSource);
+            Assert.Equal(Count("select count(*) from UserHistory where UserCode=?", SweetLibrary.UserCode), Rows(rep).Length);
+
+            ClickBox(rep, "pictureBoxCloseBtn");
+            App.WaitFor(() => !App.Do(() => rep.Visible));
+            CloseLesson(part);
+        }
+
+        [Fact]
+        public void ProgressReportOneLessonChartOfAnUnvisitedUnitSaysThereIsNoChart()
+        {
+            App.Start();
+            LearningPart part = OpenLesson();
+            ProgressReport rep = OpenReport(part);
+            ClickBox(rep, "pictureBoxProgressRepBtn");
+            ClickBox(rep, "pictureBoxChartRepBtn");
+
+            Msg(Ok);
+            App.Do(() => App.Field<ComboBox>(rep, "lessonCombo").SelectedIndex = 2);
+            Assert.Contains("نموداری برای نمایش وجود ندارد", lastMsg);
+            Assert.IsType<SweetOther.PercentReportChart>(Viewer(rep).ReportSource);
+
+            ClickBox(rep, "pictureBoxCloseBtn");
+            App.WaitFor(() => !App.Do(() => rep.Visible));
+            CloseLesson(part);
+        }
+
+        //==================== network edition
+
+        [Fact]
+        public void NetworkAdminAddsListsResetsDeletesUserAndOpensReports()
+        {
+            App.Start();
+            string userName = SweetLibrary.UserName;
+            SweetLibrary.NetworkVersion = true;
+            try
+            {
+                ConfigurationNetwork conf = OpenAdminSettings();
+                AddNetworkUser(conf, "Nima", "pw1");
+                int code = Count("select Code from SweetUser where Name=?", "Nima");
+
+                App.Begin(() => App.Click(App.Field<MyButton>(conf, "userListBtn")));
+                UsersList list = App.Opened<UsersList>();
+                DataGridView grid = App.Field<DataGridView>(list, "reportGrid");
+                App.WaitFor(() => App.Do(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Name"].Value == "Nima" && (string)r.Cells["LevelStr"].Value == "Level 1")));
+
+                App.Do(() => grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Name"].Value == "Nima").Cells["Name"]);
+                App.Do(() => App.Click(App.Field<MyButton>(list, "resetPasswordBtn")));
+                Assert.Equal(1, Count("select IsPasswordReset from SweetUser where Code=?", code));
+
+                Msg(Yes);
+                App.Do(() => App.Click(App.Field<MyButton>(list, "deleteBtn")));
+                Assert.Equal(0, Count("select count(*) from SweetUser where Code=?", code));
+                Assert.DoesNotContain("Nima", App.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray()));
+                App.Do(() => list.Close());
+
+                OpensAndCloses<TopUsersReport>(conf, "TopUsersRepBtn");
+                OpensAndCloses<CompareUserReportChart>(conf, "userCompareBtn");
+                OpensAndCloses<ProgressReportByUser>(conf, "userProgressRepBtn");
+                App.Do(() => conf.Close());
+            }
+            finally
+            {
+                SweetLibrary.NetworkVersion = false;
+                SweetLibrary.UserName = userName;
+            }
+        }
+
+        [Fact]
+        public void NetworkLoginChecksAndChangesPasswordThenStopsAtTheMissingKey()
+        {
+            App.Start();
+            string avDataPath = SweetLibrary.avDataPath;
+            SweetLibrary.NetworkVersion = true;
+            try
+            {
+                ConfigurationNetwork conf = OpenAdminSettings();
+                AddNetworkUser(conf, "Reza", "pw1");
+                App.Do(() => conf.Close());
+
+                App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+                LoginNetwork login = App.Opened<LoginNetwork>();
+                ComboBox users = App.Field<ComboBox>(login, "usersCombo");
+                App.Do(() => users.SelectedIndex = users.FindStringExact("Reza"));
+                TextBox password = App.Field<TextBox>(login, "password");
+
+                Msg(Ok);
+                App.Do(() => { password.Text = "bad"; App.Click(App.Field<MyButton>(login, "OkBtn")); });
+                Assert.Equal("کلمه رمز درست نیست!", lastMsg);
+
+                App.Answer<ChangePassword>(f => { App.Field<TextBox>(f, "password1").Text = "pw2"; App.Field<TextBox>(f, "password2").Text = "pw2"; App.Click(App.Field<MyButton>(f, "OkBtn")); });
+                App.Do(() => { password.Text = "pw1"; App.Click(App.Field<MyButton>(login, "changePasswordBtn")); });
+                Assert.Equal(LoginNetwork.Encode("Reza", "pw2"), Scalar("select Passwordd from SweetUser where Name=?", "Reza"));
+
+                // The password typed passes; the hardware key is not found and the data path is taken away.
+                Msg(Ok);
+                App.Do(() => App.Click(App.Field<MyButton>(login, "OkBtn")));
+                App.WaitFor(() => !App.Do(() => login.Visible));
+                Assert.Equal("قفل نرم افزار پیدا نشد", lastMsg);
+                Assert.Equal("", SweetLibrary.avDataPath);
+                Assert.Equal(0, Count("select IsLogin from SweetUser where Name=?", "Reza"));
+            }
+            finally
+            {
+                SweetLibrary.NetworkVersion = false;
+                SweetLibrary.avDataPath = avDataPath;
+                App.Answer<Login>(f => { ComboBox c = App.Field<ComboBox>(f, "usersCombo"); c.SelectedIndex = c.FindStringExact(App.FirstUser); App.Click(App.Field<MyButton>(f, "OkBtn")); });
+                App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
+            }
+            Assert.Equal(App.FirstUser, SweetLibrary.UserName);
+        }
+
+        [Fact]
+        public void OnlineUsersListShowsTheActiveUserAndRefusesLoggingOutOneself()
+        {
+            App.Start();
+            SweetLibrary.NetworkVersion = true;
+            try
+            {
+                // Main marks the current user online when the user has used the program lately.
+                SweetLibrary.keyPressedOrMouseClickedByUser = true;
+                App.Do(() => { App.Call(App.Main, "userActivationTimer_Tick", App.Main, EventArgs.Empty); App.Main.userActivationTimer.Enabled = false; });
+
+                ConfigurationNetwork conf = OpenAdminSettings();
+                App.Begin(() => App.Click(App.Field<MyButton>(conf, "onlineUsersListBtn")));
+                OnlineUsersList online = App.Opened<OnlineUsersList>();
+                DataGridView grid = App.Field<DataGridView>(online, "reportGrid");
+                App.WaitFor(() => App.Do(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Name"].Value == App.FirstUser && true.Equals(r.Cells["ActiveStatus"].Value))));
+
+                App.Do(() => grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Name"].Value == App.FirstUser).Cells["Name"]);
+                Msg(Ok);
+                App.Do(() => App.Click(App.Field<MyButton>(online, "makeUserLogoutBtn")));
+                Assert.Equal("مجاز به Logout خودتان نیستید !!!", lastMsg);
+                Assert.Equal(1, Count("select IsLogin from SweetUser where Code=?", SweetLibrary.UserCode));
+
+                App.Do(() => online.Close());
+                App.Do(() => conf.Close());
+            }
+            finally
+            {
+                SweetLibrary.NetworkVersion = false;
+            }
+        }
+
+        //==================== helpers
+
+        static LearningPart OpenLesson()
+        {
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLastLessonBtn")));
+            LearningPart part = App.Opened<LearningPart>();
+            // Ready once the part has hidden Main for good (its timer1 does it half a second on).
+            App.WaitFor(() => App.Do(() => App.Field<bool>(part, "isReadyForUserAction") && !App.Field<Timer>(part, "timer1").Enabled));
+            return part;
+        }
+
+        static void CloseLesson(LearningPart part)
+        {
+            App.Do(() => App.Click(App.Field<PictureBox>(part, "pictureBoxHomeBtn")));
+            App.WaitFor(() => App.Do(() => part.IsDisposed && App.Main.Visible));
+        }
+
+        static ProgressReport OpenReport(LearningPart part)
+        {
+            App.Begin(() => App.Click(App.Field<PictureBox>(part, "pictureBoxProgressBtn")));
+            return App.Opened<ProgressReport>();
+        }
+
+        static ConfigurationNetwork OpenAdminSettings()
+        {
+            App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
+            return App.Opened<ConfigurationNetwork>();
+        }
+
+        static void AddNetworkUser(ConfigurationNetwork conf, string name, string password)
+        {
+            App.Answer<NewUserNetwork>(f => { App.Field<TextBox>(f, "userName").Text = name; App.Field<TextBox>(f, "password").Text = password; App.Click(App.Field<MyButton>(f, "OkBtn")); });
+            App.Do(() => App.Click(App.Field<MyButton>(conf, "newUserBtn")));
+        }
+
+        static void OpensAndCloses<T>(ConfigurationNetwork conf, string button) where T : Form
+        {
+            App.Begin(() => App.Click(App.Field<MyButton>(conf, button)));
+            T form = App.Opened<T>();
+            App.Do(() => form.Close());
+        }
+
+        static void ClickBox(Form form, string name)
+        {
+            App.Do(() => App.Click(App.Field<PictureBox>(form, name)));
+        }
+
+        static CrystalDecisions.Windows.Forms.CrystalReportViewer Viewer(ProgressReport rep)
+        {
+            return App.Field<CrystalDecisions.Windows.Forms.CrystalReportViewer>(rep, "crystalReportViewer1");
+        }
+
+        static DataGridViewRow[] Rows(ProgressReport rep)
+        {
+            return App.Do(() => Viewer(rep).Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().ToArray());
+        }
+
+        static string SelectedWord(Dictionary dict)
+        {
+            return App.Do(() => dict.Controls.OfType<MyLabel>().Where(l => l.ForeColor == Color.Black).Select(l => l.Text).FirstOrDefault());
+        }
+
+        static string[] Meaning(Dictionary dict)
+        {
+            return App.Do(() => App.Field<Panel>(dict, "dscrpPanel").Controls.OfType<Label>().Select(l => l.Text).ToArray());
+        }
+
+        static void Msg(string button)
+        {
+            lastMsg = null;
+            App.Answer<FarsiMsg>(f =>
+            {
+                lastMsg = f.Controls.OfType<Label>().First().Text;
+                App.Click(f.Controls.OfType<Button>().First(b => b.Text == button));
+            });
+        }
+
+        /// <summary>
+        /// The unit 1 phase that the report's right-hand column shows: phase 1 until five phases
+        /// are saved, then phase 5.
+        /// </summary>
+        static DataRow ShownPhaseRow()
+        {
+            int phases = Count("select count(*) from LessonPoint where UserCode=? and CDNo=? and EqLessonNo=1", SweetLibrary.UserCode, SweetLibrary.BookNo);
+            DataTable table = Query("select * from LessonPoint where UserCode=? and CDNo=? and EqLessonNo=1 and Phase=?", SweetLibrary.UserCode, SweetLibrary.BookNo, phases < 5 ? 1 : 5);
+            return table.Rows[0];
+        }
+
+        static int Count(string sql, params object[] values)
+        {
+            return Convert.ToInt32(Scalar(sql, values));
+        }
+
+        static object Scalar(string sql, params object[] values)
+        {
+            return Query(sql, values).Rows[0][0];
+        }
+
+        static DataTable Query(string sql, params object[] values)
+        {
+            using (Mono.Data.Sqlite.SqliteConnection conn = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + System.IO.Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
+            {
+                Mono.Data.Sqlite.SqliteCommand cmd = new Mono.Data.Sqlite.SqliteCommand(sql, conn);
+                foreach (object value in values)
+                    cmd.Parameters.Add(new Mono.Data.Sqlite.SqliteParameter { Value = value });
+                DataTable table = new DataTable();
+                new Mono.Data.Sqlite.SqliteDataAdapter(cmd).Fill(table);
+                return table;
+            }
+        }
+    }
+}
