@@ -36,6 +36,8 @@ namespace Fennoro.Tests
             if (ui != null && ui.IsAlive && !Main.IsDisposed)
                 return;
             Directory.SetCurrentDirectory(Dir);
+            // The opening splash closes on a click.
+            Answer<OpeningForm>(f => f.Close());
             Answer<LevelSelect>(f => Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
             if (ui == null)
             {
