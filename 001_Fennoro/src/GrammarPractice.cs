@@ -932,13 +932,14 @@ namespace Fennoro
                         }
                         else if(AnswerIsCorrect(practiceWithAnswerBox.AnswerBoxes[i].CorrectAnswer, goodAnswer))
                         {
-                            practiceWithAnswerBox.AnswerBoxes[i].AnswerTextBox.BackColor = Color.LightGreen;
+                            // The status first: setting a right or wrong status greys the box.
                             practiceWithAnswerBox.SetAnswerStatus(i, AnswerStatus.NonEmptyCorrect);
+                            practiceWithAnswerBox.AnswerBoxes[i].AnswerTextBox.BackColor = Color.LightGreen;
                         }
                         else
                         {
-                            practiceWithAnswerBox.AnswerBoxes[i].AnswerTextBox.BackColor = Color.OrangeRed;
                             practiceWithAnswerBox.SetAnswerStatus(i, AnswerStatus.NonEmptyNonCorrect);
+                            practiceWithAnswerBox.AnswerBoxes[i].AnswerTextBox.BackColor = Color.OrangeRed;
                         }
                     }
                 }
