@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Fennoro.Tests
+{
+    /// <summary>
+    /// The lesson parts of unit 1 of the shipped level, each opened as the program opens it, and
+    /// their own jobs.
+    /// </summary>
+    public class LessonPartsTests
+    {
+        // Lesson 1 "Preview": part 1 A conversation, B role play, C conversation practice; part 2
+        // cultural points. Lesson 2: part 1 grammar (LS) and its practice A; part 2
+        // pronunciation; part 4 reading (LS); part 5 word power. Lesson 3: part 2 appendix.
+
+        [Fact]
+        public void PronunciationPlaysItsBandsAndStepsForward()
+        {
+            App.Start();
+            Pronunciation form = Open<Pronunciation>(2, 2, 0);
+            PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
+            Assert.Equal(2, App.Do(() => picture.ColorBands.Count));
+            Assert.Equal("خداحافظ", App.Do(() => picture.ColorBands[1].FarsiText));
+
+            // Next moves to the second band without playing; play then plays from there, and the
+            // run ends back on the first band.
+            ClickButton(form, "pictureBoxFwdBtn");
+            Assert.Equal(1, App.Do(() => picture.CrnBand));
+            Assert.Equal(0.1, App.Do(() => Player(form).Ctlcontrols.currentPosition), 2);
+            Assert.Equal(WMPLib.WMPPlayState.wmppsStopped, App.Do(() => Player(form).playState));
+            ClickButton(form, "myPictureBoxPlayBtn");
+            Assert.Equal(WMPLib.WMPPlayState.wmppsPlaying, App.Do(() => Player(form).playState));
+            App.WaitFor(() => App.Do(() => picture.CrnBand == 0 && Player(form).playState == WMPLib.WMPPlayState.wmppsStopped), 10);
+            Leave(form);
+        }
+
+        [Fact]
+        public void GrammarShowsItsFarsiExplanationPanel()
+        {
+            App.Start();
+            Grammar form = Open<Grammar>(2, 1, 0);
+            PictureWithScroll translation = App.Field<PictureWithScroll>(form, "translationPicture");
+            Assert.False(App.Do(() => translation.Visible));
+
+            ClickButton(form, "pictureBoxPersianTxtOnOffBtn");
+            App.WaitFor(() => App.Do(() => translation.Visible), 10);
+
+            ClickButton(form, "myPictureBoxPlayBtn");
+            App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsPlaying), 10);
+            App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsStopped), 10);
+            Leave(form);
+        }
+
+        [Fact]
+        public void AppendixShowsItsDescriptionWithItsTranslation()
+        {
+            App.Start();
+            Appendix form = Open<Appendix>(3, 2, 0);
+            List<MyLabel> description = App.Field<PracticeDescriptionCollection>(form, "practiceDscrp").Cast<MyLabel>().ToList();
+            Assert.Equal("Useful greetings.", App.Do(() => string.Join(" ", description.Select(l => l.Text.Trim()))));
+            PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
+            Assert.Equal("سلام و خداحافظی", App.Do(() => picture.ColorBands[0].FarsiText));
+            Leave(form);
+        }
+
+        [Fact]
+        public void ReadingWithoutSoundHidesThePlayer()
+        {
+            App.Start();
+            Reading form = Open<Reading>(2, 4, 0);
+            PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
+            Assert.True(App.Do(() => picture.Visible));
+            Assert.False(App.Do(() => App.Field<Control>(form, "myPictureBoxPlayBtn").Visible));
+            Leave(form);
+        }
+
+        [Fact]
+        public void GrammarPracticeRightAnswerIsCheckedGreenAndScored()
+        {
+            App.Start();
+            Grammar grammar = Open<Grammar>(2, 1, 0);
+            // The practice button A of the grammar lesson opens its practice.
+            App.Do(() => App.Click(App.Field<MyPictureBox[]>(grammar, "PracticeBtn")[0]));
+            GrammarPractice form = Ready(App.Opened<GrammarPractice>());
+            TextBox box = AnswerBox(form, 1);
+            App.Do(() => box.Text = "'s");
+            ClickButton(form, "pictureBoxCheckAnswerBtn");
+            Assert.Equal(Color.LightGreen, App.Do(() => box.BackColor));
+            Leave(form);
+            Assert.Equal(new[] { 1, 0 }, Points(2, 1, 1));
+        }
+
+        [Fact]
+        public void GrammarPracticeWrongAnswerIsCountedWrong()
+        {
+            App.Start();
+            GrammarPractice form = Open<GrammarPractice>(2, 1, 1);
+            TextBox box = AnswerBox(form, 1);
+            App.Do(() => box.Text = "are");
+            ClickButton(form, "pictureBoxCheckAnswerBtn");
+            Assert.Equal(Color.OrangeRed, App.Do(() => box.BackColor));
+            Leave(form);
+            Assert.Equal(new[] { 0, 1 }, Points(2, 1, 1));
+        }
+
+        [Fact]
+        public void GrammarPracticeAnswerKeyListsTheAnswers()
+        {
+            App.Start();
+            GrammarPractice form = Open<GrammarPractice>(2, 1, 1);
+            ClickButton(form, "pictureBoxAnswerKeyBtn");
+            App.WaitFor(() => App.Do(() => App.Field<TextBox>(form, "answer").Visible), 10);
+            Assert.Contains("is/'s", App.Do(() => App.Field<TextBox>(form, "answer").Text));
+            // Opening the key ends the checking.
+            Assert.False(App.Do(() => App.Field<Control>(form, "pictureBoxCheckAnswerBtn").Visible));
+            Leave(form);
+        }
+
+        [Fact]
+        public void ConversationPracticePlaysItsSoundShowsItsScriptAndChecks()
+        {
+            App.Start();
+            // In a conversation part the practice button B (sub-part 2) opens sub-part C.
+            ConversationPractice form = Open<ConversationPractice>(1, 1, 2);
+            Assert.Equal(3, SweetLibrary.subPartNo);
+            App.Do(() => App.Click(App.Field<Control>(form, "speakerBtn")));
+            App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsPlaying), 10);
+            Assert.EndsWith("u1audio.wav", App.Do(() => Player(form).URL));
+
+            ClickButton(form, "pictureBoxScriptBtn");
+            TextBox script = App.Field<TextBox>(form, "script");
+            Assert.True(App.Do(() => script.Visible));
+            Assert.Contains("Ann: Fine, thanks, Tom.", App.Do(() => script.Text));
+
+            TextBox box = AnswerBox(form, 1);
+            App.Do(() => box.Text = "You");
+            ClickButton(form, "pictureBoxCheckAnswerBtn");
+            Assert.Equal(Color.LightGreen, App.Do(() => box.BackColor));
+            Leave(form);
+            Assert.Equal(new[] { 1, 0 }, Points(1, 1, 3));
+        }
+
+        [Fact]
+        public void ConversationPlaysLineByLineWithTranslation()
+        {
+            App.Start();
+            Conversation form = Open<Conversation>(1, 1, 0);
+            LanguageTextCollection lines = App.Field<LanguageTextCollection>(form, "langTxt");
+            Assert.Equal("Hi, Ann. How are you?", App.Do(() => lines[0].label.Text.Trim()));
+
+            ClickButton(form, "pictureBoxPersianTxtOnOffBtn");
+            Control translation = App.Field<Control>(form, "translationText");
+            App.WaitFor(() => App.Do(() => translation.Visible), 10);
+
+            // Next goes to the second line and plays it alone, with its translation.
+            ClickButton(form, "pictureBoxFwdBtn");
+            Assert.Equal(1, App.Do(() => lines.CrnLangText));
+            Assert.Equal("خوبم، ممنون، تام.", App.Do(() => translation.Text.Trim()));
+            App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsStopped), 10);
+            Assert.Equal(1, App.Do(() => lines.CrnLangText));
+
+            ClickButton(form, "pictureBoxRwdBtn");
+            Assert.Equal(0, App.Do(() => lines.CrnLangText));
+            Assert.Equal("سلام، آن. حالت چطور است؟", App.Do(() => translation.Text.Trim()));
+            Leave(form);
+        }
+
+        [Fact]
+        public void RolePlayRecognitionHearsSilenceAndRejects()
+        {
+            App.Start();
+            Conversation conversation = Open<Conversation>(1, 1, 0);
+            ClickButton(conversation, "pictureBoxRolePlayBtn");
+            RolePlay form = Ready(App.Opened<RolePlay>());
+            List<MyButton> persons = App.Field<List<MyButton>>(form, "persons");
+            Assert.Equal(new[] { "Tom", "Ann" }, App.Do(() => persons.Select(p => p.Tooltp.Text).ToArray()));
+
+            App.Do(() => App.Click(persons[0]));
+            ClickButton(form, "myPictureBoxRecBtn");
+            // Tom's line comes first: the recogniser listens, hears silence and rejects it.
+            Control panel = App.Field<Control>(form, "sndRecogPanel");
+            App.WaitFor(() => App.Do(() => panel.Visible), 10);
+            App.WaitFor(() => App.Do(() => App.Field<Control>(form, "userSpeakerBtn").Visible), 10);
+            ClickButton(form, "pictureBoxSndRecogCloseBtn");
+            Assert.False(App.Do(() => panel.Visible));
+            string attempt = App.Do(() => App.Field<LanguageTextCollection>(form, "langTxt").GetLastRecordVoice().FileName);
+            Assert.True(IsWave(attempt), attempt);
+            // Ann's line plays, then the role play is over.
+            App.WaitFor(() => App.Do(() => !App.Field<LanguageTextCollection>(form, "langTxt").Recording), 20);
+            Leave(form);
+        }
+
+        [Fact]
+        public void CulturalPointsHotSpotPlaysItsClip()
+        {
+            App.Start();
+            CulturalPoints form = Open<CulturalPoints>(1, 2, 0);
+            Control picture = App.Field<Control>(form, "Img");
+            // The hot spot is 0,0-1500,1500 twips: 0-100 pixels.
+            App.Do(() => App.Call(picture, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 50, 50, 0)));
+            Assert.Equal(Cursors.Hand, App.Do(() => picture.Cursor));
+            App.Do(() => App.Click(picture));
+            App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsPlaying), 10);
+            Assert.EndsWith("u1audio.wav", App.Do(() => Player(form).URL));
+            Leave(form);
+        }
+
+        [Fact]
+        public void WordPowerWordsDraggedIntoTheirGroupsAreScored()
+        {
+            App.Start();
+            WordPower form = Open<WordPower>(2, 5, 0);
+            List<MyLabel> words = App.Field<List<MyLabel>>(form, "words");
+            // "hi" is placed in "Hello" as the example.
+            Assert.Equal(new[] { "hi", "good morning", "bye", "good night" }, App.Do(() => words.Select(w => w.Text).ToArray()));
+            Assert.Same(App.Call(form, "GroupImage", 0), App.Do(() => words[0].Parent));
+
+            Drag(form, words, 1, 0);
+            Assert.Same(App.Call(form, "GroupImage", 0), App.Do(() => words[1].Parent));
+            // A word dropped in the wrong group goes back and is counted wrong.
+            Point before = App.Do(() => words[2].Location);
+            Drag(form, words, 2, 0);
+            Assert.Equal(before, App.Do(() => words[2].Location));
+            Drag(form, words, 2, 1);
+            Drag(form, words, 3, 1);
+            Assert.Same(App.Call(form, "GroupImage", 1), App.Do(() => words[3].Parent));
+            Leave(form);
+            Assert.Equal(new[] { 2, 1 }, Points(2, 5, 1));
+        }
+
+        [Fact]
+        public void WordPowerLeftUnfinishedIsNotScored()
+        {
+            App.Start();
+            WordPower form = Open<WordPower>(2, 5, 0);
+            List<MyLabel> words = App.Field<List<MyLabel>>(form, "words");
+            Drag(form, words, 2, 1);
+            int[] before = Points(2, 5, 1);
+            Leave(form);
+            Assert.Equal(before, Points(2, 5, 1));
+        }
+
+        // Opens a part as the unit's part list does: Contents has read the units, LessonParts set
+        // the lesson and part (sub-part 0 = the lesson's own sub-part) and made the assessment.
+        static T Open<T>(byte lesson, byte part, byte subPart) where T : LearningPart
+        {
+            // A part that a failed test left open is left first.
+            LearningPart left = App.Do(() => Application.OpenForms.OfType<LearningPart>().FirstOrDefault(f => f.Visible));
+            if (left != null)
+                Leave(left);
+            App.Do(() =>
+            {
+                SweetLibrary.selectedBook = SweetLibrary.BookTypes.ClassBook;
+                SweetLibrary.ReadContents();
+                SweetLibrary.unitNo = 1;
+                SweetLibrary.lessonNo = lesson;
+                SweetLibrary.partNo = part;
+                SweetLibrary.subPartNo = subPart;
+                if (LessonAssesment.lessonAsses == null)
+                {
+                    LessonAssesment.lessonAsses = new LessonAssesment();
+                    LessonAssesment.lessonAsses.CountTotalExercise();
+                }
+                UnitList.LoadUnitPart(1, part, subPart, false);
+            });
+            return Ready(App.Opened<T>());
+        }
+
+        static T Ready<T>(T form) where T : LearningPart
+        {
+            // Ready for the user, and its one-shot timer has hidden Main (half a second after it
+            // opened; Home before that leaves Main hidden).
+            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction") && !App.Field<Timer>(form, "timer1").Enabled));
+            return form;
+        }
+
+        // The home button: back to Main; the part saves its notes, answers and points.
+        static void Leave(LearningPart form)
+        {
+            ClickButton(form, "pictureBoxHomeBtn");
+            App.WaitFor(() => App.Do(() => form.IsDisposed && App.Main.Visible));
+        }
+
+        static void ClickButton(Form form, string name)
+        {
+            App.Do(() => App.Click(App.Field<Control>(form, name)));
+        }
+
+        static AxWMPLib.AxWindowsMediaPlayer Player(Form form)
+        {
+            return App.Field<AxWMPLib.AxWindowsMediaPlayer>(form, "mediaPlayer");
+        }
+
+        // Box 0 is the hidden placeholder; the practice's boxes follow.
+        static TextBox AnswerBox(GrammarPractice form, int i)
+        {
+            return App.Do(() => App.Field<PracticeWithAnswerBoxCollection>(form, "practiceWithAnswerBox").AnswerBoxes[i].AnswerTextBox);
+        }
+
+        // Drags word i with the left button until its corner is inside group g, and drops it.
+        static void Drag(WordPower form, List<MyLabel> words, int i, int g)
+        {
+            App.Do(() =>
+            {
+                MyLabel word = words[i];
+                Control group = (Control)App.Call(form, "GroupImageBack", g);
+                int x = group.Left + 10 - word.Left + word.Width / 2, y = group.Top + 10 - word.Top + word.Height / 2;
+                App.Call(word, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
+                App.Call(word, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            });
+        }
+
+        // The sub-part's correct and wrong counts as LessonAssesment saved them, read through the
+        // program's own OleDb (it shares the names of System.Data's, hence reflection).
+        static int[] Points(byte lesson, byte part, byte subPart)
+        {
+            System.Reflection.Assembly program = typeof(SweetLibrary).Assembly;
+            object connection = Activator.CreateInstance(program.GetType("System.Data.OleDb.OleDbConnection"));
+            connection.GetType().GetProperty("ConnectionString").SetValue(connection, SweetLibrary.dbConnectionString);
+            App.Call(connection, "Open");
+            try
+            {
+                object command = Activator.CreateInstance(program.GetType("System.Data.OleDb.OleDbCommand"),
+                    "select CorrectAnswered, WrongAnswered from SubpartPoint where UserCode=? and CDNo=2 and IsClassBook=1 and UnitNo=1 and LessonNo=? and PartNo=? and SubpartNo=?", connection);
+                object parameters = command.GetType().GetProperty("Parameters").GetValue(command);
+                foreach (object value in new object[] { SweetLibrary.UserCode, (int)lesson, (int)part, (int)subPart })
+                    App.Call(parameters, "AddWithValue", "p", value);
+                object reader = App.Call(command, "ExecuteReader");
+                System.Reflection.PropertyInfo item = reader.GetType().GetProperty("Item", new[] { typeof(int) });
+                return (bool)App.Call(reader, "Read")
+                    ? new[] { Convert.ToInt32(item.GetValue(reader, new object[] { 0 })), Convert.ToInt32(item.GetValue(reader, new object[] { 1 })) }
+                    : new int[0];
+            }
+            finally
+            {
+                App.Call(connection, "Close");
+            }
+        }
+
+        static bool IsWave(string file)
+        {
+            file = file.Replace('\\', '/');
+            if (!File.Exists(file))
+                return false;
+            byte[] head = File.ReadAllBytes(file).Take(4).ToArray();
+            return System.Text.Encoding.ASCII.GetString(head) == "RIFF";
+        }
+    }
+}
