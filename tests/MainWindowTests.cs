@@ -138,11 +138,11 @@ namespace Fennoro.Tests
             App.Start();
             int first = SweetLibrary.UserCode;
             App.Answer<Login>(f => App.Click(App.Field<MyButton>(f, "newUserBtn")));
-            App.Answer<NewUser>(f => { App.Field<TextBox>(f, "userName").Text = "Reza"; App.Click(App.Field<MyButton>(f, "OkBtn")); });
+            App.Answer<NewUser>(f => { App.Field<TextBox>(f, "userName").Text = "Leila"; App.Click(App.Field<MyButton>(f, "OkBtn")); });
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
 
-            Assert.Equal("Reza", App.Do(() => App.Field<Label>(App.Main, "userName").Text));
-            Assert.Equal((long)SweetLibrary.UserCode, Sql("select Code from SweetUser where Name='Reza' and BookNo=2"));
+            Assert.Equal("Leila", App.Do(() => App.Field<Label>(App.Main, "userName").Text));
+            Assert.Equal((long)SweetLibrary.UserCode, Sql("select Code from SweetUser where Name='Leila' and BookNo=2"));
             Assert.NotEqual(first, SweetLibrary.UserCode);
 
             // Back to the first user, chosen in the login's list.
@@ -338,7 +338,7 @@ namespace Fennoro.Tests
         {
             LearningPart part = App.Opened<LearningPart>();
             App.WaitFor(() => App.Do(() => !App.Field<Timer>(part, "timer1").Enabled && !App.Main.Visible
-                && Application.OpenForms.OfType<LessonDescription>().All(f => f == part)));
+                && Application.OpenForms.OfType<LessonDescription>().All(f => f == part || !f.Visible)));
             return part;
         }
 
@@ -360,7 +360,7 @@ namespace Fennoro.Tests
         static void Home(LearningPart part)
         {
             App.Do(() => App.Click(App.Field<PictureBox>(part, "pictureBoxHomeBtn")));
-            App.WaitFor(() => App.Do(() => App.Main.Visible && !Application.OpenForms.OfType<LessonDescription>().Any()));
+            App.WaitFor(() => App.Do(() => App.Main.Visible && !Application.OpenForms.OfType<LessonDescription>().Any(f => f.Visible)));
         }
     }
 }

@@ -246,7 +246,7 @@ namespace Fennoro.Tests
             App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "part2Buttons").Count(b => b.Visible) >= part));
             App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "part2Buttons")[part - 1]));
             LearningPart form = App.Opened<LearningPart>();
-            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction")));
+            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction") && !App.Field<Timer>(form, "timer1").Enabled));
             MyPictureBox practiceBtn = App.Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1];
             if (practiceBtn != null && !practiceBtn.AlwaysClicked)
             {
@@ -260,7 +260,7 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(App.Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1]));
             App.WaitFor(() => App.Do(() => form.IsDisposed));
             form = App.Opened<LearningPart>();
-            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction")));
+            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction") && !App.Field<Timer>(form, "timer1").Enabled));
             return form;
         }
 

@@ -256,7 +256,7 @@ namespace Fennoro.Tests
 
         static LearningPart Ready(LearningPart part)
         {
-            App.WaitFor(() => App.Do(() => App.Field<bool>(part, "isReadyForUserAction")));
+            App.WaitFor(() => App.Do(() => App.Field<bool>(part, "isReadyForUserAction") && !App.Field<Timer>(part, "timer1").Enabled));
             return part;
         }
 
