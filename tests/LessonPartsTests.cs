@@ -122,6 +122,29 @@ namespace Fennoro.Tests
         }
 
         [Fact]
+        public void PracticeTextFlowsOnPastItsBoxAndEachNewItemStartsARow()
+        {
+            App.Start();
+            // The grammar sentence starts its row (Finish); its box and the text after it follow
+            // on that row (Continue): "My name [ ] Tom.".
+            GrammarPractice grammar = Open<GrammarPractice>(2, 1, 1);
+            PracticeWithAnswerBoxCollection sentence = App.Field<PracticeWithAnswerBoxCollection>(grammar, "practiceWithAnswerBox");
+            Rectangle[] row = App.Do(() => new[] { sentence[0].label.Bounds, sentence.AnswerBoxes[1].AnswerTextBox.Bounds, sentence[1].label.Bounds });
+            Assert.Equal(App.Do(() => sentence.TextArea.left), row[0].Left);
+            Assert.All(row, piece => Assert.Equal(row[0].Top, piece.Top));
+            Assert.True(row[0].Right <= row[1].Left && row[1].Right <= row[2].Left);
+            Leave(grammar);
+
+            // Each item of a connection column (Start) takes a row of its own.
+            ConnectionPractice connection = Open<ConnectionPractice>(2, 5, 2);
+            PracticeWithAnswerBoxCollection column = App.Field<PracticeWithAnswerBoxCollection>(connection, "practiceWithAnswerBox1");
+            Rectangle[] items = App.Do(() => new[] { column[0].label.Bounds, column[1].label.Bounds });
+            Assert.Equal(items[0].Left, items[1].Left);
+            Assert.True(items[1].Top >= items[0].Bottom);
+            Leave(connection);
+        }
+
+        [Fact]
         public void ConversationPracticePlaysItsSoundShowsItsScriptAndChecks()
         {
             App.Start();

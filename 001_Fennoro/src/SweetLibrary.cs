@@ -74,17 +74,18 @@ namespace Fennoro
         }
 
         /// <summary>
-        /// One meaning under the names of each caller: outside a dialog (none, Finish), its
-        /// first line, a first text with its own time, a line inside the dialog (the "not
-        /// completed" state the answer-box collection tests; ConnectionPractice's Start, so each
-        /// item of a column starts its own row), and its last line.
+        /// One meaning under the names of each caller: outside a dialog (none), the first line
+        /// of a statement, which starts a new row (the "not completed" state the answer-box
+        /// collection tests; the Start and Finish its callers set before each new item or
+        /// sentence), a first text with its own time, a line that flows on inside the statement
+        /// (Middle, Continue), and its last line.
         /// </summary>
         public enum LangTextDialogStatus
         {
             none, firstLangText, noDependenTime, dependenTime, lastLangText,
-            None = none, Finish = none,
-            FirstLineOfCharacter = firstLangText,
-            Start = dependenTime, Middle = dependenTime, Continue = dependenTime, IsNotCompleted = dependenTime,
+            None = none,
+            FirstLineOfCharacter = firstLangText, Start = firstLangText, Finish = firstLangText, IsNotCompleted = firstLangText,
+            Middle = dependenTime, Continue = dependenTime,
             LastLine = lastLangText, End = lastLangText, Stop = lastLangText
         }
 
