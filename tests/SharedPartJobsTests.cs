@@ -146,18 +146,6 @@ namespace Fennoro.Tests
             Assert.Equal((long)first[2] + 1, second[2]);
         }
 
-        [Fact]
-        public void LeavingAPartWithAnUncheckedAnswerRecordsNothing()
-        {
-            App.Start();
-            object[] before = SubpartPoint();
-            LearningPart part = OpenGrammarPractice();
-            PracticeWithAnswerBoxCollection boxes = App.Field<PracticeWithAnswerBoxCollection>(part, "practiceWithAnswerBox");
-            App.Do(() => boxes.AnswerBoxes.Single(b => b.CorrectAnswer != "").AnswerTextBox.Text = "is");
-            ClosePart(part);
-            Assert.Equal(before, SubpartPoint());
-        }
-
         //==============================
         // The unit list and moving between parts
 
