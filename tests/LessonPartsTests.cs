@@ -196,6 +196,25 @@ namespace Fennoro.Tests
         }
 
         [Fact]
+        public void RolePlayHumanComparisonPlaysTheLearnerBackAfterTheOriginal()
+        {
+            App.Start();
+            Conversation conversation = Open<Conversation>(1, 1, 0);
+            ClickButton(conversation, "pictureBoxRolePlayBtn");
+            RolePlay form = Ready(App.Opened<RolePlay>());
+            // Human comparison in place of the recogniser.
+            ClickButton(form, "pictureBoxCompareImg");
+            App.Do(() => App.Click(App.Field<List<MyButton>>(form, "persons")[1]));
+            ClickButton(form, "myPictureBoxRecBtn");
+            // Tom's line plays; Ann's line is recorded, then her original and her recording play.
+            LanguageTextCollection lines = App.Field<LanguageTextCollection>(form, "langTxt");
+            App.WaitFor(() => App.Do(() => lines.RecordComplete), 20);
+            Assert.True(IsWave(App.Do(() => lines.GetLastRecordVoice().FileName)));
+            Assert.True(App.Do(() => App.Field<Sound>(lines, "sound").PlayBytePosition) > 0);
+            Leave(form);
+        }
+
+        [Fact]
         public void CulturalPointsHotSpotPlaysItsClip()
         {
             App.Start();
