@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Mono.Data.Sqlite;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -140,6 +142,120 @@ namespace Fennoro.Tests
             T form = null;
             WaitFor(() => (form = Do(() => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible))) != null);
             return form;
+        }
+
+        /// <summary>
+        /// The book's contents (class book unless told), its first unit, a lesson and a part, as the
+        /// user clicks them (counted from 1); then the practice button of the sub-part, when one is
+        /// asked for and the part did not open on it. The part once it is ready and shows alone.
+        /// </summary>
+        public static LearningPart OpenPart(int lesson, int part, int sub = 0, string bookBtn = "pictureBoxClassBookBtn")
+        {
+            Do(() => Click(Field<PictureBox>(Main, bookBtn)));
+            Contents contents = Opened<Contents>();
+            Do(() => Click(Field<List<MyPictureBox>>(contents, "lessonButtons")[0]));
+            LessonParts parts = Opened<LessonParts>();
+            WaitFor(() => Do(() => Field<List<MyPictureBox>>(parts, "partButtons").Count(b => b.Visible) >= lesson));
+            Do(() => Click(Field<List<MyPictureBox>>(parts, "partButtons")[lesson - 1]));
+            WaitFor(() => Do(() => Field<List<MyPictureBox>>(parts, "part2Buttons").Count(b => b.Visible) >= part));
+            Do(() => Click(Field<List<MyPictureBox>>(parts, "part2Buttons")[part - 1]));
+            LearningPart form = OpenedPart();
+            if (sub > 0)
+            {
+                MyPictureBox practiceBtn = Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1];
+                if (practiceBtn != null && !practiceBtn.AlwaysClicked)
+                    form = ClickPracticeButton(form, sub);
+            }
+            return form;
+        }
+
+        /// <summary>
+        /// The part's practice button of the sub-part (counted from 1): the part closes and the
+        /// sub-part opens in its place.
+        /// </summary>
+        public static LearningPart ClickPracticeButton(LearningPart form, int sub)
+        {
+            Do(() => Click(Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1]));
+            WaitFor(() => Do(() => form.IsDisposed));
+            return OpenedPart();
+        }
+
+        /// <summary>
+        /// The part that opened, once it is ready, its own timer has hidden Main and the screens
+        /// before it are closed.
+        /// </summary>
+        public static LearningPart OpenedPart()
+        {
+            LearningPart part = Ready(Opened<LearningPart>());
+            WaitFor(() => Do(() => !Main.Visible && Application.OpenForms.OfType<LessonDescription>().All(f => f == part || !f.Visible)));
+            return part;
+        }
+
+        /// <summary>
+        /// Waits until the part is ready for the user and its one-shot timer has hidden Main (half
+        /// a second after it opened; Home before that leaves Main hidden).
+        /// </summary>
+        public static T Ready<T>(T part) where T : LearningPart
+        {
+            WaitFor(() => Do(() => Field<bool>(part, "isReadyForUserAction") && !Field<System.Windows.Forms.Timer>(part, "timer1").Enabled));
+            return part;
+        }
+
+        /// <summary>
+        /// The part's home button, as the user leaves it: the part saves its notes, answers and
+        /// points as it closes; Main shows, and no lesson screen.
+        /// </summary>
+        public static void Home(LearningPart part)
+        {
+            Do(() => Click(Field<PictureBox>(part, "pictureBoxHomeBtn")));
+            WaitFor(() => Do(() => part.IsDisposed && Main.Visible && !Application.OpenForms.OfType<LessonDescription>().Any(f => f.Visible)));
+        }
+
+        /// <summary>
+        /// Runs SQL, with ? parameters, on the program's database file: the rows it gives.
+        /// </summary>
+        public static DataTable Query(string sql, params object[] values)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(Dir, "SweetResources", "Fennoro.mdb")))
+            {
+                SqliteCommand command = new SqliteCommand(sql, connection);
+                foreach (object value in values)
+                    command.Parameters.Add(new SqliteParameter { Value = value });
+                DataTable table = new DataTable();
+                new SqliteDataAdapter(command).Fill(table);
+                return table;
+            }
+        }
+
+        /// <summary>
+        /// Runs SQL as Query does: the values of its first row, whole numbers as long, or { null }
+        /// when it gives no row.
+        /// </summary>
+        public static object[] Row(string sql, params object[] values)
+        {
+            DataTable table = Query(sql, values);
+            if (table.Rows.Count == 0)
+                return new object[] { null };
+            return table.Rows[0].ItemArray.Select(v => v is int || v is short || v is byte ? Convert.ToInt64(v) : v).ToArray();
+        }
+
+        /// <summary>
+        /// Runs SQL as Query does: the first value of its first row.
+        /// </summary>
+        public static object Scalar(string sql, params object[] values)
+        {
+            return Row(sql, values)[0];
+        }
+
+        /// <summary>
+        /// The right and wrong counts the lesson assessment saved for a sub-part of the class
+        /// book's unit 1, or null when it saved none.
+        /// </summary>
+        public static int[] Points(int lesson, int part, int sub)
+        {
+            object[] row = Row("select CorrectAnswered, WrongAnswered from SubpartPoint where UserCode=? and CDNo=? and IsClassBook=1 and UnitNo=1 and LessonNo=? and PartNo=? and SubpartNo=?",
+                SweetLibrary.UserCode, SweetLibrary.BookNo, lesson, part, sub);
+            return row[0] == null ? null : new[] { Convert.ToInt32(row[0]), Convert.ToInt32(row[1]) };
         }
 
         public static void Click(Control control)

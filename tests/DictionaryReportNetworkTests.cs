@@ -36,7 +36,7 @@ namespace Fennoro.Tests
 
             App.Do(() => App.Click(App.Field<PictureBox>(dict, "pictureBoxCloseBtn")));
             App.WaitFor(() => !App.Do(() => dict.Visible));
-            CloseLesson(part);
+            App.Home(part);
         }
 
         [Fact]
@@ -59,7 +59,7 @@ namespace Fennoro.Tests
 
             App.Do(() => App.Click(App.Field<PictureBox>(dict, "pictureBoxCloseBtn")));
             App.WaitFor(() => !App.Do(() => dict.Visible));
-            CloseLesson(part);
+            App.Home(part);
         }
 
         //==================== progress report
@@ -69,7 +69,7 @@ namespace Fennoro.Tests
         {
             App.Start();
             // Leaving a lesson part saves its assessment as the lesson's next phase.
-            CloseLesson(OpenLesson());
+            App.Home(OpenLesson());
             LearningPart part = OpenLesson();
             ProgressReport rep = OpenReport(part);
             DataRow saved = ShownPhaseRow();
@@ -98,7 +98,7 @@ namespace Fennoro.Tests
 
             ClickBox(rep, "pictureBoxCloseBtn");
             App.WaitFor(() => !App.Do(() => rep.Visible));
-            CloseLesson(part);
+            App.Home(part);
         }
 
         [Fact]
@@ -117,7 +117,7 @@ namespace Fennoro.Tests
 
             ClickBox(rep, "pictureBoxCloseBtn");
             App.WaitFor(() => !App.Do(() => rep.Visible));
-            CloseLesson(part);
+            App.Home(part);
         }
 
         //==================== network edition
@@ -185,7 +185,7 @@ namespace Fennoro.Tests
 
                 App.Answer<ChangePassword>(f => { App.Field<TextBox>(f, "password1").Text = "pw2"; App.Field<TextBox>(f, "password2").Text = "pw2"; App.Click(App.Field<MyButton>(f, "OkBtn")); });
                 App.Do(() => { password.Text = "pw1"; App.Click(App.Field<MyButton>(login, "changePasswordBtn")); });
-                Assert.Equal(LoginNetwork.Encode("Reza", "pw2"), Scalar("select Passwordd from SweetUser where Name=?", "Reza"));
+                Assert.Equal(LoginNetwork.Encode("Reza", "pw2"), App.Scalar("select Passwordd from SweetUser where Name=?", "Reza"));
 
                 // The password typed passes; the hardware key is not found and the data path is taken away.
                 Msg(Ok);
@@ -239,19 +239,11 @@ namespace Fennoro.Tests
 
         //==================== helpers
 
+        // The last lesson button of Main opens the part the user visited last.
         static LearningPart OpenLesson()
         {
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLastLessonBtn")));
-            LearningPart part = App.Opened<LearningPart>();
-            // Ready once the part has hidden Main for good (its timer1 does it half a second on).
-            App.WaitFor(() => App.Do(() => App.Field<bool>(part, "isReadyForUserAction") && !App.Field<Timer>(part, "timer1").Enabled));
-            return part;
-        }
-
-        static void CloseLesson(LearningPart part)
-        {
-            App.Do(() => App.Click(App.Field<PictureBox>(part, "pictureBoxHomeBtn")));
-            App.WaitFor(() => App.Do(() => part.IsDisposed && App.Main.Visible));
+            return App.OpenedPart();
         }
 
         static ProgressReport OpenReport(LearningPart part)
@@ -321,31 +313,13 @@ namespace Fennoro.Tests
         static DataRow ShownPhaseRow()
         {
             int phases = Count("select count(*) from LessonPoint where UserCode=? and CDNo=? and EqLessonNo=1", SweetLibrary.UserCode, SweetLibrary.BookNo);
-            DataTable table = Query("select * from LessonPoint where UserCode=? and CDNo=? and EqLessonNo=1 and Phase=?", SweetLibrary.UserCode, SweetLibrary.BookNo, phases < 5 ? 1 : 5);
+            DataTable table = App.Query("select * from LessonPoint where UserCode=? and CDNo=? and EqLessonNo=1 and Phase=?", SweetLibrary.UserCode, SweetLibrary.BookNo, phases < 5 ? 1 : 5);
             return table.Rows[0];
         }
 
         static int Count(string sql, params object[] values)
         {
-            return Convert.ToInt32(Scalar(sql, values));
-        }
-
-        static object Scalar(string sql, params object[] values)
-        {
-            return Query(sql, values).Rows[0][0];
-        }
-
-        static DataTable Query(string sql, params object[] values)
-        {
-            using (Mono.Data.Sqlite.SqliteConnection conn = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + System.IO.Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
-            {
-                Mono.Data.Sqlite.SqliteCommand cmd = new Mono.Data.Sqlite.SqliteCommand(sql, conn);
-                foreach (object value in values)
-                    cmd.Parameters.Add(new Mono.Data.Sqlite.SqliteParameter { Value = value });
-                DataTable table = new DataTable();
-                new Mono.Data.Sqlite.SqliteDataAdapter(cmd).Fill(table);
-                return table;
-            }
+            return Convert.ToInt32(App.Scalar(sql, values));
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Fennoro.Tests
             ClickButton(form, "myPictureBoxPlayBtn");
             Assert.Equal(WMPLib.WMPPlayState.wmppsPlaying, App.Do(() => Player(form).playState));
             App.WaitFor(() => App.Do(() => picture.CrnBand == 0 && Player(form).playState == WMPLib.WMPPlayState.wmppsStopped), 10);
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -53,7 +53,7 @@ namespace Fennoro.Tests
             ClickButton(form, "myPictureBoxPlayBtn");
             App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsPlaying), 10);
             App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsStopped), 10);
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -65,7 +65,7 @@ namespace Fennoro.Tests
             Assert.Equal("Useful greetings.", App.Do(() => string.Join(" ", description.Select(l => l.Text.Trim()))));
             PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
             Assert.Equal("سلام و خداحافظی", App.Do(() => picture.ColorBands[0].FarsiText));
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -76,7 +76,7 @@ namespace Fennoro.Tests
             PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
             Assert.True(App.Do(() => picture.Visible));
             Assert.False(App.Do(() => App.Field<Control>(form, "myPictureBoxPlayBtn").Visible));
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -86,13 +86,13 @@ namespace Fennoro.Tests
             Grammar grammar = Open<Grammar>(2, 1, 0);
             // The practice button A of the grammar lesson opens its practice.
             App.Do(() => App.Click(App.Field<MyPictureBox[]>(grammar, "PracticeBtn")[0]));
-            GrammarPractice form = Ready(App.Opened<GrammarPractice>());
+            GrammarPractice form = App.Ready(App.Opened<GrammarPractice>());
             TextBox box = AnswerBox(form, 1);
             App.Do(() => box.Text = "'s");
             ClickButton(form, "pictureBoxCheckAnswerBtn");
             Assert.Equal(Color.LightGreen, App.Do(() => box.BackColor));
-            Leave(form);
-            Assert.Equal(new[] { 1, 0 }, Points(2, 1, 1));
+            App.Home(form);
+            Assert.Equal(new[] { 1, 0 }, App.Points(2, 1, 1));
         }
 
         [Fact]
@@ -104,8 +104,8 @@ namespace Fennoro.Tests
             App.Do(() => box.Text = "are");
             ClickButton(form, "pictureBoxCheckAnswerBtn");
             Assert.Equal(Color.OrangeRed, App.Do(() => box.BackColor));
-            Leave(form);
-            Assert.Equal(new[] { 0, 1 }, Points(2, 1, 1));
+            App.Home(form);
+            Assert.Equal(new[] { 0, 1 }, App.Points(2, 1, 1));
         }
 
         [Fact]
@@ -118,7 +118,7 @@ namespace Fennoro.Tests
             Assert.Contains("is/'s", App.Do(() => App.Field<TextBox>(form, "answer").Text));
             // Opening the key ends the checking.
             Assert.False(App.Do(() => App.Field<Control>(form, "pictureBoxCheckAnswerBtn").Visible));
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -133,7 +133,7 @@ namespace Fennoro.Tests
             Assert.Equal(App.Do(() => sentence.TextArea.left), row[0].Left);
             Assert.All(row, piece => Assert.Equal(row[0].Top, piece.Top));
             Assert.True(row[0].Right <= row[1].Left && row[1].Right <= row[2].Left);
-            Leave(grammar);
+            App.Home(grammar);
 
             // Each item of a connection column (Start) takes a row of its own.
             ConnectionPractice connection = Open<ConnectionPractice>(2, 5, 2);
@@ -141,7 +141,7 @@ namespace Fennoro.Tests
             Rectangle[] items = App.Do(() => new[] { column[0].label.Bounds, column[1].label.Bounds });
             Assert.Equal(items[0].Left, items[1].Left);
             Assert.True(items[1].Top >= items[0].Bottom);
-            Leave(connection);
+            App.Home(connection);
         }
 
         [Fact]
@@ -164,8 +164,8 @@ namespace Fennoro.Tests
             App.Do(() => box.Text = "You");
             ClickButton(form, "pictureBoxCheckAnswerBtn");
             Assert.Equal(Color.LightGreen, App.Do(() => box.BackColor));
-            Leave(form);
-            Assert.Equal(new[] { 1, 0 }, Points(1, 1, 3));
+            App.Home(form);
+            Assert.Equal(new[] { 1, 0 }, App.Points(1, 1, 3));
         }
 
         [Fact]
@@ -190,7 +190,7 @@ namespace Fennoro.Tests
             ClickButton(form, "pictureBoxRwdBtn");
             Assert.Equal(0, App.Do(() => lines.CrnLangText));
             Assert.Equal("سلام، آن. حالت چطور است؟", App.Do(() => translation.Text.Trim()));
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -199,7 +199,7 @@ namespace Fennoro.Tests
             App.Start();
             Conversation conversation = Open<Conversation>(1, 1, 0);
             ClickButton(conversation, "pictureBoxRolePlayBtn");
-            RolePlay form = Ready(App.Opened<RolePlay>());
+            RolePlay form = App.Ready(App.Opened<RolePlay>());
             List<MyButton> persons = App.Field<List<MyButton>>(form, "persons");
             Assert.Equal(new[] { "Tom", "Ann" }, App.Do(() => persons.Select(p => p.Tooltp.Text).ToArray()));
 
@@ -215,7 +215,7 @@ namespace Fennoro.Tests
             Assert.True(IsWave(attempt), attempt);
             // Ann's line plays, then the role play is over.
             App.WaitFor(() => App.Do(() => !App.Field<LanguageTextCollection>(form, "langTxt").Recording), 20);
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -224,7 +224,7 @@ namespace Fennoro.Tests
             App.Start();
             Conversation conversation = Open<Conversation>(1, 1, 0);
             ClickButton(conversation, "pictureBoxRolePlayBtn");
-            RolePlay form = Ready(App.Opened<RolePlay>());
+            RolePlay form = App.Ready(App.Opened<RolePlay>());
             // Human comparison in place of the recogniser.
             ClickButton(form, "pictureBoxCompareImg");
             App.Do(() => App.Click(App.Field<List<MyButton>>(form, "persons")[1]));
@@ -234,7 +234,7 @@ namespace Fennoro.Tests
             App.WaitFor(() => App.Do(() => lines.RecordComplete), 20);
             Assert.True(IsWave(App.Do(() => lines.GetLastRecordVoice().FileName)));
             Assert.True(App.Do(() => App.Field<Sound>(lines, "sound").PlayBytePosition) > 0);
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -249,7 +249,7 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(picture));
             App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsPlaying), 10);
             Assert.EndsWith("u1audio.wav", App.Do(() => Player(form).URL));
-            Leave(form);
+            App.Home(form);
         }
 
         [Fact]
@@ -271,8 +271,8 @@ namespace Fennoro.Tests
             Drag(form, words, 2, 1);
             Drag(form, words, 3, 1);
             Assert.Same(App.Call(form, "GroupImage", 1), App.Do(() => words[3].Parent));
-            Leave(form);
-            Assert.Equal(new[] { 2, 1 }, Points(2, 5, 1));
+            App.Home(form);
+            Assert.Equal(new[] { 2, 1 }, App.Points(2, 5, 1));
         }
 
         [Fact]
@@ -282,9 +282,9 @@ namespace Fennoro.Tests
             WordPower form = Open<WordPower>(2, 5, 0);
             List<MyLabel> words = App.Field<List<MyLabel>>(form, "words");
             Drag(form, words, 2, 1);
-            int[] before = Points(2, 5, 1);
-            Leave(form);
-            Assert.Equal(before, Points(2, 5, 1));
+            int[] before = App.Points(2, 5, 1);
+            App.Home(form);
+            Assert.Equal(before, App.Points(2, 5, 1));
         }
 
         // Opens a part as the unit's part list does: Contents has read the units, LessonParts set
@@ -294,7 +294,7 @@ namespace Fennoro.Tests
             // A part that a failed test left open is left first.
             LearningPart left = App.Do(() => Application.OpenForms.OfType<LearningPart>().FirstOrDefault(f => f.Visible));
             if (left != null)
-                Leave(left);
+                App.Home(left);
             App.Do(() =>
             {
                 SweetLibrary.selectedBook = SweetLibrary.BookTypes.ClassBook;
@@ -310,22 +310,7 @@ namespace Fennoro.Tests
                 }
                 UnitList.LoadUnitPart(1, part, subPart, false);
             });
-            return Ready(App.Opened<T>());
-        }
-
-        static T Ready<T>(T form) where T : LearningPart
-        {
-            // Ready for the user, and its one-shot timer has hidden Main (half a second after it
-            // opened; Home before that leaves Main hidden).
-            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction") && !App.Field<Timer>(form, "timer1").Enabled));
-            return form;
-        }
-
-        // The home button: back to Main; the part saves its notes, answers and points.
-        static void Leave(LearningPart form)
-        {
-            ClickButton(form, "pictureBoxHomeBtn");
-            App.WaitFor(() => App.Do(() => form.IsDisposed && App.Main.Visible));
+            return App.Ready(App.Opened<T>());
         }
 
         static void ClickButton(Form form, string name)
@@ -355,33 +340,6 @@ namespace Fennoro.Tests
                 App.Call(word, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
                 App.Call(word, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             });
-        }
-
-        // The sub-part's correct and wrong counts as LessonAssesment saved them, read through the
-        // program's own OleDb (it shares the names of System.Data's, hence reflection).
-        static int[] Points(byte lesson, byte part, byte subPart)
-        {
-            System.Reflection.Assembly program = typeof(SweetLibrary).Assembly;
-            object connection = Activator.CreateInstance(program.GetType("System.Data.OleDb.OleDbConnection"));
-            connection.GetType().GetProperty("ConnectionString").SetValue(connection, SweetLibrary.dbConnectionString);
-            App.Call(connection, "Open");
-            try
-            {
-                object command = Activator.CreateInstance(program.GetType("System.Data.OleDb.OleDbCommand"),
-                    "select CorrectAnswered, WrongAnswered from SubpartPoint where UserCode=? and CDNo=2 and IsClassBook=1 and UnitNo=1 and LessonNo=? and PartNo=? and SubpartNo=?", connection);
-                object parameters = command.GetType().GetProperty("Parameters").GetValue(command);
-                foreach (object value in new object[] { SweetLibrary.UserCode, (int)lesson, (int)part, (int)subPart })
-                    App.Call(parameters, "AddWithValue", "p", value);
-                object reader = App.Call(command, "ExecuteReader");
-                System.Reflection.PropertyInfo item = reader.GetType().GetProperty("Item", new[] { typeof(int) });
-                return (bool)App.Call(reader, "Read")
-                    ? new[] { Convert.ToInt32(item.GetValue(reader, new object[] { 0 })), Convert.ToInt32(item.GetValue(reader, new object[] { 1 })) }
-                    : new int[0];
-            }
-            finally
-            {
-                App.Call(connection, "Close");
-            }
         }
 
         static bool IsWave(string file)

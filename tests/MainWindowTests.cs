@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Fennoro.Tests
@@ -26,11 +25,11 @@ namespace Fennoro.Tests
         {
             App.Start();
 
-            LearningPart part = OpenPart(bookBtn, 0, partIndex);
+            LearningPart part = App.OpenPart(1, partIndex + 1, 0, bookBtn);
 
             Assert.Equal(new[] { "Unit 1", "FinalExam", "Appendix" }, SweetLibrary.contentButtons);
             Assert.Equal(partForm, part.GetType().Name);
-            Home(part);
+            App.Home(part);
         }
 
         //==============================
@@ -40,16 +39,16 @@ namespace Fennoro.Tests
         public void LastLessonOpensThePartVisitedBeforeTheProgramEnded()
         {
             App.Start();
-            LearningPart visited = OpenPart("pictureBoxClassBookBtn", 0, 1);
+            LearningPart visited = App.OpenPart(1, 2);
             Assert.Equal("CulturalPoints", visited.GetType().Name);
-            Home(visited);
+            App.Home(visited);
 
             ExitAndStartAgain();
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLastLessonBtn")));
 
-            LearningPart resumed = OpenedPart();
+            LearningPart resumed = App.OpenedPart();
             Assert.Equal("CulturalPoints", resumed.GetType().Name);
-            Home(resumed);
+            App.Home(resumed);
         }
 
         //==============================
@@ -78,8 +77,8 @@ namespace Fennoro.Tests
             App.Start();
             int user = SweetLibrary.UserCode;
             string file = Path.Combine(Path.GetTempPath(), "hmain-backup-" + Guid.NewGuid().ToString("N"));
-            Sql("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
-            Sql("insert into UserNote (UserCode,BookNo,IsClassBook,UnitNo,LessonNo,PartNo,SubpartNo,NoteText,R,G,B,XOfs,YOfs,CharNo,GroupNo,IsOnScrollableArea,WindowStatus,OnSurface,RightAlign) values(?,2,1,1,1,2,1,'my note, kept',255,255,0,10,20,0,0,0,0,1,0)", user);
+            App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
+            App.Scalar("insert into UserNote (UserCode,BookNo,IsClassBook,UnitNo,LessonNo,PartNo,SubpartNo,NoteText,R,G,B,XOfs,YOfs,CharNo,GroupNo,IsOnScrollableArea,WindowStatus,OnSurface,RightAlign) values(?,2,1,1,1,2,1,'my note, kept',255,255,0,10,20,0,0,0,0,1,0)", user);
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
             Configuration conf = App.Opened<Configuration>();
 
@@ -88,7 +87,7 @@ namespace Fennoro.Tests
             ChooseFile(App.Field<FileDialog>(conf, "saveFileDialog1"), file);
             App.WaitFor(() => said.Count == 1);
             Assert.Equal("ذخیره اطلاعات کاربر با موفقیت انجام شد", said[0]);
-            Sql("delete from UserNote where UserCode=?", user);
+            App.Scalar("delete from UserNote where UserCode=?", user);
 
             said = Reply(DialogResult.Yes, DialogResult.OK);
             App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
@@ -96,12 +95,12 @@ namespace Fennoro.Tests
             App.WaitFor(() => said.Count == 2);
 
             Assert.Equal("بازیابی اطلاعات کاربر با موفقیت انجام شد", said[1]);
-            Assert.Equal("my note, kept", Sql("select NoteText from UserNote where UserCode=?", user));
-            Assert.Equal(1L, Sql("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05' and TotalPoints=7", user));
+            Assert.Equal("my note, kept", App.Scalar("select NoteText from UserNote where UserCode=?", user));
+            Assert.Equal(1L, App.Scalar("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05' and TotalPoints=7", user));
             App.Do(() => App.Click(App.Field<PictureBox>(conf, "pictureBoxCloseBtn")));
             App.WaitFor(() => App.Do(() => !conf.Visible));
-            Sql("delete from UserNote where UserCode=?", user);
-            Sql("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
+            App.Scalar("delete from UserNote where UserCode=?", user);
+            App.Scalar("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
             File.Delete(file);
         }
 
@@ -112,7 +111,7 @@ namespace Fennoro.Tests
             int user = SweetLibrary.UserCode;
             string file = Path.Combine(Path.GetTempPath(), "hmain-other-" + Guid.NewGuid().ToString("N"));
             File.WriteAllText(file, "[User]\r\nSara\r\n[User]\r\n[Software]\r\nOther,5\r\n[Software]\r\n", System.Text.Encoding.Unicode);
-            Sql("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
+            App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
             Configuration conf = App.Opened<Configuration>();
 
@@ -122,10 +121,10 @@ namespace Fennoro.Tests
             App.WaitFor(() => said.Count == 2);
 
             Assert.Equal("فایل انتخاب شده خراب یا مربوط به این نرم افزار نیست، بازیابی ممکن نیست", said[1]);
-            Assert.Equal(1L, Sql("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user));
+            Assert.Equal(1L, App.Scalar("select count(*) from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user));
             App.Do(() => App.Click(App.Field<PictureBox>(conf, "pictureBoxCloseBtn")));
             App.WaitFor(() => App.Do(() => !conf.Visible));
-            Sql("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
+            App.Scalar("delete from LessonPoint where UserCode=? and CreateDate='2026-01-02 03:04:05'", user);
             File.Delete(file);
         }
 
@@ -142,7 +141,7 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
 
             Assert.Equal("Leila", App.Do(() => App.Field<Label>(App.Main, "userName").Text));
-            Assert.Equal((long)SweetLibrary.UserCode, Sql("select Code from SweetUser where Name='Leila' and BookNo=2"));
+            Assert.Equal((long)SweetLibrary.UserCode, App.Scalar("select Code from SweetUser where Name='Leila' and BookNo=2"));
             Assert.NotEqual(first, SweetLibrary.UserCode);
 
             // Back to the first user, chosen in the login's list.
@@ -300,49 +299,6 @@ namespace Fennoro.Tests
         }
 
         /// <summary>
-        /// Runs SQL on the program's database file; the first value of the first row.
-        /// </summary>
-        static object Sql(string sql, params object[] values)
-        {
-            using (SqliteConnection con = new SqliteConnection("Data Source=" + Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
-            {
-                con.Open();
-                SqliteCommand cmd = new SqliteCommand(sql, con);
-                foreach (object value in values)
-                    cmd.Parameters.Add(new SqliteParameter { Value = value });
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        /// <summary>
-        /// The book's contents, its first unit, a lesson and a part: the part's form once it
-        /// shows alone, as the user sees it.
-        /// </summary>
-        static LearningPart OpenPart(string bookBtn, int lessonIndex, int partIndex)
-        {
-            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, bookBtn)));
-            Contents contents = App.Opened<Contents>();
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(contents, "lessonButtons")[0]));
-            LessonParts parts = App.Opened<LessonParts>();
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "partButtons")[lessonIndex]));
-            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "part2Buttons").Count(b => b.Visible) > partIndex));
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "part2Buttons")[partIndex]));
-            return OpenedPart();
-        }
-
-        /// <summary>
-        /// The part that opened, once its own timer has hidden Main and the screens before it
-        /// are closed.
-        /// </summary>
-        static LearningPart OpenedPart()
-        {
-            LearningPart part = App.Opened<LearningPart>();
-            App.WaitFor(() => App.Do(() => !App.Field<Timer>(part, "timer1").Enabled && !App.Main.Visible
-                && Application.OpenForms.OfType<LessonDescription>().All(f => f == part || !f.Visible)));
-            return part;
-        }
-
-        /// <summary>
         /// Main's close button, Yes to the question, the program ends; then it starts again.
         /// </summary>
         static void ExitAndStartAgain()
@@ -352,15 +308,6 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(App.Field<PictureBox>(main, "pictureBoxCloseBtn")));
             App.WaitFor(() => main.IsDisposed);
             App.Start();
-        }
-
-        /// <summary>
-        /// The part's home button: Main shows and the lesson screens are closed.
-        /// </summary>
-        static void Home(LearningPart part)
-        {
-            App.Do(() => App.Click(App.Field<PictureBox>(part, "pictureBoxHomeBtn")));
-            App.WaitFor(() => App.Do(() => App.Main.Visible && !Application.OpenForms.OfType<LessonDescription>().Any(f => f.Visible)));
         }
     }
 }

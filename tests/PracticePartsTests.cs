@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Fennoro.Tests
@@ -24,7 +23,7 @@ namespace Fennoro.Tests
         public void ListeningTablePlaysARowChecksTheTypedCellShowsKeyAndScriptAndScores()
         {
             App.Start();
-            ListeningTable form = (ListeningTable)OpenPart(2, 3, 1);
+            ListeningTable form = (ListeningTable)App.OpenPart(2, 3, 1);
             DataGridView grid = App.Field<DataGridView>(form, "practiceDataGrid");
 
             Assert.Equal("Tom", App.Do(() => grid[2, 0].Value.ToString()));
@@ -39,15 +38,15 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxScriptBtn")));
             Assert.Contains("Tom: Hello, Ann.", App.Do(() => App.Field<TextBox>(form, "script").Visible ? App.Field<TextBox>(form, "script").Text : ""));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 1, 0 }, Points(2, 3, 1));
+            App.Home(form);
+            Assert.Equal(new[] { 1, 0 }, App.Points(2, 3, 1));
         }
 
         [Fact]
         public void ListeningTwoAnswerUnlocksAfterTheItemPlaysTakesTheRightAnswerAndScoresOnNext()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 3, 2);
+            LearningPart form = App.OpenPart(2, 3, 2);
             RadioButton answerA = App.Field<RadioButton>(form, "answerA");
 
             Assert.Equal("Ann is fine.", App.Do(() => answerA.Text));
@@ -57,17 +56,17 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(answerA));
 
             // The next practice button takes the answers to the lesson assessment.
-            LearningPart next = ClickPracticeButton(form, 3);
+            LearningPart next = App.ClickPracticeButton(form, 3);
             Assert.IsType<ListeningTwoAnswer>(next);
-            Assert.Equal(new[] { 1, 0 }, Points(2, 3, 2));
-            CloseHome(next);
+            Assert.Equal(new[] { 1, 0 }, App.Points(2, 3, 2));
+            App.Home(next);
         }
 
         [Fact]
         public void ListeningPairImageUnlocksThePairAfterItPlaysAndMarksTheRightPicture()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 3, 4);
+            LearningPart form = App.OpenPart(2, 3, 4);
             PictureBox right = App.Field<PictureBox>(form, "practiceImage1");
 
             Assert.False(App.Do(() => right.Enabled));
@@ -76,15 +75,15 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(right));
             Assert.True(App.Do(() => App.Field<PictureBox>(form, "checkMark0").Visible && !right.Enabled));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 1, 0 }, Points(2, 3, 4));
+            App.Home(form);
+            Assert.Equal(new[] { 1, 0 }, App.Points(2, 3, 4));
         }
 
         [Fact]
         public void ListiningRadioBtnPictureOpensEachRowAfterItsClipChecksTheLettersAndScores()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 3, 5);
+            LearningPart form = App.OpenPart(2, 3, 5);
             RadioButton row1B = App.Field<RadioButton>(form, "checkRadioBtn1");
             RadioButton row2A = App.Field<RadioButton>(form, "checkRadioBtn6");
 
@@ -100,29 +99,29 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxAnswerKeyBtn")));
             Assert.Contains("1) B", App.Do(() => App.Field<TextBox>(form, "answer").Visible ? App.Field<TextBox>(form, "answer").Text : ""));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 2, 0 }, Points(2, 3, 5));
+            App.Home(form);
+            Assert.Equal(new[] { 2, 0 }, App.Points(2, 3, 5));
         }
 
         [Fact]
         public void ReadingPracticeTakesTheRightOptionAndScores()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 4, 1);
+            LearningPart form = App.OpenPart(2, 4, 1);
             List<MyCheckBox> boxes = App.Field<List<MyCheckBox>>(form, "checkBoxes");
 
             Assert.Equal(new[] { "Yes", "No" }, App.Do(() => boxes.Select(b => b.Text).ToArray()));
             App.Do(() => App.Click(boxes[0]));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 1, 0 }, Points(2, 4, 1));
+            App.Home(form);
+            Assert.Equal(new[] { 1, 0 }, App.Points(2, 4, 1));
         }
 
         [Fact]
         public void ReadingPracticeMultipleOpensItsOptionsAfterTheRecordingAndScores()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 4, 2);
+            LearningPart form = App.OpenPart(2, 4, 2);
             List<MyCheckBox> boxes = App.Field<List<MyCheckBox>>(form, "checkBoxes");
 
             Assert.Equal(new[] { "Fine.", "Tired." }, App.Do(() => boxes.Select(b => b.Text).ToArray()));
@@ -131,15 +130,15 @@ namespace Fennoro.Tests
             App.WaitFor(() => App.Do(() => boxes[0].Enabled));
             App.Do(() => App.Click(boxes[0]));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 1, 0 }, Points(2, 4, 2));
+            App.Home(form);
+            Assert.Equal(new[] { 1, 0 }, App.Points(2, 4, 2));
         }
 
         [Fact]
         public void ConnectionPracticeDrawsLinesChecksThemShowsTheKeyAndScores()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 5, 2);
+            LearningPart form = App.OpenPart(2, 5, 2);
 
             Connect(form, 0, 0);
             Connect(form, 1, 1);
@@ -149,22 +148,22 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(App.Field<MyButton>(form, "answerKeyBtn")));
             Assert.Equal("1a\r\n2b", App.Do(() => App.Field<TextBox>(form, "answer").Text.Trim()));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 2, 0 }, Points(2, 5, 2));
+            App.Home(form);
+            Assert.Equal(new[] { 2, 0 }, App.Points(2, 5, 2));
         }
 
         [Fact]
         public void WritingOpensInTheLessonFrameAndItsPartButtonsLeadOn()
         {
             App.Start();
-            LearningPart form = OpenPart(3, 1, 1);
+            LearningPart form = App.OpenPart(3, 1, 1);
             Assert.IsType<Writing>(form);
 
             App.Do(() => App.Click(App.Field<List<MyPictureBox>>(form, "partButtons")[1]));
             App.WaitFor(() => App.Do(() => form.IsDisposed));
             LearningPart next = App.Opened<LearningPart>();
             Assert.IsType<Appendix>(next);
-            CloseHome(next);
+            App.Home(next);
         }
 
         //==============================
@@ -174,7 +173,7 @@ namespace Fennoro.Tests
         public void AFirstWrongAnswerCountsWrongThoughTheRightOneFollows()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 3, 3);
+            LearningPart form = App.OpenPart(2, 3, 3);
             RadioButton formal = App.Field<RadioButton>(form, "answerA");
 
             App.Do(() => App.Click(App.Field<MyButton>(form, "subPracticeSpeakerBtn")));
@@ -182,93 +181,55 @@ namespace Fennoro.Tests
             App.Do(() => App.Click(formal));
             App.Do(() => App.Click(App.Field<RadioButton>(form, "answerB")));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 0, 1 }, Points(2, 3, 3));
+            App.Home(form);
+            Assert.Equal(new[] { 0, 1 }, App.Points(2, 3, 3));
         }
 
         [Fact]
         public void AnUnansweredItemKeepsTheSubPartOutOfTheScore()
         {
             App.Start();
-            int[] before = Points(2, 3, 5);
-            LearningPart form = OpenPart(2, 3, 5);
+            int[] before = App.Points(2, 3, 5);
+            LearningPart form = App.OpenPart(2, 3, 5);
             RadioButton row1B = App.Field<RadioButton>(form, "checkRadioBtn1");
 
             App.Do(() => App.Click(App.Field<MyButton>(form, "subPracticeSpeakerBtn")));
             App.WaitFor(() => App.Do(() => row1B.AutoCheck));
             App.Do(() => App.Click(row1B));
 
-            CloseHome(form);
-            Assert.Equal(before, Points(2, 3, 5));
+            App.Home(form);
+            Assert.Equal(before, App.Points(2, 3, 5));
         }
 
         [Fact]
         public void ABlankTableCellIsMarkedMissedAndLeftOutOfTheScore()
         {
             App.Start();
-            int[] before = Points(2, 3, 1);
-            LearningPart form = OpenPart(2, 3, 1);
+            int[] before = App.Points(2, 3, 1);
+            LearningPart form = App.OpenPart(2, 3, 1);
             DataGridView grid = App.Field<DataGridView>(form, "practiceDataGrid");
 
             App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxCheckAnswerBtn")));
             Assert.Equal(Color.OrangeRed, App.Do(() => grid.Rows[0].Cells[3].Style.BackColor));
 
-            CloseHome(form);
-            Assert.Equal(before, Points(2, 3, 1));
+            App.Home(form);
+            Assert.Equal(before, App.Points(2, 3, 1));
         }
 
         [Fact]
         public void AWrongConnectionTurnsRedAndCountsWrong()
         {
             App.Start();
-            LearningPart form = OpenPart(2, 5, 2);
+            LearningPart form = App.OpenPart(2, 5, 2);
 
             Connect(form, 0, 1);
             App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
 
-            CloseHome(form);
-            Assert.Equal(new[] { 0, 1 }, Points(2, 5, 2));
+            App.Home(form);
+            Assert.Equal(new[] { 0, 1 }, App.Points(2, 5, 2));
         }
 
         //==============================
-
-        /// <summary>
-        /// Class book, unit 1, lesson, part, then the part's practice button, as the user goes.
-        /// </summary>
-        static LearningPart OpenPart(byte lesson, byte part, byte sub)
-        {
-            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxClassBookBtn")));
-            Contents contents = App.Opened<Contents>();
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(contents, "lessonButtons")[0]));
-            LessonParts parts = App.Opened<LessonParts>();
-            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "partButtons").Count(b => b.Visible) >= lesson));
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "partButtons")[lesson - 1]));
-            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "part2Buttons").Count(b => b.Visible) >= part));
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "part2Buttons")[part - 1]));
-            LearningPart form = App.Opened<LearningPart>();
-            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction") && !App.Field<Timer>(form, "timer1").Enabled));
-            MyPictureBox practiceBtn = App.Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1];
-            if (practiceBtn != null && !practiceBtn.AlwaysClicked)
-            {
-                form = ClickPracticeButton(form, sub);
-            }
-            return form;
-        }
-
-        static LearningPart ClickPracticeButton(LearningPart form, byte sub)
-        {
-            App.Do(() => App.Click(App.Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1]));
-            App.WaitFor(() => App.Do(() => form.IsDisposed));
-            form = App.Opened<LearningPart>();
-            App.WaitFor(() => App.Do(() => App.Field<bool>(form, "isReadyForUserAction") && !App.Field<Timer>(form, "timer1").Enabled));
-            return form;
-        }
-
-        static void CloseHome(LearningPart form)
-        {
-            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxHomeBtn")));
-            App.WaitFor(() => App.Do(() => form.IsDisposed && Application.OpenForms.Cast<Form>().Where(f => f.Visible).SequenceEqual(new Form[] { App.Main })));
-        }
 
         /// <summary>
         /// The user's mouse on a column item: click one in column 1, move onto one in column 2,
@@ -289,27 +250,6 @@ namespace Fennoro.Tests
         static void Raise(Control control, string handler, EventArgs e)
         {
             typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
-        }
-
-        /// <summary>
-        /// The right and wrong counts the lesson assessment saved for a sub-part of unit 1, or
-        /// null when it saved none.
-        /// </summary>
-        static int[] Points(byte lesson, byte part, byte sub)
-        {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
-            {
-                connection.Open();
-                SqliteCommand command = new SqliteCommand("select CorrectAnswered, WrongAnswered from SubpartPoint where UserCode=? and CDNo=? and UnitNo=1 and LessonNo=? and PartNo=? and SubpartNo=?", connection);
-                foreach (int value in new[] { SweetLibrary.UserCode, SweetLibrary.BookNo, lesson, part, sub })
-                {
-                    command.Parameters.Add(new SqliteParameter { Value = value });
-                }
-                using (SqliteDataReader reader = command.ExecuteReader())
-                {
-                    return reader.Read() ? new[] { Convert.ToInt32(reader[0]), Convert.ToInt32(reader[1]) } : null;
-                }
-            }
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Fennoro.Tests
@@ -24,7 +23,7 @@ namespace Fennoro.Tests
         public void NotesAddedOnTheFormAndOnTheTextAreShownAgainWhenThePartOpensAgain()
         {
             App.Start();
-            LearningPart part = OpenGrammarPractice();
+            LearningPart part = App.OpenPart(2, 1, 1);
             PracticeDescriptionCollection text = App.Field<PracticeDescriptionCollection>(part, "practiceDscrp");
 
             AddNoteMode(part);
@@ -34,9 +33,9 @@ namespace Fennoro.Tests
             AddNoteMode(part);
             App.Do(() => App.Call(text[0], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
             App.Do(() => text.Notes.Single().NoteText = "hcommon text");
-            ClosePart(part);
+            App.Home(part);
 
-            part = OpenGrammarPractice();
+            part = App.OpenPart(2, 1, 1);
             text = App.Field<PracticeDescriptionCollection>(part, "practiceDscrp");
             MyNote formNote = App.Do(() => FormNotes(part).Single());
             MyNote textNote = App.Do(() => text.Notes.Single());
@@ -45,7 +44,7 @@ namespace Fennoro.Tests
             Assert.Equal("hcommon text", App.Do(() => textNote.NoteText));
             Assert.Equal(MyNote.OnSurfaceType.OnPracDes, App.Do(() => textNote.OnSurface));
             Assert.True(App.Do(() => textNote.Visible && textNote.Top < text[0].Top + text[0].Height));
-            ClosePart(part);
+            App.Home(part);
             DeleteNotes();
         }
 
@@ -53,53 +52,53 @@ namespace Fennoro.Tests
         public void NoteMovedOnTheFormKeepsItsNewPlaceAndADeletedNoteIsGone()
         {
             App.Start();
-            LearningPart part = OpenGrammarPractice();
+            LearningPart part = App.OpenPart(2, 1, 1);
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
             App.Do(() => FormNotes(part).Single().NoteText = "hcommon moved");
-            ClosePart(part);
+            App.Home(part);
 
-            part = OpenGrammarPractice();
+            part = App.OpenPart(2, 1, 1);
             MyNote note = App.Do(() => FormNotes(part).Single());
             Point before = App.Do(() => new Point(note.XOfs, note.YOfs));
             Drag(note, 50, -100);
             Point moved = App.Do(() => new Point(note.XOfs, note.YOfs));
             Assert.NotEqual(before, moved);
-            ClosePart(part);
+            App.Home(part);
 
             // The place is kept in XOfs/YOfs; on the screen the note sits there, scaled when the
             // part is maximized.
-            part = OpenGrammarPractice();
+            part = App.OpenPart(2, 1, 1);
             note = App.Do(() => FormNotes(part).Single());
             Assert.Equal(moved, App.Do(() => new Point(note.XOfs, note.YOfs)));
             App.Answer<FarsiMsg>(f => App.Click((Button)f.AcceptButton));
             App.Do(() => App.Click(App.Field<Label>(note, "deleteBtn")));
             Assert.False(App.Do(() => note.Visible));
-            Assert.Equal(0L, Scalar("select count(*) from UserNote where NoteText = 'hcommon moved'"));
-            ClosePart(part);
+            Assert.Equal(0L, App.Scalar("select count(*) from UserNote where NoteText = 'hcommon moved'"));
+            App.Home(part);
 
-            part = OpenGrammarPractice();
+            part = App.OpenPart(2, 1, 1);
             Assert.Empty(App.Do(() => FormNotes(part)));
-            ClosePart(part);
+            App.Home(part);
         }
 
         [Fact]
         public void MinimizedNoteIsShownMinimizedWhenThePartOpensAgain()
         {
             App.Start();
-            LearningPart part = OpenGrammarPractice();
+            LearningPart part = App.OpenPart(2, 1, 1);
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
             MyNote note = App.Do(() => FormNotes(part).Single());
             App.Do(() => note.NoteText = "hcommon minimized");
             App.Do(() => App.Click(App.Field<Label>(note, "minimizeBtn")));
-            ClosePart(part);
+            App.Home(part);
 
-            part = OpenGrammarPractice();
+            part = App.OpenPart(2, 1, 1);
             note = App.Do(() => FormNotes(part).Single());
             Assert.Equal(FormWindowState.Minimized, App.Do(() => note.WindowStatus));
             Assert.True(App.Do(() => note.Height < MyNote.DefinedHeight && !App.Field<TextBox>(note, "textBox").Visible));
-            ClosePart(part);
+            App.Home(part);
             DeleteNotes();
         }
 
@@ -107,7 +106,7 @@ namespace Fennoro.Tests
         public void FormNoteDraggedOntoTheTextIsKeptOnTheText()
         {
             App.Start();
-            LearningPart part = OpenGrammarPractice();
+            LearningPart part = App.OpenPart(2, 1, 1);
             PracticeDescriptionCollection text = App.Field<PracticeDescriptionCollection>(part, "practiceDscrp");
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
@@ -116,13 +115,13 @@ namespace Fennoro.Tests
             Point target = App.Do(() => new Point(text[0].Left + 5, text[0].Top + 2));
             Drag(note, target.X - 600, target.Y - 600);
             Assert.Same(note, App.Do(() => text.Notes.Single()));
-            ClosePart(part);
+            App.Home(part);
 
-            part = OpenGrammarPractice();
+            part = App.OpenPart(2, 1, 1);
             text = App.Field<PracticeDescriptionCollection>(part, "practiceDscrp");
             Assert.Empty(App.Do(() => FormNotes(part)));
             Assert.Equal("hcommon dragged", App.Do(() => text.Notes.Single().NoteText));
-            ClosePart(part);
+            App.Home(part);
             DeleteNotes();
         }
 
@@ -153,31 +152,31 @@ namespace Fennoro.Tests
         public void PartAndPracticeButtonsMoveBetweenThePartsOfTheLesson()
         {
             App.Start();
-            LearningPart grammar = OpenPart(2, 1);
+            LearningPart grammar = App.OpenPart(2, 1);
             Assert.IsType<Grammar>(grammar);
 
             App.Do(() => App.Click(App.Field<MyPictureBox[]>(grammar, "PracticeBtn")[0]));
-            LearningPart practice = Ready(App.Opened<GrammarPractice>());
+            LearningPart practice = App.Ready(App.Opened<GrammarPractice>());
             App.WaitFor(() => App.Do(() => grammar.IsDisposed));
             Assert.Equal(1, SweetLibrary.subPartNo);
 
             App.Do(() => App.Click(App.Field<PictureBox>(practice, "pictureBoxLessonBtn")));
-            grammar = Ready(App.Opened<Grammar>());
+            grammar = App.Ready(App.Opened<Grammar>());
             App.WaitFor(() => App.Do(() => practice.IsDisposed));
             Assert.Equal(0, SweetLibrary.subPartNo);
 
             App.Do(() => App.Click(App.Field<List<MyPictureBox>>(grammar, "partButtons")[1]));
-            LearningPart pronunciation = Ready(App.Opened<Pronunciation>());
+            LearningPart pronunciation = App.Ready(App.Opened<Pronunciation>());
             App.WaitFor(() => App.Do(() => grammar.IsDisposed));
             Assert.Equal(2, SweetLibrary.partNo);
-            ClosePart(pronunciation);
+            App.Home(pronunciation);
         }
 
         [Fact]
         public void UnitListInAPartShowsTheUnitsAndPickingTheUnitOpenKeepsThePart()
         {
             App.Start();
-            LearningPart part = OpenPart(1, 2);
+            LearningPart part = App.OpenPart(1, 2);
             App.Do(() => App.Click(App.Field<PictureBox>(part, "pictureBoxUnitListBtn")));
             Assert.True(App.Do(() => App.Field<bool>(part, "unitListShowed") && App.Field<Panel>(part, "listPanel").Width > 0));
             List<MyPictureBox> units = App.Field<List<MyPictureBox>>(part, "UnitNumbers");
@@ -187,7 +186,7 @@ namespace Fennoro.Tests
             Assert.False(App.Do(() => App.Field<bool>(part, "unitListShowed")));
             Assert.True(App.Do(() => part.Visible && !part.IsDisposed));
             Assert.Equal(1, SweetLibrary.unitNo);
-            ClosePart(part);
+            App.Home(part);
         }
 
         //==============================
@@ -197,7 +196,7 @@ namespace Fennoro.Tests
         public void LessonMovieButtonPlaysTheLessonsMovie()
         {
             App.Start();
-            LearningPart part = OpenPart(1, 2);
+            LearningPart part = App.OpenPart(1, 2);
             PictureBox movieBtn = App.Field<PictureBox>(part, "pictureBoxVirtualLearningMovieBtn");
             Assert.True(App.Do(() => movieBtn.Visible));
 
@@ -206,11 +205,11 @@ namespace Fennoro.Tests
             Assert.Equal(SweetLibrary.avDataPath + "u1audio.wav", App.Field<string>(movie, "movieFullPath"));
             // The movie closes itself when it has played.
             App.WaitFor(() => App.Do(() => movie.IsDisposed || !movie.Visible));
-            ClosePart(part);
+            App.Home(part);
 
-            part = OpenPart(2, 1);
+            part = App.OpenPart(2, 1);
             Assert.False(App.Do(() => App.Field<PictureBox>(part, "pictureBoxVirtualLearningMovieBtn").Visible));
-            ClosePart(part);
+            App.Home(part);
         }
 
         //==============================
@@ -219,49 +218,13 @@ namespace Fennoro.Tests
         // listening 1+1+1+1+2, reading 1+1, word power 4 words less the first 3, connection 2.
         const long ExercisesOfUnit1 = 15;
 
-        // Main -> class book -> unit 1 -> lesson -> part, as the user clicks.
-        static LearningPart OpenPart(int lesson, int part)
-        {
-            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxClassBookBtn")));
-            Contents contents = App.Opened<Contents>();
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(contents, "lessonButtons")[0]));
-            LessonParts parts = App.Opened<LessonParts>();
-            List<MyPictureBox> part2 = App.Field<List<MyPictureBox>>(parts, "part2Buttons");
-            App.WaitFor(() => App.Do(() => part2.Count(b => b.Visible) > 0));
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "partButtons")[lesson - 1]));
-            App.Do(() => App.Click(part2[part - 1]));
-            return Ready(App.Opened<LearningPart>());
-        }
-
-        static LearningPart OpenGrammarPractice()
-        {
-            LearningPart grammar = OpenPart(2, 1);
-            App.Do(() => App.Click(App.Field<MyPictureBox[]>(grammar, "PracticeBtn")[0]));
-            LearningPart part = Ready(App.Opened<GrammarPractice>());
-            App.WaitFor(() => App.Do(() => grammar.IsDisposed));
-            return part;
-        }
-
-        static LearningPart Ready(LearningPart part)
-        {
-            App.WaitFor(() => App.Do(() => App.Field<bool>(part, "isReadyForUserAction") && !App.Field<Timer>(part, "timer1").Enabled));
-            return part;
-        }
-
-        // Home, as the user leaves the part; the part saves its notes and points as it closes.
-        static void ClosePart(LearningPart part)
-        {
-            App.Do(() => App.Click(App.Field<PictureBox>(part, "pictureBoxHomeBtn")));
-            App.WaitFor(() => App.Do(() => part.IsDisposed && Application.OpenForms.Cast<Form>().All(f => f == App.Main || !f.Visible)));
-        }
-
         static void AnswerGrammarPractice(string answer)
         {
-            LearningPart part = OpenGrammarPractice();
+            LearningPart part = App.OpenPart(2, 1, 1);
             PracticeWithAnswerBoxCollection boxes = App.Field<PracticeWithAnswerBoxCollection>(part, "practiceWithAnswerBox");
             App.Do(() => boxes.AnswerBoxes.Single(b => b.CorrectAnswer != "").AnswerTextBox.Text = answer);
             App.Do(() => App.Click(App.Field<PictureBox>(part, "pictureBoxCheckAnswerBtn")));
-            ClosePart(part);
+            App.Home(part);
         }
 
         static void AddNoteMode(LearningPart part)
@@ -289,41 +252,20 @@ namespace Fennoro.Tests
         // CorrectAnswered, WrongAnswered, Valid of the grammar practice (unit 1, lesson 2, part 1, A).
         static object[] SubpartPoint()
         {
-            return Row("select CorrectAnswered, WrongAnswered, Valid from SubpartPoint where UserCode=" + SweetLibrary.UserCode +
+            return App.Row("select CorrectAnswered, WrongAnswered, Valid from SubpartPoint where UserCode=" + SweetLibrary.UserCode +
                 " and CDNo=2 and IsClassBook=1 and UnitNo=1 and LessonNo=2 and PartNo=1 and SubpartNo=1");
         }
 
         // TotalExercises, TotalPoints, TotalWrongAnswered of unit 1's newest phase.
         static object[] NewestLessonPoint()
         {
-            return Row("select TotalExercises, TotalPoints, TotalWrongAnswered from LessonPoint where UserCode=" + SweetLibrary.UserCode +
+            return App.Row("select TotalExercises, TotalPoints, TotalWrongAnswered from LessonPoint where UserCode=" + SweetLibrary.UserCode +
                 " and CDNo=2 and IsClassBook=1 and LessonNo=1 order by Phase desc limit 1");
         }
 
         static void DeleteNotes()
         {
-            Row("delete from UserNote where NoteText like 'hcommon%'");
-        }
-
-        static object Scalar(string sql)
-        {
-            return Row(sql)[0];
-        }
-
-        static object[] Row(string sql)
-        {
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(App.Dir, "SweetResources", "Fennoro.mdb")))
-            {
-                connection.Open();
-                using (SqliteDataReader reader = new SqliteCommand(sql, connection).ExecuteReader())
-                {
-                    if (!reader.Read())
-                        return new object[] { null };
-                    object[] values = new object[reader.FieldCount];
-                    reader.GetValues(values);
-                    return values.Select(v => v is int || v is short || v is byte ? Convert.ToInt64(v) : v).ToArray();
-                }
-            }
+            App.Row("delete from UserNote where NoteText like 'hcommon%'");
         }
     }
 }
