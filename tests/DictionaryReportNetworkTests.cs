@@ -148,11 +148,13 @@ namespace Fennoro.Tests
                 Assert.Equal(0, Count("select count(*) from SweetUser where Code=?", code));
                 Assert.DoesNotContain("Nima", App.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray()));
                 App.Do(() => list.Close());
+                App.WaitFor(() => !App.Do(() => list.Visible));
 
                 OpensAndCloses<TopUsersReport>(conf, "TopUsersRepBtn");
                 OpensAndCloses<CompareUserReportChart>(conf, "userCompareBtn");
                 OpensAndCloses<ProgressReportByUser>(conf, "userProgressRepBtn");
                 App.Do(() => conf.Close());
+                App.WaitFor(() => !App.Do(() => conf.Visible));
             }
             finally
             {
@@ -172,6 +174,7 @@ namespace Fennoro.Tests
                 ConfigurationNetwork conf = OpenAdminSettings();
                 AddNetworkUser(conf, "Reza", "pw1");
                 App.Do(() => conf.Close());
+                App.WaitFor(() => !App.Do(() => conf.Visible));
 
                 App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
                 LoginNetwork login = App.Opened<LoginNetwork>();
@@ -229,7 +232,9 @@ namespace Fennoro.Tests
                 Assert.Equal(1, Count("select IsLogin from SweetUser where Code=?", SweetLibrary.UserCode));
 
                 App.Do(() => online.Close());
+                App.WaitFor(() => !App.Do(() => online.Visible));
                 App.Do(() => conf.Close());
+                App.WaitFor(() => !App.Do(() => conf.Visible));
             }
             finally
             {
@@ -269,6 +274,7 @@ namespace Fennoro.Tests
             App.Begin(() => App.Click(App.Field<MyButton>(conf, button)));
             T form = App.Opened<T>();
             App.Do(() => form.Close());
+            App.WaitFor(() => !App.Do(() => form.Visible));
         }
 
         static void ClickBox(Form form, string name)
