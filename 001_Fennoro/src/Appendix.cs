@@ -195,6 +195,7 @@ namespace Fennoro
 		
 		public Appendix()
 		{			
+			AutoScaleMode = AutoScaleMode.None;
 			InitializeComponent();
 
 			((ProgressBar)SweetLibrary.loadingProgress.Controls["loadingProgressBar"]).PerformStep();

@@ -77,6 +77,7 @@ namespace Fennoro
 			//
 			// Required for Windows Form Designer support
 			//
+			AutoScaleMode = AutoScaleMode.None;
 			InitializeComponent();
 			((MyLabel)answerKeyBtn.Tooltp).Text = "نمايش جواب";
 			// The tooltip labels are form controls, so they must be added to Controls to be shown.
@@ -1463,8 +1464,11 @@ namespace Fennoro
 					{
 						c2ndx = lines[i].ToTextNdx - 2000;
 					}
-					c1Str = ((PracticeWithAnswerBox)practiceWithAnswerBox1[((PracticeWithAnswerBox)practiceWithAnswerBox1[c1ndx]).dependNo]).label.Text;
-					c2Str = ((PracticeWithAnswerBox)practiceWithAnswerBox2[((PracticeWithAnswerBox)practiceWithAnswerBox2[c2ndx]).dependNo]).label.Text;
+					// c1Str is the text the line starts at and c2Str the one it ends at, each read
+					// from its own column.
+					PracticeWithAnswerBoxCollection fromClm = clm1FirstTxt1 ? practiceWithAnswerBox1 : practiceWithAnswerBox2, toClm = clm1FirstTxt1 ? practiceWithAnswerBox2 : practiceWithAnswerBox1;
+					c1Str = ((PracticeWithAnswerBox)fromClm[((PracticeWithAnswerBox)fromClm[c1ndx]).dependNo]).label.Text;
+					c2Str = ((PracticeWithAnswerBox)toClm[((PracticeWithAnswerBox)toClm[c2ndx]).dependNo]).label.Text;
 					if(clm1FirstTxt1)
 					{
 						if ((c1Str.Substring(0, 1) == answers[aw].Substring(0, 1) & c2Str.Substring(0, 1) == answers[aw].Substring(1, 1)))
@@ -1511,7 +1515,8 @@ namespace Fennoro
 					{
 						c2ndx = lines[i].ToTextNdx;
 					}
-					c1Str = ((PracticeWithAnswerBox)practiceWithAnswerBox1[((PracticeWithAnswerBox)practiceWithAnswerBox1[c1ndx]).dependNo]).label.Text;
+					// A line drawn from column 2 ends at its column-1 text.
+					c1Str = ((PracticeWithAnswerBox)practiceWithAnswerBox1[((PracticeWithAnswerBox)practiceWithAnswerBox1[clm1FirstTxt1 ? c1ndx : c2ndx]).dependNo]).label.Text;
 					if(clm1FirstTxt1)
 					{
 						for (int j = 0; j < answers.Count; j++)
