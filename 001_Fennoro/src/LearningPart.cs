@@ -1889,6 +1889,9 @@ namespace Fennoro
             if (this.LessonBtn.AlwaysClicked)
                 return;
             HideUnitList();
+            // The practice being left is scored under its own sub-part first.
+            GatherAnswersStatus();
+            goingToLearningPart = true;
 
             SweetLibrary.subPartNo = 0; // this is lesson part; lesson part is a subpart of itself !!
             LoadUnitPart(SweetLibrary.unitNo, SweetLibrary.partNo, SweetLibrary.subPartNo, false);
@@ -1900,6 +1903,9 @@ namespace Fennoro
             if (this.lessonBtnClicked == true)
                 return;
             HideUnitList();
+            // The practice being left is scored under its own sub-part first.
+            GatherAnswersStatus();
+            goingToLearningPart = true;
             SweetLibrary.subPartNo = 0; // this is lesson part; lesson part is a subpart of itself !!
             LoadUnitPart(SweetLibrary.unitNo, SweetLibrary.partNo, SweetLibrary.subPartNo, false);
             this.closeOfFormClicked = false;
