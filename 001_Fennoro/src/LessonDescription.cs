@@ -37,6 +37,7 @@ namespace Fennoro
         protected ResizeForm resizeForm = new ResizeForm();
         protected List<string> tmpFileNames = new List<string>();
         private FormWindowState lastWindowState;
+        private FormWindowState windowState;
         protected bool inMaximizeAtLoadingState;
 
         public LessonDescription()
@@ -110,6 +111,17 @@ namespace Fennoro
             }
             this.userName.Text = SweetLibrary.UserName;
             this.levelName.Text = SweetLibrary.RetLevelStr();
+        }
+
+        /// <summary>
+        /// The state the form was given, unless the window manager reports it minimized or
+        /// maximized: once the form is shown, Mono asks the window manager, and one that fills the
+        /// screen without maximizing reports Normal.
+        /// </summary>
+        public new FormWindowState WindowState
+        {
+            get { return base.WindowState == FormWindowState.Normal ? windowState : base.WindowState; }
+            set { windowState = value; base.WindowState = value; }
         }
 
         /// <summary>

@@ -328,7 +328,7 @@ namespace Fennoro
             note.CharNo = DistanceFromLastTextOfLine(clickedTextIndex, mouseX, fromFormSurface);
             //begin conpute coordinate
 
-            if (((Form)ParentOfElement(clickedTextIndex)).WindowState == FormWindowState.Maximized)
+            if (((LessonDescription)ParentOfElement(clickedTextIndex)).WindowState == FormWindowState.Maximized)
                 note.CharNo = ResizeForm.ReverseScaleNonImageWidth(note.CharNo);
             // On a maximized form CharNo is stored unscaled, but Left is computed from live
             // control metrics, so it is in scaled pixels.
@@ -412,12 +412,12 @@ namespace Fennoro
                 return;
             }
 
-            // Maximized: the stored unscaled offsets are placed against the scaled text area
-            // origin. Otherwise the area origin is used as is.
-            if (((Form)((Panel)panel).Parent).WindowState == FormWindowState.Maximized)
+            // Maximized: the stored unscaled offsets are scaled back; the text area origin is the
+            // panel's current one (MakeReadyAfterResize sets it). Otherwise they are used as is.
+            if (((LessonDescription)((Panel)panel).Parent).WindowState == FormWindowState.Maximized)
             {
-                note.Left = note.XOfs - panel.HorizontalScroll.Value + ResizeForm.ScaleNonImageWidth(textArea.left);
-                note.Top = note.YOfs - panel.VerticalScroll.Value + ResizeForm.ScaleNonImageHeight(textArea.top);
+                note.Left = ResizeForm.ScaleNonImageWidth(note.XOfs) - panel.HorizontalScroll.Value + textArea.left;
+                note.Top = ResizeForm.ScaleNonImageHeight(note.YOfs) - panel.VerticalScroll.Value + textArea.top;
             }
             else
             {
@@ -457,7 +457,7 @@ namespace Fennoro
             note.YOfs = mouseY;
 
             note.XOfs = mouseX;
-            if (((Form)((Panel)panel).Parent).WindowState == FormWindowState.Maximized)
+            if (((LessonDescription)((Panel)panel).Parent).WindowState == FormWindowState.Maximized)
             {
                 note.YOfs = ResizeForm.ReverseScaleNonImageHeight(note.YOfs);
 
@@ -890,9 +890,9 @@ namespace Fennoro
                     // giving the point on the picture and not on the screen.
                     notes[index].YOfs = notes[index].Top + picScrll.Panel.VerticalScroll.Value - textArea.top;
                     notes[index].XOfs = notes[index].Left + picScrll.Panel.HorizontalScroll.Value - textArea.left;
-                    // notes[index].Parent is cast to Form, so picture notes must be added straight
-                    // to the form.
-                    if (((Form)notes[index].Parent).WindowState == FormWindowState.Maximized)
+                    // notes[index].Parent is cast to LessonDescription, so picture notes must be
+                    // added straight to the form.
+                    if (((LessonDescription)notes[index].Parent).WindowState == FormWindowState.Maximized)
                     {
                         // Left and Top are rebuilt from the offsets before these are
                         // reverse-scaled; after that they are stored unscaled.
@@ -912,7 +912,7 @@ namespace Fennoro
                 notes[index].XOfs = ComputeCharIndex(textIndex, notes[index].Left - textArea.left, fromFormSurface);
                 notes[index].CharNo = DistanceFromLastTextOfLine(textIndex, notes[index].Left, fromFormSurface);
 
-                if (((Form)ParentOfElement(textIndex)).WindowState == FormWindowState.Maximized)
+                if (((LessonDescription)ParentOfElement(textIndex)).WindowState == FormWindowState.Maximized)
                     notes[index].CharNo = ResizeForm.ReverseScaleNonImageWidth(notes[index].CharNo);
 
                 switch (noteType)

@@ -344,6 +344,9 @@ namespace Fennoro
                     this.xFac = System.Convert.ToSingle(panel.Width) / System.Convert.ToSingle(picture.BackgroundImage.Width);
 
                 CenterPicture();
+                // The panel may still be hidden and have no window: its window is made first, so
+                // that the picture's window is made inside it (Mono never moves it in later).
+                IntPtr panelWindow = panel.Handle;
                 picGraphics = picture.CreateGraphics();
 
                 pictureArea.left = panel.Left;
@@ -1030,9 +1033,9 @@ namespace Fennoro
                     {
                         // When maximized, note offsets and the area are scaled by ResizeForm
                         // before clipping. A note is shown only if it falls strictly inside the
-                        // visible area. panel.Parent is assumed to be a Form, so the cast throws
-                        // otherwise.
-                        if (((System.Windows.Forms.Form)panel.Parent).WindowState == System.Windows.Forms.FormWindowState.Maximized)
+                        // visible area. panel.Parent is assumed to be a LessonDescription, so the
+                        // cast throws otherwise.
+                        if (((LessonDescription)panel.Parent).WindowState == System.Windows.Forms.FormWindowState.Maximized)
                         {
                             if ((ResizeForm.ScaleNonImageWidth(notes[i].XOfs) - panel.HorizontalScroll.Value > 0)
                                 && (ResizeForm.ScaleNonImageWidth(notes[i].XOfs) - panel.HorizontalScroll.Value < ResizeForm.ScaleNonImageWidth(pictureArea.width))

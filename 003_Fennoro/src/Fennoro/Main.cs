@@ -454,6 +454,17 @@ namespace Fennoro
             this.WindowState = FormWindowState.Normal;
         }
 
+        /// <summary>
+        /// The state the form was given, unless the window manager reports it minimized or
+        /// maximized, as the lesson screens keep it (LessonDescription.WindowState).
+        /// </summary>
+        public new FormWindowState WindowState
+        {
+            get { return base.WindowState == FormWindowState.Normal ? windowState : base.WindowState; }
+            set { windowState = value; base.WindowState = value; }
+        }
+        private FormWindowState windowState;
+
         private void LastLessonBtn_Click(object sender, EventArgs e)
         {
             if (!SweetLibrary.IsReadyForLoadPartBasedOnDvd(SweetLibrary.unitNo))
