@@ -224,7 +224,7 @@ namespace Fennoro
                     return false;
                 }
 
-                if (IsLevel(BookNo))
+                if (IsLevel(BookNo) && (FullInstallation[BookNo - 1] || SearchForAVData(BookNo, 0, "", false)))
                 {
                     break;
                 }
@@ -236,10 +236,6 @@ namespace Fennoro
             if (FullInstallation[BookNo - 1])
             {
                 avDataPath = fullInstallationPath + BookNo.ToString() + Path.DirectorySeparatorChar;
-            }
-            else if (!SearchForAVData(BookNo, 0, "", true))
-            {
-                return false;
             }
 
             Form fLogin = new Login();
@@ -304,16 +300,11 @@ namespace Fennoro
 
         //==============================
         /// <summary>
-        /// True when the level's data is installed, or found on a DVD or removable disk.
+        /// True when the book number is one of the regular levels, whether or not its data is here.
         /// </summary>
         public static bool IsLevel(byte bookNo)
         {
-            if (bookNo < 1 || bookNo > FullInstallation.Length)
-            {
-                return false;
-            }
-
-            return FullInstallation[bookNo - 1] || FindLevelOnMedia(bookNo) != null;
+            return bookNo >= 1 && bookNo <= FullInstallation.Length;
         }
 
         //==============================
