@@ -230,6 +230,13 @@ namespace CrystalDecisions.Windows.Forms
                     }
                 }
                 textObjectsLabel.Text = lines.TrimEnd();
+                // Mono's grid keeps the scroll position and current cell of the table it showed,
+                // and fails to paint a narrower one bound after it: the first cell is made
+                // current first, which scrolls back to the start.
+                if (rowsGrid.RowCount > 0 && rowsGrid.ColumnCount > 0)
+                {
+                    rowsGrid.CurrentCell = rowsGrid[0, 0];
+                }
                 rowsGrid.DataSource = (report != null) ? report.dataSource : null;
             }
         }
