@@ -3,7 +3,8 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SweetLibrary; using static Fennoro.SweetLibrary;
+using SweetLibrary;
+using static Fennoro.SweetLibrary;
 using LearningAssesment;
 using SweetOther;
 

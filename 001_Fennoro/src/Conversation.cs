@@ -1,6 +1,6 @@
 namespace Fennoro
 {
-    using global::SweetLibrary;
+    using static SweetLibrary;
     using System;
     using System.ComponentModel;
     using System.Drawing;

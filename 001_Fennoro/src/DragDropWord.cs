@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SweetLibrary;
+using static Fennoro.SweetLibrary;
 using System.Resources;
 
 namespace Fennoro
@@ -23,7 +24,7 @@ namespace Fennoro
         {
             public List<int> Words;
             public int Group;
-            public SweetLibrary.RectArea Area;
+            public RectArea Area;
             public int NextInsertionTop;
         }
 
@@ -31,13 +32,13 @@ namespace Fennoro
 
         public event WordDroppedHandler WordDropped;
 
-        public SweetLibrary.RectArea MovableArea
+        public RectArea MovableArea
         {
             get { return movableArea; }
             set { movableArea = value; }
         }
 
-        public new SweetLibrary.RectArea TextArea
+        public RectArea TextArea
         {
             get { return textArea; }
             set { textArea = value; }
@@ -52,7 +53,7 @@ namespace Fennoro
         private int topIndex, bottIndex;
         private bool isWordMoving;
         private bool inWordMoveHandle;
-        private SweetLibrary.RectArea movableArea = new SweetLibrary.RectArea();
+        private RectArea movableArea = new RectArea();
 
         public VScrollBar textScroll = null;
 
@@ -480,7 +481,7 @@ namespace Fennoro
 
         public override void SaveWindowNormalStateInfo(ResizeForm resizeForm)
         {
-            SweetLibrary.RectArea rect;
+            RectArea rect;
 
             base.SaveWindowNormalStateInfo(resizeForm);
             // These keys must match the ones read back in MakeReadyBeforeResize for the Normal
@@ -521,7 +522,7 @@ namespace Fennoro
         {
             base.MakeReadyBeforeResize(resizeForm, windowState);
 
-            SweetLibrary.RectArea rect;
+            RectArea rect;
             GroupInfo group;
             int i;
 

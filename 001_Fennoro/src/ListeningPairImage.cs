@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SweetLibrary;
+using static Fennoro.SweetLibrary;
 
 namespace Fennoro
 {
@@ -18,7 +19,7 @@ namespace Fennoro
         /// One entry per pair, in file order, kept parallel to answerStatus. Answer is 0 when the
         /// even picture of the pair is right and 1 when the odd one is.
         /// </summary>
-        List<SweetLibrary.TwoAnswerPractice> subPractices = new List<SweetLibrary.TwoAnswerPractice>();
+        List<TwoAnswerPractice> subPractices = new List<TwoAnswerPractice>();
         private PictureBox practiceBackImg0;
         private PictureBox practiceImage0;
         private PictureBox practiceImage1;
@@ -171,7 +172,7 @@ namespace Fennoro
                     {
                         lbl = SweetLibrary.GetStringFromFile(languageFile);
                         if (lbl.ToUpper() == (seekSubPartStr + "_" + langPartName + "_answer_end}}").ToUpper()) break;
-                        SweetLibrary.TwoAnswerPractice twoAnswerPractice;
+                        TwoAnswerPractice twoAnswerPractice;
                         twoAnswerPractice.AnswerA = "Correct";
                         twoAnswerPractice.AnswerB = "Incorrect";
                         // Each line must be a number from 0 to 255, or Convert.ToByte throws and

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using SweetLines;
 using SweetFileManager;
 using SweetLibrary;
+using static Fennoro.SweetLibrary;
 using SweetLibraryManager;
 
 namespace Fennoro {
@@ -14,10 +15,10 @@ namespace Fennoro {
         Timer visualEffecttimer;
         int maxTranslatedNdx = -1;
         protected PictureWithScroll picture;
-        protected SweetLibrary.RectArea pictureArea;
+        protected RectArea pictureArea;
         protected string langPartName;
         protected bool hasSoundFile;
-        SweetLibrary.AnimationTypes animationType;
+        AnimationTypes animationType;
         bool hasTranslation;
         string thisPartName;
         Timer showPictureTimer;
@@ -223,7 +224,7 @@ namespace Fennoro {
             footnoteBtn.Tooltp.Text = "نمايش نکات";
         }
         public void Initialize(string partName, bool hasTranslatedText, bool hasTooltip, bool fitHorizontally,
-            int picAreaLeft, int picAreaTop, int picAreaWidth, int picAreaHeight, SweetLibrary.AnimationTypes animType) {
+            int picAreaLeft, int picAreaTop, int picAreaWidth, int picAreaHeight, AnimationTypes animType) {
             langPartName = partName;
             animationType = animType;
             hasTranslation = hasTranslatedText;
@@ -347,7 +348,7 @@ namespace Fennoro {
             int toPos;
             int lineCnt = 0;
             string messageStr, lineStr;
-            SweetLibrary.ColorBandType bandInfo;
+            ColorBandType bandInfo;
             // Dividing by 1 leaves every coordinate unchanged.
             const int percentRateToActualSize = 1;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using SweetLibrary;
+using static Fennoro.SweetLibrary;
 
 namespace Fennoro
 {
@@ -84,7 +85,7 @@ namespace Fennoro
         /// An existing name is kept, not overwritten. Use UpdateNonControlInfo to change the stored
         /// area. Ctl stays null, so ScaleScreen and NormalScreen skip this entry.
         /// </summary>
-        public void AddNonControlInfo(string name, SweetLibrary.RectArea area, ControlPositionType type)
+        public void AddNonControlInfo(string name, RectArea area, ControlPositionType type)
         {
             if (!ctlPositionInfo.ContainsKey(name))
             {
@@ -125,7 +126,7 @@ namespace Fennoro
             }
         }
 
-        public void UpdateNonControlInfo(string name, SweetLibrary.RectArea area)
+        public void UpdateNonControlInfo(string name, RectArea area)
         {
             if (ctlPositionInfo.ContainsKey(name))
             {
@@ -159,7 +160,7 @@ namespace Fennoro
         public SweetLibrary.RectArea NonControlInfo(string name)
         {
             ControlPosition tempPosition;
-            SweetLibrary.RectArea tempArea;
+            RectArea tempArea;
             if (ctlPositionInfo.TryGetValue(name, out tempPosition))
             {
                 tempArea.left = tempPosition.Left;
@@ -177,9 +178,9 @@ namespace Fennoro
             return tempArea;
         }
 
-        public SweetLibrary.RectArea ScaleArea(SweetLibrary.RectArea area, ControlPositionType type)
+        public SweetLibrary.RectArea ScaleArea(RectArea area, ControlPositionType type)
         {
-            SweetLibrary.RectArea tempArea;
+            RectArea tempArea;
             tempArea.left = 0;
             tempArea.top = 0;
             tempArea.width = 0;
