@@ -262,14 +262,32 @@ namespace Microsoft.DirectX.DirectSound
 
         public SecondaryBuffer(string fileName, Device device)
         {
+            if (!ReadWaveHeader(fileName, out bytesPerSecond, out dataBytes))
+            {
+                throw new ArgumentException("Not a WAV file: " + fileName);
+            }
+        }
+
+        /// <summary>
+        /// Reads a WAV file's header: the bytes per second of its fmt chunk and the size of its data
+        /// chunk. False when the file is not a WAV file. The media player stand-in takes its lengths
+        /// from it too.
+        /// </summary>
+        internal static bool ReadWaveHeader(string fileName, out int bytesPerSecond, out int dataBytes)
+        {
+            bytesPerSecond = 0;
+            dataBytes = 0;
             using (BinaryReader reader = new BinaryReader(File.OpenRead(fileName)))
             {
                 if (new string(reader.ReadChars(4)) != "RIFF")
                 {
-                    throw new ArgumentException("Not a WAV file: " + fileName);
+                    return false;
                 }
                 reader.ReadInt32();
-                reader.ReadChars(4);        // WAVE
+                if (new string(reader.ReadChars(4)) != "WAVE")
+                {
+                    return false;
+                }
                 while (reader.BaseStream.Position + 8 <= reader.BaseStream.Length)
                 {
                     string chunkName = new string(reader.ReadChars(4));
@@ -293,6 +311,7 @@ namespace Microsoft.DirectX.DirectSound
                     }
                 }
             }
+            return true;
         }
 
         private int PlayPosition

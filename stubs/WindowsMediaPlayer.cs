@@ -6,7 +6,6 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.IO;
 using System.Windows.Forms;
 
 namespace WMPLib
@@ -285,39 +284,10 @@ namespace AxWMPLib
         {
             try
             {
-                using (BinaryReader reader = new BinaryReader(File.OpenRead(fileName)))
+                int bytesPerSecond, dataBytes;
+                if (Microsoft.DirectX.DirectSound.SecondaryBuffer.ReadWaveHeader(fileName, out bytesPerSecond, out dataBytes) && bytesPerSecond > 0)
                 {
-                    if (new string(reader.ReadChars(4)) != "RIFF")
-                    {
-                        return 0;
-                    }
-                    reader.ReadInt32();
-                    if (new string(reader.ReadChars(4)) != "WAVE")
-                    {
-                        return 0;
-                    }
-                    int bytesPerSecond = 0;
-                    while (reader.BaseStream.Position + 8 <= reader.BaseStream.Length)
-                    {
-                        string chunkName = new string(reader.ReadChars(4));
-                        int chunkSize = reader.ReadInt32();
-                        if (chunkName == "fmt ")
-                        {
-                            reader.ReadInt16();     // format tag
-                            reader.ReadInt16();     // channels
-                            reader.ReadInt32();     // samples per second
-                            bytesPerSecond = reader.ReadInt32();
-                            reader.BaseStream.Seek(chunkSize - 12, SeekOrigin.Current);
-                        }
-                        else if (chunkName == "data")
-                        {
-                            return (bytesPerSecond > 0) ? (double)chunkSize / bytesPerSecond : 0;
-                        }
-                        else
-                        {
-                            reader.BaseStream.Seek(chunkSize + (chunkSize & 1), SeekOrigin.Current);
-                        }
-                    }
+                    return (double)dataBytes / bytesPerSecond;
                 }
             }
             catch (Exception)
