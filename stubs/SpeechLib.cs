@@ -424,21 +424,9 @@ namespace SpeechLib
 
         public void Open(string fileName, SpeechStreamFileMode fileMode, bool doEvents)
         {
-            SpAudioFormatClass waveFormat = (SpAudioFormatClass)format;
             writer = new BinaryWriter(new FileStream(fileName, FileMode.Create));
             dataBytes = 0;
-            writer.Write("RIFF".ToCharArray());
-            writer.Write(36);
-            writer.Write("WAVEfmt ".ToCharArray());
-            writer.Write(16);
-            writer.Write((short)1);
-            writer.Write(waveFormat.Channels);
-            writer.Write(waveFormat.SamplesPerSecond);
-            writer.Write(waveFormat.AverageBytesPerSecond);
-            writer.Write(waveFormat.BlockAlign);
-            writer.Write(waveFormat.BitsPerSample);
-            writer.Write("data".ToCharArray());
-            writer.Write(0);
+            WriteHeader(writer, (SpAudioFormatClass)format, 0);
         }
 
         public int Write(object buffer)
@@ -451,12 +439,30 @@ namespace SpeechLib
 
         public void Close()
         {
-            writer.Seek(4, SeekOrigin.Begin);
-            writer.Write(dataBytes + 36);
-            writer.Seek(40, SeekOrigin.Begin);
-            writer.Write(dataBytes);
+            writer.Seek(0, SeekOrigin.Begin);
+            WriteHeader(writer, (SpAudioFormatClass)format, dataBytes);
             writer.Close();
             writer = null;
+        }
+
+        /// <summary>
+        /// Writes the header of a PCM WAV file in the format, with dataBytes of data to follow. The
+        /// System.Speech stand-in writes its audio with it too.
+        /// </summary>
+        internal static void WriteHeader(BinaryWriter writer, SpAudioFormatClass format, int dataBytes)
+        {
+            writer.Write("RIFF".ToCharArray());
+            writer.Write(dataBytes + 36);
+            writer.Write("WAVEfmt ".ToCharArray());
+            writer.Write(16);
+            writer.Write((short)1);
+            writer.Write(format.Channels);
+            writer.Write(format.SamplesPerSecond);
+            writer.Write(format.AverageBytesPerSecond);
+            writer.Write(format.BlockAlign);
+            writer.Write(format.BitsPerSample);
+            writer.Write("data".ToCharArray());
+            writer.Write(dataBytes);
         }
     }
 

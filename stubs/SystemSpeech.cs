@@ -79,18 +79,7 @@ namespace System.Speech.Recognition
         public void WriteToWaveStream(Stream outputStream)
         {
             BinaryWriter writer = new BinaryWriter(outputStream);
-            writer.Write("RIFF".ToCharArray());
-            writer.Write(audio.Length + 36);
-            writer.Write("WAVEfmt ".ToCharArray());
-            writer.Write(16);
-            writer.Write((short)1);
-            writer.Write((short)1);
-            writer.Write(SamplesPerSecond);
-            writer.Write(SamplesPerSecond * BlockAlign);
-            writer.Write(BlockAlign);
-            writer.Write((short)16);
-            writer.Write("data".ToCharArray());
-            writer.Write(audio.Length);
+            SpeechLib.SpFileStreamClass.WriteHeader(writer, new SpeechLib.SpAudioFormatClass(), audio.Length);
             writer.Write(audio);
             writer.Flush();
         }
