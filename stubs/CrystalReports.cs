@@ -7,20 +7,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-namespace CrystalDecisions.Shared
-{
-    public enum PaperOrientation
-    {
-        DefaultPaperOrientation = 0
-    }
-}
-
-namespace CrystalDecisions.ReportSource
-{
-    public interface IReportSource
-    {
-    }
-}
+// Named by the reports' using lines; the reports use nothing in them.
+namespace CrystalDecisions.Shared { }
+namespace CrystalDecisions.ReportSource { }
 
 namespace CrystalDecisions.CrystalReports.Engine
 {

@@ -3,19 +3,11 @@ using System.Data;
 namespace SweetOther
 {
   /// <summary>
-  /// Typed data set of the progress report: the tables that ProgressReport fills for the
-  /// one-lesson charts and the visit history. Each table makes its columns when it is created.
+  /// The tables of the progress report that ProgressReport fills for the one-lesson charts and
+  /// the visit history. Each table makes its columns when it is created.
   /// </summary>
-  public class ProgressReportDataSet : DataSet
+  public static class ProgressReportDataSet
   {
-    public ProgressReportDataSet()
-    {
-      this.DataSetName = "ProgressReportDataSet";
-      this.Tables.Add(new OneLessonPercentTableDataTable());
-      this.Tables.Add(new OneLessonAnswerdedTableDataTable());
-      this.Tables.Add(new UserHistoryTableDataTable());
-    }
-
     /// <summary>
     /// Percent of right answers of one lesson per phase (1 to 5); Percent is 0 to 1 or empty.
     /// </summary>
