@@ -38,7 +38,7 @@ namespace Fennoro.Tests
             if (ui != null && ui.IsAlive && !Main.IsDisposed)
                 return;
             Directory.SetCurrentDirectory(Dir);
-            // The opening splash closes on a key, as a user closes it.
+            // The opening splash is closed as soon as it shows.
             Answer<OpeningForm>(f => f.Close());
             Answer<LevelSelect>(f => Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
             if (ui == null)
