@@ -76,7 +76,7 @@ namespace Fennoro.Tests
         {
             App.Start();
             int user = SweetLibrary.UserCode;
-            string file = Path.Combine(Path.GetTempPath(), "hmain-backup-" + Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(Path.GetTempPath(), "user-backup-" + Guid.NewGuid().ToString("N"));
             App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
             App.Scalar("insert into UserNote (UserCode,BookNo,IsClassBook,UnitNo,LessonNo,PartNo,SubpartNo,NoteText,R,G,B,XOfs,YOfs,CharNo,GroupNo,IsOnScrollableArea,WindowStatus,OnSurface,RightAlign) values(?,2,1,1,1,2,1,'my note, kept',255,255,0,10,20,0,0,0,0,1,0)", user);
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
@@ -109,7 +109,7 @@ namespace Fennoro.Tests
         {
             App.Start();
             int user = SweetLibrary.UserCode;
-            string file = Path.Combine(Path.GetTempPath(), "hmain-other-" + Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(Path.GetTempPath(), "other-program-backup-" + Guid.NewGuid().ToString("N"));
             File.WriteAllText(file, "[User]\r\nSara\r\n[User]\r\n[Software]\r\nOther,5\r\n[Software]\r\n", System.Text.Encoding.Unicode);
             App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));

@@ -28,20 +28,20 @@ namespace Fennoro.Tests
 
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
-            App.Do(() => FormNotes(part).Single().NoteText = "hcommon form");
+            App.Do(() => FormNotes(part).Single().NoteText = "note on the form");
             Point place = App.Do(() => new Point(FormNotes(part).Single().XOfs, FormNotes(part).Single().YOfs));
             AddNoteMode(part);
             App.Do(() => App.Call(text[0], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-            App.Do(() => text.Notes.Single().NoteText = "hcommon text");
+            App.Do(() => text.Notes.Single().NoteText = "note on the text");
             App.Home(part);
 
             part = App.OpenPart(2, 1, 1);
             text = App.Field<PracticeDescriptionCollection>(part, "practiceDscrp");
             MyNote formNote = App.Do(() => FormNotes(part).Single());
             MyNote textNote = App.Do(() => text.Notes.Single());
-            Assert.Equal("hcommon form", App.Do(() => formNote.NoteText));
+            Assert.Equal("note on the form", App.Do(() => formNote.NoteText));
             Assert.Equal(place, App.Do(() => new Point(formNote.XOfs, formNote.YOfs)));
-            Assert.Equal("hcommon text", App.Do(() => textNote.NoteText));
+            Assert.Equal("note on the text", App.Do(() => textNote.NoteText));
             Assert.Equal(MyNote.OnSurfaceType.OnPracDes, App.Do(() => textNote.OnSurface));
             Assert.True(App.Do(() => textNote.Visible && textNote.Top < text[0].Top + text[0].Height));
             App.Home(part);
@@ -55,7 +55,7 @@ namespace Fennoro.Tests
             LearningPart part = App.OpenPart(2, 1, 1);
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
-            App.Do(() => FormNotes(part).Single().NoteText = "hcommon moved");
+            App.Do(() => FormNotes(part).Single().NoteText = "note moved");
             App.Home(part);
 
             part = App.OpenPart(2, 1, 1);
@@ -74,7 +74,7 @@ namespace Fennoro.Tests
             App.Answer<FarsiMsg>(f => App.Click((Button)f.AcceptButton));
             App.Do(() => App.Click(App.Field<Label>(note, "deleteBtn")));
             Assert.False(App.Do(() => note.Visible));
-            Assert.Equal(0L, App.Scalar("select count(*) from UserNote where NoteText = 'hcommon moved'"));
+            Assert.Equal(0L, App.Scalar("select count(*) from UserNote where NoteText=?", "note moved"));
             App.Home(part);
 
             part = App.OpenPart(2, 1, 1);
@@ -90,7 +90,7 @@ namespace Fennoro.Tests
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
             MyNote note = App.Do(() => FormNotes(part).Single());
-            App.Do(() => note.NoteText = "hcommon minimized");
+            App.Do(() => note.NoteText = "note minimized");
             App.Do(() => App.Click(App.Field<Label>(note, "minimizeBtn")));
             App.Home(part);
 
@@ -111,7 +111,7 @@ namespace Fennoro.Tests
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
             MyNote note = App.Do(() => FormNotes(part).Single());
-            App.Do(() => note.NoteText = "hcommon dragged");
+            App.Do(() => note.NoteText = "note dragged");
             Point target = App.Do(() => new Point(text[0].Left + 5, text[0].Top + 2));
             Drag(note, target.X - 600, target.Y - 600);
             Assert.Same(note, App.Do(() => text.Notes.Single()));
@@ -120,7 +120,7 @@ namespace Fennoro.Tests
             part = App.OpenPart(2, 1, 1);
             text = App.Field<PracticeDescriptionCollection>(part, "practiceDscrp");
             Assert.Empty(App.Do(() => FormNotes(part)));
-            Assert.Equal("hcommon dragged", App.Do(() => text.Notes.Single().NoteText));
+            Assert.Equal("note dragged", App.Do(() => text.Notes.Single().NoteText));
             App.Home(part);
             DeleteNotes();
         }
@@ -252,20 +252,20 @@ namespace Fennoro.Tests
         // CorrectAnswered, WrongAnswered, Valid of the grammar practice (unit 1, lesson 2, part 1, A).
         static object[] SubpartPoint()
         {
-            return App.Row("select CorrectAnswered, WrongAnswered, Valid from SubpartPoint where UserCode=" + SweetLibrary.UserCode +
-                " and CDNo=2 and IsClassBook=1 and UnitNo=1 and LessonNo=2 and PartNo=1 and SubpartNo=1");
+            return App.Row("select CorrectAnswered, WrongAnswered, Valid from SubpartPoint where UserCode=? and CDNo=2 and IsClassBook=1 and UnitNo=1 and LessonNo=2 and PartNo=1 and SubpartNo=1",
+                SweetLibrary.UserCode);
         }
 
         // TotalExercises, TotalPoints, TotalWrongAnswered of unit 1's newest phase.
         static object[] NewestLessonPoint()
         {
-            return App.Row("select TotalExercises, TotalPoints, TotalWrongAnswered from LessonPoint where UserCode=" + SweetLibrary.UserCode +
-                " and CDNo=2 and IsClassBook=1 and LessonNo=1 order by Phase desc limit 1");
+            return App.Row("select TotalExercises, TotalPoints, TotalWrongAnswered from LessonPoint where UserCode=? and CDNo=2 and IsClassBook=1 and LessonNo=1 order by Phase desc limit 1",
+                SweetLibrary.UserCode);
         }
 
         static void DeleteNotes()
         {
-            App.Row("delete from UserNote where NoteText like 'hcommon%'");
+            App.Row("delete from UserNote where NoteText like ?", "note %");
         }
     }
 }
