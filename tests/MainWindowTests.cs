@@ -161,9 +161,12 @@ namespace Fennoro.Tests
         {
             App.Start();
             int user = SweetLibrary.UserCode;
-            App.Answer<Login>(f => App.Click(App.Field<MyButton>(f, "closeBtn")));
+            string chosen = null;
+            App.Answer<Login>(f => { chosen = App.Field<ComboBox>(f, "usersCombo").Text; App.Click(App.Field<MyButton>(f, "closeBtn")); });
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
 
+            // The login shows the current user chosen.
+            Assert.Equal(App.FirstUser, chosen);
             Assert.Equal(user, SweetLibrary.UserCode);
             Assert.Equal(App.FirstUser, App.Do(() => App.Field<Label>(App.Main, "userName").Text));
         }
@@ -178,7 +181,7 @@ namespace Fennoro.Tests
             App.Start();
             int user = SweetLibrary.UserCode;
             string data = SweetLibrary.avDataPath;
-            ChooseLevel("Level 1");
+            Assert.Equal(new[] { "Fundamental", "Level 1", "Level 2", "Level 3", "Summit 1", "Summit 2", "انصراف" }, ChooseLevel("Level 1"));
 
             Assert.Equal(2, SweetLibrary.BookNo);
             Assert.Equal(data, SweetLibrary.avDataPath);
@@ -191,8 +194,7 @@ namespace Fennoro.Tests
         {
             App.Start();
             string data = SweetLibrary.avDataPath;
-            App.Answer<LevelSelect>(f => f.Close());
-            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
+            Assert.Contains("Level 1", ChooseLevel("انصراف"));
 
             Assert.Equal(2, SweetLibrary.BookNo);
             Assert.Equal(data, SweetLibrary.avDataPath);
@@ -260,10 +262,17 @@ namespace Fennoro.Tests
 
         //==============================
 
-        static void ChooseLevel(string level)
+        // The level dialog's button of that text, as the user clicks it: the buttons it showed.
+        static string[] ChooseLevel(string level)
         {
-            App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == level)));
+            string[] shown = null;
+            App.Answer<LevelSelect>(f =>
+            {
+                shown = f.Controls.OfType<Button>().Select(b => b.Text).ToArray();
+                App.Click(f.Controls.OfType<Button>().First(b => b.Text == level));
+            });
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
+            return shown;
         }
 
         /// <summary>
