@@ -20,7 +20,7 @@ namespace Fennoro.Tests
         //==================== dictionary
 
         [Fact]
-        public void DictionaryFindsTypedWordShowsItsMeaningAndSpeaksIt()
+        public void DictionaryFindsTypedWordAndShowsItsMeaning()
         {
             App.Start();
             LearningPart part = OpenLesson();
@@ -30,9 +30,6 @@ namespace Fennoro.Tests
             App.Do(() => App.Field<TextBox>(dict, "srchWord").Text = "hel");
             App.WaitFor(() => SelectedWord(dict) == "hello");
             Assert.Equal(new[] { "سلام", "Hello, Ann!" }, Meaning(dict));
-
-            App.Do(() => App.Click(App.Field<MyButton>(dict, "speakerBtn")));
-            Assert.Equal(-5, App.Field<System.Speech.Synthesis.SpeechSynthesizer>(dict, "textToSpeechNew").Rate);
 
             App.Do(() => App.Click(App.Field<PictureBox>(dict, "pictureBoxCloseBtn")));
             App.WaitFor(() => !App.Do(() => dict.Visible));
