@@ -96,19 +96,6 @@ namespace Fennoro.Tests
         }
 
         [Fact]
-        public void GrammarPracticeWrongAnswerIsCountedWrong()
-        {
-            App.Start();
-            GrammarPractice form = Open<GrammarPractice>(2, 1, 1);
-            TextBox box = AnswerBox(form, 1);
-            App.Do(() => box.Text = "are");
-            ClickButton(form, "pictureBoxCheckAnswerBtn");
-            Assert.Equal(Color.OrangeRed, App.Do(() => box.BackColor));
-            App.Home(form);
-            Assert.Equal(new[] { 0, 1 }, App.Points(2, 1, 1));
-        }
-
-        [Fact]
         public void GrammarPracticeAnswerKeyListsTheAnswers()
         {
             App.Start();

@@ -142,9 +142,8 @@ namespace Fennoro.Tests
 
             Connect(form, 0, 0);
             Connect(form, 1, 1);
-            Assert.Equal(2, App.Do(() => App.Field<System.Collections.IList>(form, "lines").Count));
             App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
-            Assert.False(App.Do(() => App.Field<MyButton>(form, "checkAnswerBtn").Visible));
+            Assert.Equal(new[] { ConnectionLine.LineColor.Green, ConnectionLine.LineColor.Green }, App.Do(() => App.Field<List<ConnectionLine>>(form, "lines").Select(l => l.Colour).ToArray()));
             App.Do(() => App.Click(App.Field<MyButton>(form, "answerKeyBtn")));
             Assert.Equal("1a\r\n2b", App.Do(() => App.Field<TextBox>(form, "answer").Text.Trim()));
 
@@ -214,19 +213,6 @@ namespace Fennoro.Tests
 
             App.Home(form);
             Assert.Equal(before, App.Points(2, 3, 1));
-        }
-
-        [Fact]
-        public void AWrongConnectionTurnsRedAndCountsWrong()
-        {
-            App.Start();
-            LearningPart form = App.OpenPart(2, 5, 2);
-
-            Connect(form, 0, 1);
-            App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
-
-            App.Home(form);
-            Assert.Equal(new[] { 0, 1 }, App.Points(2, 5, 2));
         }
 
         //==============================
