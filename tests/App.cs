@@ -105,6 +105,25 @@ namespace Fennoro.Tests
             }
         }
 
+        /// <summary>
+        /// Queues the user's answers to the next message boxes, in order; the list gets each
+        /// message as it is answered. A message box shown again (the program reuses one for
+        /// several messages) is answered again.
+        /// </summary>
+        public static List<string> Reply(params DialogResult[] buttons)
+        {
+            List<string> said = new List<string>();
+            foreach (DialogResult button in buttons)
+                Answer<FarsiMsg>(f =>
+                {
+                    string message = f.Controls.OfType<Label>().First().Text;
+                    Click(f.Controls.OfType<Button>().First(b => b.DialogResult == button));
+                    lock (said)
+                        said.Add(message);
+                });
+            return said;
+        }
+
         public static void WaitFor(Func<bool> condition, int seconds = 60)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);

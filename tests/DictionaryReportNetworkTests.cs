@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -13,10 +14,6 @@ namespace Fennoro.Tests
     /// </summary>
     public class DictionaryReportNetworkTests
     {
-        const string Yes = "بله";
-        const string Ok = "تایید";
-        static string lastMsg;
-
         //==================== dictionary
 
         [Fact]
@@ -107,9 +104,9 @@ namespace Fennoro.Tests
             ClickBox(rep, "pictureBoxProgressRepBtn");
             ClickBox(rep, "pictureBoxChartRepBtn");
 
-            Msg(Ok);
+            List<string> said = App.Reply(DialogResult.OK);
             App.Do(() => App.Field<ComboBox>(rep, "lessonCombo").SelectedIndex = 2);
-            Assert.Contains("نموداری برای نمایش وجود ندارد", lastMsg);
+            Assert.Contains("نموداری برای نمایش وجود ندارد", said.Single());
             Assert.IsType<SweetOther.PercentReportChart>(Viewer(rep).ReportSource);
 
             ClickBox(rep, "pictureBoxCloseBtn");
@@ -140,7 +137,7 @@ namespace Fennoro.Tests
                 App.Do(() => App.Click(App.Field<MyButton>(list, "resetPasswordBtn")));
                 Assert.Equal(1, Count("select IsPasswordReset from SweetUser where Code=?", code));
 
-                Msg(Yes);
+                App.Reply(DialogResult.Yes);
                 App.Do(() => App.Click(App.Field<MyButton>(list, "deleteBtn")));
                 Assert.Equal(0, Count("select count(*) from SweetUser where Code=?", code));
                 Assert.DoesNotContain("Nima", App.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray()));
@@ -179,19 +176,19 @@ namespace Fennoro.Tests
                 App.Do(() => users.SelectedIndex = users.FindStringExact("Reza"));
                 TextBox password = App.Field<TextBox>(login, "password");
 
-                Msg(Ok);
+                List<string> said = App.Reply(DialogResult.OK);
                 App.Do(() => { password.Text = "bad"; App.Click(App.Field<MyButton>(login, "OkBtn")); });
-                Assert.Equal("کلمه رمز درست نیست!", lastMsg);
+                Assert.Equal("کلمه رمز درست نیست!", said.Single());
 
                 App.Answer<ChangePassword>(f => { App.Field<TextBox>(f, "password1").Text = "pw2"; App.Field<TextBox>(f, "password2").Text = "pw2"; App.Click(App.Field<MyButton>(f, "OkBtn")); });
                 App.Do(() => { password.Text = "pw1"; App.Click(App.Field<MyButton>(login, "changePasswordBtn")); });
                 Assert.Equal(LoginNetwork.Encode("Reza", "pw2"), App.Scalar("select Passwordd from SweetUser where Name=?", "Reza"));
 
                 // The password typed passes; the hardware key is not found and the data path is taken away.
-                Msg(Ok);
+                said = App.Reply(DialogResult.OK);
                 App.Do(() => App.Click(App.Field<MyButton>(login, "OkBtn")));
                 App.WaitFor(() => !App.Do(() => login.Visible));
-                Assert.Equal("قفل نرم افزار پیدا نشد", lastMsg);
+                Assert.Equal("قفل نرم افزار پیدا نشد", said.Single());
                 Assert.Equal("", SweetLibrary.avDataPath);
                 Assert.Equal(0, Count("select IsLogin from SweetUser where Name=?", "Reza"));
             }
@@ -223,9 +220,9 @@ namespace Fennoro.Tests
                 App.WaitFor(() => App.Do(() => grid.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["Name"].Value == App.FirstUser && true.Equals(r.Cells["ActiveStatus"].Value))));
 
                 App.Do(() => grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Name"].Value == App.FirstUser).Cells["Name"]);
-                Msg(Ok);
+                List<string> said = App.Reply(DialogResult.OK);
                 App.Do(() => App.Click(App.Field<MyButton>(online, "makeUserLogoutBtn")));
-                Assert.Equal("مجاز به Logout خودتان نیستید !!!", lastMsg);
+                Assert.Equal("مجاز به Logout خودتان نیستید !!!", said.Single());
                 Assert.Equal(1, Count("select IsLogin from SweetUser where Code=?", SweetLibrary.UserCode));
 
                 App.Do(() => online.Close());
@@ -297,16 +294,6 @@ namespace Fennoro.Tests
         static string[] Meaning(Dictionary dict)
         {
             return App.Do(() => App.Field<Panel>(dict, "dscrpPanel").Controls.OfType<Label>().Select(l => l.Text).ToArray());
-        }
-
-        static void Msg(string button)
-        {
-            lastMsg = null;
-            App.Answer<FarsiMsg>(f =>
-            {
-                lastMsg = f.Controls.OfType<Label>().First().Text;
-                App.Click(f.Controls.OfType<Button>().First(b => b.Text == button));
-            });
         }
 
         /// <summary>

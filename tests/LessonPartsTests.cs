@@ -22,7 +22,7 @@ namespace Fennoro.Tests
         public void PronunciationPlaysItsBandsAndStepsForward()
         {
             App.Start();
-            Pronunciation form = Open<Pronunciation>(2, 2, 0);
+            Pronunciation form = (Pronunciation)App.OpenPart(2, 2);
             PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
             Assert.Equal(2, App.Do(() => picture.ColorBands.Count));
             Assert.Equal("خداحافظ", App.Do(() => picture.ColorBands[1].FarsiText));
@@ -43,7 +43,7 @@ namespace Fennoro.Tests
         public void GrammarShowsItsFarsiExplanationPanel()
         {
             App.Start();
-            Grammar form = Open<Grammar>(2, 1, 0);
+            Grammar form = (Grammar)App.OpenPart(2, 1);
             PictureWithScroll translation = App.Field<PictureWithScroll>(form, "translationPicture");
             Assert.False(App.Do(() => translation.Visible));
 
@@ -60,7 +60,7 @@ namespace Fennoro.Tests
         public void AppendixShowsItsDescriptionWithItsTranslation()
         {
             App.Start();
-            Appendix form = Open<Appendix>(3, 2, 0);
+            Appendix form = (Appendix)App.OpenPart(3, 2);
             List<MyLabel> description = App.Field<PracticeDescriptionCollection>(form, "practiceDscrp").Cast<MyLabel>().ToList();
             Assert.Equal("Useful greetings.", App.Do(() => string.Join(" ", description.Select(l => l.Text.Trim()))));
             PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
@@ -72,7 +72,7 @@ namespace Fennoro.Tests
         public void ReadingWithoutSoundHidesThePlayer()
         {
             App.Start();
-            Reading form = Open<Reading>(2, 4, 0);
+            Reading form = (Reading)App.OpenPart(2, 4);
             PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
             Assert.True(App.Do(() => picture.Visible));
             Assert.False(App.Do(() => App.Field<Control>(form, "myPictureBoxPlayBtn").Visible));
@@ -83,10 +83,7 @@ namespace Fennoro.Tests
         public void GrammarPracticeRightAnswerIsCheckedGreenAndScored()
         {
             App.Start();
-            Grammar grammar = Open<Grammar>(2, 1, 0);
-            // The practice button A of the grammar lesson opens its practice.
-            App.Do(() => App.Click(App.Field<MyPictureBox[]>(grammar, "PracticeBtn")[0]));
-            GrammarPractice form = App.Ready(App.Opened<GrammarPractice>());
+            GrammarPractice form = (GrammarPractice)App.OpenPart(2, 1, 1);
             TextBox box = AnswerBox(form, 1);
             App.Do(() => box.Text = "'s");
             ClickButton(form, "pictureBoxCheckAnswerBtn");
@@ -99,7 +96,7 @@ namespace Fennoro.Tests
         public void GrammarPracticeAnswerKeyListsTheAnswers()
         {
             App.Start();
-            GrammarPractice form = Open<GrammarPractice>(2, 1, 1);
+            GrammarPractice form = (GrammarPractice)App.OpenPart(2, 1, 1);
             ClickButton(form, "pictureBoxAnswerKeyBtn");
             App.WaitFor(() => App.Do(() => App.Field<TextBox>(form, "answer").Visible), 10);
             Assert.Contains("is/'s", App.Do(() => App.Field<TextBox>(form, "answer").Text));
@@ -114,7 +111,7 @@ namespace Fennoro.Tests
             App.Start();
             // The grammar sentence starts its row (Finish); its box and the text after it follow
             // on that row (Continue): "My name [ ] Tom.".
-            GrammarPractice grammar = Open<GrammarPractice>(2, 1, 1);
+            GrammarPractice grammar = (GrammarPractice)App.OpenPart(2, 1, 1);
             PracticeWithAnswerBoxCollection sentence = App.Field<PracticeWithAnswerBoxCollection>(grammar, "practiceWithAnswerBox");
             Rectangle[] row = App.Do(() => new[] { sentence[0].label.Bounds, sentence.AnswerBoxes[1].AnswerTextBox.Bounds, sentence[1].label.Bounds });
             Assert.Equal(App.Do(() => sentence.TextArea.left), row[0].Left);
@@ -123,7 +120,7 @@ namespace Fennoro.Tests
             App.Home(grammar);
 
             // Each item of a connection column (Start) takes a row of its own.
-            ConnectionPractice connection = Open<ConnectionPractice>(2, 5, 2);
+            ConnectionPractice connection = (ConnectionPractice)App.OpenPart(2, 5, 2);
             PracticeWithAnswerBoxCollection column = App.Field<PracticeWithAnswerBoxCollection>(connection, "practiceWithAnswerBox1");
             Rectangle[] items = App.Do(() => new[] { column[0].label.Bounds, column[1].label.Bounds });
             Assert.Equal(items[0].Left, items[1].Left);
@@ -136,7 +133,7 @@ namespace Fennoro.Tests
         {
             App.Start();
             // In a conversation part the practice button B (sub-part 2) opens sub-part C.
-            ConversationPractice form = Open<ConversationPractice>(1, 1, 2);
+            ConversationPractice form = (ConversationPractice)App.OpenPart(1, 1, 2);
             Assert.Equal(3, SweetLibrary.subPartNo);
             App.Do(() => App.Click(App.Field<Control>(form, "speakerBtn")));
             App.WaitFor(() => App.Do(() => Player(form).playState == WMPLib.WMPPlayState.wmppsPlaying), 10);
@@ -159,7 +156,7 @@ namespace Fennoro.Tests
         public void ConversationPlaysLineByLineWithTranslation()
         {
             App.Start();
-            Conversation form = Open<Conversation>(1, 1, 0);
+            Conversation form = (Conversation)App.OpenPart(1, 1);
             LanguageTextCollection lines = App.Field<LanguageTextCollection>(form, "langTxt");
             Assert.Equal("Hi, Ann. How are you?", App.Do(() => lines[0].label.Text.Trim()));
 
@@ -184,7 +181,7 @@ namespace Fennoro.Tests
         public void RolePlayRecognitionHearsSilenceAndRejects()
         {
             App.Start();
-            Conversation conversation = Open<Conversation>(1, 1, 0);
+            Conversation conversation = (Conversation)App.OpenPart(1, 1);
             ClickButton(conversation, "pictureBoxRolePlayBtn");
             RolePlay form = App.Ready(App.Opened<RolePlay>());
             List<MyButton> persons = App.Field<List<MyButton>>(form, "persons");
@@ -209,7 +206,7 @@ namespace Fennoro.Tests
         public void RolePlayHumanComparisonPlaysTheLearnerBackAfterTheOriginal()
         {
             App.Start();
-            Conversation conversation = Open<Conversation>(1, 1, 0);
+            Conversation conversation = (Conversation)App.OpenPart(1, 1);
             ClickButton(conversation, "pictureBoxRolePlayBtn");
             RolePlay form = App.Ready(App.Opened<RolePlay>());
             // Human comparison in place of the recogniser.
@@ -228,7 +225,7 @@ namespace Fennoro.Tests
         public void CulturalPointsHotSpotPlaysItsClip()
         {
             App.Start();
-            CulturalPoints form = Open<CulturalPoints>(1, 2, 0);
+            CulturalPoints form = (CulturalPoints)App.OpenPart(1, 2);
             Control picture = App.Field<Control>(form, "Img");
             // The hot spot is 0,0-1500,1500 twips: 0-100 pixels.
             App.Do(() => App.Call(picture, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 50, 50, 0)));
@@ -243,7 +240,7 @@ namespace Fennoro.Tests
         public void WordPowerWordsDraggedIntoTheirGroupsAreScored()
         {
             App.Start();
-            WordPower form = Open<WordPower>(2, 5, 0);
+            WordPower form = (WordPower)App.OpenPart(2, 5);
             List<MyLabel> words = App.Field<List<MyLabel>>(form, "words");
             // "hi" is placed in "Hello" as the example.
             Assert.Equal(new[] { "hi", "good morning", "bye", "good night" }, App.Do(() => words.Select(w => w.Text).ToArray()));
@@ -266,38 +263,12 @@ namespace Fennoro.Tests
         public void WordPowerLeftUnfinishedIsNotScored()
         {
             App.Start();
-            WordPower form = Open<WordPower>(2, 5, 0);
+            WordPower form = (WordPower)App.OpenPart(2, 5);
             List<MyLabel> words = App.Field<List<MyLabel>>(form, "words");
             Drag(form, words, 2, 1);
             int[] before = App.Points(2, 5, 1);
             App.Home(form);
             Assert.Equal(before, App.Points(2, 5, 1));
-        }
-
-        // Opens a part as the unit's part list does: Contents has read the units, LessonParts set
-        // the lesson and part (sub-part 0 = the lesson's own sub-part) and made the assessment.
-        static T Open<T>(byte lesson, byte part, byte subPart) where T : LearningPart
-        {
-            // A part that a failed test left open is left first.
-            LearningPart left = App.Do(() => Application.OpenForms.OfType<LearningPart>().FirstOrDefault(f => f.Visible));
-            if (left != null)
-                App.Home(left);
-            App.Do(() =>
-            {
-                SweetLibrary.selectedBook = SweetLibrary.BookTypes.ClassBook;
-                SweetLibrary.ReadContents();
-                SweetLibrary.unitNo = 1;
-                SweetLibrary.lessonNo = lesson;
-                SweetLibrary.partNo = part;
-                SweetLibrary.subPartNo = subPart;
-                if (LessonAssesment.lessonAsses == null)
-                {
-                    LessonAssesment.lessonAsses = new LessonAssesment();
-                    LessonAssesment.lessonAsses.CountTotalExercise();
-                }
-                UnitList.LoadUnitPart(1, part, subPart, false);
-            });
-            return App.Ready(App.Opened<T>());
         }
 
         static void ClickButton(Form form, string name)

@@ -58,7 +58,7 @@ namespace Fennoro.Tests
         public void ExitAsksAndEndsTheProgramOnlyOnYes()
         {
             App.Start();
-            Reply(DialogResult.No);
+            App.Reply(DialogResult.No);
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
             Assert.True(App.Do(() => App.Main.Visible && !App.Field<Timer>(App.Main, "timerForCloseFormAfterFlashObjectClick").Enabled));
 
@@ -82,14 +82,14 @@ namespace Fennoro.Tests
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
             Configuration conf = App.Opened<Configuration>();
 
-            List<string> said = Reply(DialogResult.OK);
+            List<string> said = App.Reply(DialogResult.OK);
             App.Begin(() => App.Click(App.Field<MyButton>(conf, "backupBtn")));
             ChooseFile(App.Field<FileDialog>(conf, "saveFileDialog1"), file);
             App.WaitFor(() => said.Count == 1);
             Assert.Equal("ذخیره اطلاعات کاربر با موفقیت انجام شد", said[0]);
             App.Scalar("delete from UserNote where UserCode=?", user);
 
-            said = Reply(DialogResult.Yes, DialogResult.OK);
+            said = App.Reply(DialogResult.Yes, DialogResult.OK);
             App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
             ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
             App.WaitFor(() => said.Count == 2);
@@ -115,7 +115,7 @@ namespace Fennoro.Tests
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
             Configuration conf = App.Opened<Configuration>();
 
-            List<string> said = Reply(DialogResult.Yes, DialogResult.OK);
+            List<string> said = App.Reply(DialogResult.Yes, DialogResult.OK);
             App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
             ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
             App.WaitFor(() => said.Count == 2);
@@ -276,25 +276,6 @@ namespace Fennoro.Tests
         }
 
         /// <summary>
-        /// Queues the user's answers to the next message boxes, in order; the list gets each
-        /// message as it is answered. A message box shown again (the program reuses one for
-        /// several messages) is answered again.
-        /// </summary>
-        static List<string> Reply(params DialogResult[] buttons)
-        {
-            List<string> said = new List<string>();
-            foreach (DialogResult button in buttons)
-                App.Answer<FarsiMsg>(f =>
-                {
-                    string message = f.Controls.OfType<Label>().First().Text;
-                    App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == button));
-                    lock (said)
-                        said.Add(message);
-                });
-            return said;
-        }
-
-        /// <summary>
         /// Types the file name into the open file dialog and presses its Open/Save button.
         /// </summary>
         static void ChooseFile(FileDialog dialog, string fileName)
@@ -312,7 +293,7 @@ namespace Fennoro.Tests
         /// </summary>
         static void ExitAndStartAgain()
         {
-            Reply(DialogResult.Yes);
+            App.Reply(DialogResult.Yes);
             Main main = App.Main;
             App.Do(() => App.Click(App.Field<PictureBox>(main, "pictureBoxCloseBtn")));
             App.WaitFor(() => main.IsDisposed);

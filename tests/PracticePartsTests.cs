@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -227,15 +226,10 @@ namespace Fennoro.Tests
             MyLabel to = App.Do(() => App.Field<PracticeWithAnswerBoxCollection>(form, "practiceWithAnswerBox2")[item2].label);
             App.Do(() =>
             {
-                Raise(from, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
-                Raise(to, "OnMouseEnter", EventArgs.Empty);
-                Raise(to, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                App.Call(from, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                App.Call(to, "OnMouseEnter", EventArgs.Empty);
+                App.Call(to, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
             });
-        }
-
-        static void Raise(Control control, string handler, EventArgs e)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Fennoro.Tests
             part = App.OpenPart(2, 1, 1);
             note = App.Do(() => FormNotes(part).Single());
             Assert.Equal(moved, App.Do(() => new Point(note.XOfs, note.YOfs)));
-            App.Answer<FarsiMsg>(f => App.Click((Button)f.AcceptButton));
+            App.Reply(DialogResult.Yes);
             App.Do(() => App.Click(App.Field<Label>(note, "deleteBtn")));
             Assert.False(App.Do(() => note.Visible));
             Assert.Equal(0L, App.Scalar("select count(*) from UserNote where NoteText=?", "note moved"));
@@ -133,14 +133,13 @@ namespace Fennoro.Tests
         {
             App.Start();
             AnswerGrammarPractice("is");
-            object[] subpart = SubpartPoint();
-            Assert.Equal(new object[] { 1L, 0L, 1L }, subpart);
+            Assert.Equal(new[] { 1, 0 }, App.Points(2, 1, 1));
             object[] first = NewestLessonPoint();
             Assert.Equal(ExercisesOfUnit1, first[0]);
 
             AnswerGrammarPractice("are");
             object[] second = NewestLessonPoint();
-            Assert.Equal(new object[] { 0L, 1L, 1L }, SubpartPoint());
+            Assert.Equal(new[] { 0, 1 }, App.Points(2, 1, 1));
             Assert.Equal((long)first[1] - 1, second[1]);
             Assert.Equal((long)first[2] + 1, second[2]);
         }
@@ -247,13 +246,6 @@ namespace Fennoro.Tests
                 App.Call(strip, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 5 + dx, 5 + dy, 0));
                 App.Call(strip, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5 + dx, 5 + dy, 0));
             });
-        }
-
-        // CorrectAnswered, WrongAnswered, Valid of the grammar practice (unit 1, lesson 2, part 1, A).
-        static object[] SubpartPoint()
-        {
-            return App.Row("select CorrectAnswered, WrongAnswered, Valid from SubpartPoint where UserCode=? and CDNo=2 and IsClassBook=1 and UnitNo=1 and LessonNo=2 and PartNo=1 and SubpartNo=1",
-                SweetLibrary.UserCode);
         }
 
         // TotalExercises, TotalPoints, TotalWrongAnswered of unit 1's newest phase.
