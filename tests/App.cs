@@ -38,7 +38,7 @@ namespace Fennoro.Tests
             if (ui != null && ui.IsAlive && !Main.IsDisposed)
                 return;
             Directory.SetCurrentDirectory(Dir);
-            // The opening splash closes on a key, as a user closes it.
+            // The opening splash is closed as soon as it shows.
             Answer<OpeningForm>(f => f.Close());
             Answer<LevelSelect>(f => Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 1")));
             if (ui == null)
@@ -103,6 +103,25 @@ namespace Fennoro.Tests
                 // Answered after this tick, so that a dialog it opens runs its own loop.
                 form.BeginInvoke(answer.Value, form);
             }
+        }
+
+        /// <summary>
+        /// Queues the user's answers to the next message boxes, in order; the list gets each
+        /// message as it is answered. A message box shown again (the program reuses one for
+        /// several messages) is answered again.
+        /// </summary>
+        public static List<string> Reply(params DialogResult[] buttons)
+        {
+            List<string> said = new List<string>();
+            foreach (DialogResult button in buttons)
+                Answer<FarsiMsg>(f =>
+                {
+                    string message = f.Controls.OfType<Label>().First().Text;
+                    Click(f.Controls.OfType<Button>().First(b => b.DialogResult == button));
+                    lock (said)
+                        said.Add(message);
+                });
+            return said;
         }
 
         public static void WaitFor(Func<bool> condition, int seconds = 60)

@@ -58,7 +58,7 @@ namespace Fennoro.Tests
         public void ExitAsksAndEndsTheProgramOnlyOnYes()
         {
             App.Start();
-            Reply(DialogResult.No);
+            App.Reply(DialogResult.No);
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxCloseBtn")));
             Assert.True(App.Do(() => App.Main.Visible && !App.Field<Timer>(App.Main, "timerForCloseFormAfterFlashObjectClick").Enabled));
 
@@ -76,20 +76,20 @@ namespace Fennoro.Tests
         {
             App.Start();
             int user = SweetLibrary.UserCode;
-            string file = Path.Combine(Path.GetTempPath(), "hmain-backup-" + Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(Path.GetTempPath(), "user-backup-" + Guid.NewGuid().ToString("N"));
             App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
             App.Scalar("insert into UserNote (UserCode,BookNo,IsClassBook,UnitNo,LessonNo,PartNo,SubpartNo,NoteText,R,G,B,XOfs,YOfs,CharNo,GroupNo,IsOnScrollableArea,WindowStatus,OnSurface,RightAlign) values(?,2,1,1,1,2,1,'my note, kept',255,255,0,10,20,0,0,0,0,1,0)", user);
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
             Configuration conf = App.Opened<Configuration>();
 
-            List<string> said = Reply(DialogResult.OK);
+            List<string> said = App.Reply(DialogResult.OK);
             App.Begin(() => App.Click(App.Field<MyButton>(conf, "backupBtn")));
             ChooseFile(App.Field<FileDialog>(conf, "saveFileDialog1"), file);
             App.WaitFor(() => said.Count == 1);
             Assert.Equal("ذخیره اطلاعات کاربر با موفقیت انجام شد", said[0]);
             App.Scalar("delete from UserNote where UserCode=?", user);
 
-            said = Reply(DialogResult.Yes, DialogResult.OK);
+            said = App.Reply(DialogResult.Yes, DialogResult.OK);
             App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
             ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
             App.WaitFor(() => said.Count == 2);
@@ -109,13 +109,13 @@ namespace Fennoro.Tests
         {
             App.Start();
             int user = SweetLibrary.UserCode;
-            string file = Path.Combine(Path.GetTempPath(), "hmain-other-" + Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(Path.GetTempPath(), "other-program-backup-" + Guid.NewGuid().ToString("N"));
             File.WriteAllText(file, "[User]\r\nSara\r\n[User]\r\n[Software]\r\nOther,5\r\n[Software]\r\n", System.Text.Encoding.Unicode);
             App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,CreateDate,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,2,1,1,1,1,'2026-01-02 03:04:05',10,7,3)", user);
             App.Begin(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxConfigurationBtn")));
             Configuration conf = App.Opened<Configuration>();
 
-            List<string> said = Reply(DialogResult.Yes, DialogResult.OK);
+            List<string> said = App.Reply(DialogResult.Yes, DialogResult.OK);
             App.Begin(() => App.Click(App.Field<MyButton>(conf, "restoreBtn")));
             ChooseFile(App.Field<FileDialog>(conf, "openFileDialog1"), file);
             App.WaitFor(() => said.Count == 2);
@@ -161,9 +161,12 @@ namespace Fennoro.Tests
         {
             App.Start();
             int user = SweetLibrary.UserCode;
-            App.Answer<Login>(f => App.Click(App.Field<MyButton>(f, "closeBtn")));
+            string chosen = null;
+            App.Answer<Login>(f => { chosen = App.Field<ComboBox>(f, "usersCombo").Text; App.Click(App.Field<MyButton>(f, "closeBtn")); });
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxChangeUserBtn")));
 
+            // The login shows the current user chosen.
+            Assert.Equal(App.FirstUser, chosen);
             Assert.Equal(user, SweetLibrary.UserCode);
             Assert.Equal(App.FirstUser, App.Do(() => App.Field<Label>(App.Main, "userName").Text));
         }
@@ -178,7 +181,7 @@ namespace Fennoro.Tests
             App.Start();
             int user = SweetLibrary.UserCode;
             string data = SweetLibrary.avDataPath;
-            ChooseLevel("Level 1");
+            Assert.Equal(new[] { "Fundamental", "Level 1", "Level 2", "Level 3", "Summit 1", "Summit 2", "انصراف" }, ChooseLevel("Level 1"));
 
             Assert.Equal(2, SweetLibrary.BookNo);
             Assert.Equal(data, SweetLibrary.avDataPath);
@@ -191,8 +194,7 @@ namespace Fennoro.Tests
         {
             App.Start();
             string data = SweetLibrary.avDataPath;
-            App.Answer<LevelSelect>(f => f.Close());
-            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
+            Assert.Contains("Level 1", ChooseLevel("انصراف"));
 
             Assert.Equal(2, SweetLibrary.BookNo);
             Assert.Equal(data, SweetLibrary.avDataPath);
@@ -260,29 +262,17 @@ namespace Fennoro.Tests
 
         //==============================
 
-        static void ChooseLevel(string level)
+        // The level dialog's button of that text, as the user clicks it: the buttons it showed.
+        static string[] ChooseLevel(string level)
         {
-            App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == level)));
+            string[] shown = null;
+            App.Answer<LevelSelect>(f =>
+            {
+                shown = f.Controls.OfType<Button>().Select(b => b.Text).ToArray();
+                App.Click(f.Controls.OfType<Button>().First(b => b.Text == level));
+            });
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
-        }
-
-        /// <summary>
-        /// Queues the user's answers to the next message boxes, in order; the list gets each
-        /// message as it is answered. A message box shown again (the program reuses one for
-        /// several messages) is answered again.
-        /// </summary>
-        static List<string> Reply(params DialogResult[] buttons)
-        {
-            List<string> said = new List<string>();
-            foreach (DialogResult button in buttons)
-                App.Answer<FarsiMsg>(f =>
-                {
-                    string message = f.Controls.OfType<Label>().First().Text;
-                    App.Click(f.Controls.OfType<Button>().First(b => b.DialogResult == button));
-                    lock (said)
-                        said.Add(message);
-                });
-            return said;
+            return shown;
         }
 
         /// <summary>
@@ -303,7 +293,7 @@ namespace Fennoro.Tests
         /// </summary>
         static void ExitAndStartAgain()
         {
-            Reply(DialogResult.Yes);
+            App.Reply(DialogResult.Yes);
             Main main = App.Main;
             App.Do(() => App.Click(App.Field<PictureBox>(main, "pictureBoxCloseBtn")));
             App.WaitFor(() => main.IsDisposed);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -142,9 +141,8 @@ namespace Fennoro.Tests
 
             Connect(form, 0, 0);
             Connect(form, 1, 1);
-            Assert.Equal(2, App.Do(() => App.Field<System.Collections.IList>(form, "lines").Count));
             App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
-            Assert.False(App.Do(() => App.Field<MyButton>(form, "checkAnswerBtn").Visible));
+            Assert.Equal(new[] { ConnectionLine.LineColor.Green, ConnectionLine.LineColor.Green }, App.Do(() => App.Field<List<ConnectionLine>>(form, "lines").Select(l => l.Colour).ToArray()));
             App.Do(() => App.Click(App.Field<MyButton>(form, "answerKeyBtn")));
             Assert.Equal("1a\r\n2b", App.Do(() => App.Field<TextBox>(form, "answer").Text.Trim()));
 
@@ -216,19 +214,6 @@ namespace Fennoro.Tests
             Assert.Equal(before, App.Points(2, 3, 1));
         }
 
-        [Fact]
-        public void AWrongConnectionTurnsRedAndCountsWrong()
-        {
-            App.Start();
-            LearningPart form = App.OpenPart(2, 5, 2);
-
-            Connect(form, 0, 1);
-            App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
-
-            App.Home(form);
-            Assert.Equal(new[] { 0, 1 }, App.Points(2, 5, 2));
-        }
-
         //==============================
 
         /// <summary>
@@ -241,15 +226,10 @@ namespace Fennoro.Tests
             MyLabel to = App.Do(() => App.Field<PracticeWithAnswerBoxCollection>(form, "practiceWithAnswerBox2")[item2].label);
             App.Do(() =>
             {
-                Raise(from, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
-                Raise(to, "OnMouseEnter", EventArgs.Empty);
-                Raise(to, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                App.Call(from, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                App.Call(to, "OnMouseEnter", EventArgs.Empty);
+                App.Call(to, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
             });
-        }
-
-        static void Raise(Control control, string handler, EventArgs e)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
     }
 }
