@@ -78,6 +78,9 @@ namespace Fennoro.Tests
             ClickBox(rep, "pictureBoxAnswerRepBtn");
             ClickBox(rep, "pictureBoxGridRepBtn");
             Assert.Equal(notAnswered, Convert.ToInt32(Rows(rep).First().Cells["NotAnswered5"].Value));
+            // The learner scrolls the wide answer grid to its last column; the narrower tables
+            // that follow still show.
+            App.Do(() => { DataGridView grid = Viewer(rep).Controls.OfType<DataGridView>().Single(); grid.CurrentCell = grid[grid.ColumnCount - 1, 0]; });
 
             ClickBox(rep, "pictureBoxChartRepBtn");
             Assert.IsType<SweetOther.AnsweredReportChart>(Viewer(rep).ReportSource);
@@ -85,6 +88,7 @@ namespace Fennoro.Tests
             App.Do(() => App.Field<ComboBox>(rep, "lessonCombo").SelectedIndex = 1);
             Assert.IsType<SweetOther.AnsweredOneLessonReportChart>(Viewer(rep).ReportSource);
             Assert.Equal(notAnswered, Convert.ToInt32(Rows(rep).Last().Cells["NotAnswered"].Value));
+            Assert.True(App.Do(() => rep.Visible));
 
             ClickBox(rep, "pictureBoxUserHistoryRepBtn");
             Assert.IsType<SweetOther.UserHistoryReportTable>(Viewer(rep).ReportSource);

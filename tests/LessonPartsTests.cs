@@ -24,6 +24,8 @@ namespace Fennoro.Tests
             App.Start();
             Pronunciation form = (Pronunciation)App.OpenPart(2, 2);
             PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
+            // The picture's window is inside its panel, where the learner sees it.
+            Assert.Equal(App.Do(() => picture.Panel.PointToScreen(picture.Picture.Location)), App.Do(() => picture.Picture.PointToScreen(Point.Empty)));
             Assert.Equal(2, App.Do(() => picture.ColorBands.Count));
             Assert.Equal("خداحافظ", App.Do(() => picture.ColorBands[1].FarsiText));
 
@@ -65,6 +67,8 @@ namespace Fennoro.Tests
             Assert.Equal("Useful greetings.", App.Do(() => string.Join(" ", description.Select(l => l.Text.Trim()))));
             PictureWithScroll picture = App.Field<PictureWithScroll>(form, "picture");
             Assert.Equal("سلام و خداحافظی", App.Do(() => picture.ColorBands[0].FarsiText));
+            // The part buttons are on the screen.
+            Assert.True(App.Do(() => App.Field<List<MyPictureBox>>(form, "partButtons").All(b => form.ClientRectangle.Contains(b.Bounds))));
             App.Home(form);
         }
 
@@ -187,6 +191,9 @@ namespace Fennoro.Tests
             List<MyButton> persons = App.Field<List<MyButton>>(form, "persons");
             Assert.Equal(new[] { "Tom", "Ann" }, App.Do(() => persons.Select(p => p.Tooltp.Text).ToArray()));
 
+            // The part scales as the others do: no part button covers the Rec button.
+            Control rec = App.Field<Control>(form, "myPictureBoxRecBtn");
+            Assert.False(App.Do(() => App.Field<List<MyPictureBox>>(form, "partButtons").Any(b => b.Visible && b.Bounds.IntersectsWith(rec.Bounds))));
             App.Do(() => App.Click(persons[0]));
             ClickButton(form, "myPictureBoxRecBtn");
             // Tom's line comes first: the recogniser listens, hears silence and rejects it.

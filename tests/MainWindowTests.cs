@@ -172,8 +172,8 @@ namespace Fennoro.Tests
         }
 
         //==============================
-        // Level: the installed level is chosen again; cancel keeps it; a level not installed
-        // (locked) ends the program.
+        // Level: the installed level is chosen again; cancel keeps it; a level not installed asks
+        // for its disc.
 
         [Fact]
         public void LevelChosenAgainKeepsUserAndData()
@@ -202,14 +202,27 @@ namespace Fennoro.Tests
         }
 
         [Fact]
-        public void LevelNotInstalledEndsTheProgram()
+        public void LevelNotInstalledAsksForItsDiscAndIsNotTakenAtTheStart()
         {
             App.Start();
-            Main main = App.Main;
-            ChooseLevel("Level 2");
+            string data = SweetLibrary.avDataPath;
+            List<string> said = App.Reply(DialogResult.OK);
+            ChooseLevel("Level 2", "انصراف");
 
+            Assert.Equal("لطفا دیسک سطح انتخاب شده را در دستگاه قرار دهید", said.Single());
+            Assert.Equal(2, SweetLibrary.BookNo);
+            Assert.Equal(data, SweetLibrary.avDataPath);
+            Assert.True(App.Do(() => App.Main.Visible));
+
+            // At the start the level's data must be here: the choice is offered again.
+            App.Reply(DialogResult.Yes);
+            Main main = App.Main;
+            App.Do(() => App.Click(App.Field<PictureBox>(main, "pictureBoxCloseBtn")));
             App.WaitFor(() => main.IsDisposed);
+            said = App.Reply(DialogResult.OK);
+            App.Answer<LevelSelect>(f => App.Click(f.Controls.OfType<Button>().First(b => b.Text == "Level 2")));
             App.Start();
+            Assert.Equal("اطلاعات این سطح پیدا نشد، سطح دیگری را انتخاب کنید", said.Single());
             Assert.Equal(2, SweetLibrary.BookNo);
         }
 
@@ -262,15 +275,17 @@ namespace Fennoro.Tests
 
         //==============================
 
-        // The level dialog's button of that text, as the user clicks it: the buttons it showed.
-        static string[] ChooseLevel(string level)
+        // The level dialog's button of each text in turn, as the user clicks them: the buttons
+        // it showed.
+        static string[] ChooseLevel(params string[] levels)
         {
             string[] shown = null;
-            App.Answer<LevelSelect>(f =>
-            {
-                shown = f.Controls.OfType<Button>().Select(b => b.Text).ToArray();
-                App.Click(f.Controls.OfType<Button>().First(b => b.Text == level));
-            });
+            foreach (string level in levels)
+                App.Answer<LevelSelect>(f =>
+                {
+                    shown = shown ?? f.Controls.OfType<Button>().Select(b => b.Text).ToArray();
+                    App.Click(f.Controls.OfType<Button>().First(b => b.Text == level));
+                });
             App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxLevelBtn")));
             return shown;
         }

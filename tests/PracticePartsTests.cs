@@ -112,8 +112,12 @@ namespace Fennoro.Tests
             Assert.Equal(new[] { "Yes", "No" }, App.Do(() => boxes.Select(b => b.Text).ToArray()));
             App.Do(() => App.Click(boxes[0]));
 
-            App.Home(form);
+            // Left for the reading lesson: the practice is scored as itself, the lesson not.
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxLessonBtn")));
+            App.WaitFor(() => App.Do(() => form.IsDisposed));
+            App.Home(App.Ready(App.Opened<Reading>()));
             Assert.Equal(new[] { 1, 0 }, App.Points(2, 4, 1));
+            Assert.Null(App.Points(2, 4, 0));
         }
 
         [Fact]
@@ -138,9 +142,11 @@ namespace Fennoro.Tests
         {
             App.Start();
             LearningPart form = App.OpenPart(2, 5, 2);
+            // The check button is on the screen.
+            Assert.True(App.Do(() => form.ClientRectangle.Contains(App.Field<MyButton>(form, "checkAnswerBtn").Bounds)));
 
             Connect(form, 0, 0);
-            Connect(form, 1, 1);
+            Connect(form, 1, 1, true);
             App.Do(() => App.Click(App.Field<MyButton>(form, "checkAnswerBtn")));
             Assert.Equal(new[] { ConnectionLine.LineColor.Green, ConnectionLine.LineColor.Green }, App.Do(() => App.Field<List<ConnectionLine>>(form, "lines").Select(l => l.Colour).ToArray()));
             App.Do(() => App.Click(App.Field<MyButton>(form, "answerKeyBtn")));
@@ -218,12 +224,18 @@ namespace Fennoro.Tests
 
         /// <summary>
         /// The user's mouse on a column item: click one in column 1, move onto one in column 2,
-        /// click it.
+        /// click it; or the other way round.
         /// </summary>
-        static void Connect(LearningPart form, int item1, int item2)
+        static void Connect(LearningPart form, int item1, int item2, bool fromColumn2 = false)
         {
             MyLabel from = App.Do(() => App.Field<PracticeWithAnswerBoxCollection>(form, "practiceWithAnswerBox1")[item1].label);
             MyLabel to = App.Do(() => App.Field<PracticeWithAnswerBoxCollection>(form, "practiceWithAnswerBox2")[item2].label);
+            if (fromColumn2)
+            {
+                MyLabel start = to;
+                to = from;
+                from = start;
+            }
             App.Do(() =>
             {
                 App.Call(from, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));

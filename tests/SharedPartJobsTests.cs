@@ -29,7 +29,7 @@ namespace Fennoro.Tests
             AddNoteMode(part);
             App.Do(() => App.Call(part, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 600, 600, 0)));
             App.Do(() => FormNotes(part).Single().NoteText = "note on the form");
-            Point place = App.Do(() => new Point(FormNotes(part).Single().XOfs, FormNotes(part).Single().YOfs));
+            Point place = App.Do(() => FormNotes(part).Single().Location);
             AddNoteMode(part);
             App.Do(() => App.Call(text[0], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
             App.Do(() => text.Notes.Single().NoteText = "note on the text");
@@ -40,7 +40,7 @@ namespace Fennoro.Tests
             MyNote formNote = App.Do(() => FormNotes(part).Single());
             MyNote textNote = App.Do(() => text.Notes.Single());
             Assert.Equal("note on the form", App.Do(() => formNote.NoteText));
-            Assert.Equal(place, App.Do(() => new Point(formNote.XOfs, formNote.YOfs)));
+            Assert.Equal(place, App.Do(() => formNote.Location));
             Assert.Equal("note on the text", App.Do(() => textNote.NoteText));
             Assert.Equal(MyNote.OnSurfaceType.OnPracDes, App.Do(() => textNote.OnSurface));
             Assert.True(App.Do(() => textNote.Visible && textNote.Top < text[0].Top + text[0].Height));
