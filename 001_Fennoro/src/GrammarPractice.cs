@@ -834,9 +834,9 @@ namespace Fennoro
         }
 
         /// <summary>
-        /// After scaling, every description label, statement label and non-dummy answer box is
-        /// dropped, and the whole practice is rebuilt from the files. The scroll top index is saved
-        /// before and restored after so the view stays in place.
+        /// After scaling, every description label, statement label and non-dummy answer box (with
+        /// its number) is dropped, and the whole practice is rebuilt from the files. The scroll top
+        /// index is saved before and restored after so the view stays in place.
         /// </summary>
         protected override void AfterScaleScreen()
         {
@@ -858,6 +858,7 @@ namespace Fennoro
                 if(practiceWithAnswerBox.AnswerBoxes[i].AnswerTextBox.Text != "dummy")
                 {
                     Controls.Remove(practiceWithAnswerBox.AnswerBoxes[i].AnswerTextBox);
+                    Controls.Remove(practiceWithAnswerBox.AnswerBoxes[i].AnswerTextBox.label);
                 }
             }
 

@@ -416,6 +416,30 @@ namespace Fennoro
             characters.Add(character);
             form.Controls.Add(character.label);
             dialogNo = character.dialogNo;
+            if (MoveTextPastNames())
+            {
+                SetTextFont(textFont);
+            }
+        }
+
+        /// <summary>
+        /// Moves the text's left edge, keeping its right edge, to 10 pixels after the widest
+        /// name, as the owner's name column is meant to: true when it moved.
+        /// </summary>
+        private bool MoveTextPastNames()
+        {
+            SweetLibrary.RectArea area = textArea;
+            foreach (LanguageText c in characters)
+            {
+                area.left = Math.Max(area.left, c.label.Left + c.label.Width + 10);
+            }
+            if (area.left == textArea.left)
+            {
+                return false;
+            }
+            area.width -= area.left - textArea.left;
+            TextArea = area;
+            return true;
         }
 
         /// <summary>
@@ -496,16 +520,17 @@ namespace Fennoro
         {
             List<Statement> oldStatements = statements;
             textFont = font;
+            for (int c = 0; c < characters.Count; c++)
+            {
+                characters[c].label.Font = font;
+                characters[c].label.Size = TextRenderer.MeasureText(characters[c].label.Text, font);
+            }
+            MoveTextPastNames();
             RemoveTextControls(false);
             foreach (Statement s in oldStatements)
             {
                 statements.Add(s);
                 AddStatementPieces(ownerForm, s);
-            }
-            for (int c = 0; c < characters.Count; c++)
-            {
-                characters[c].label.Font = font;
-                characters[c].label.Size = TextRenderer.MeasureText(characters[c].label.Text, font);
             }
         }
 

@@ -258,9 +258,12 @@ namespace Fennoro
 					// text columns 1 to 5-Phase are then set to "-".
 					if (Phase < 5)
 					{
+						// Each value is read from the row as it was before any column was moved.
+						DataRow phases = reportPercentDataTable.NewRow();
+						phases.ItemArray = Row.ItemArray;
 						for (int i = 5; i >= 5 - Phase + 1; i--)
 						{
-							double tmp = (double)Row["PercentPhase" + (5 - i + 1).ToString()];
+							double tmp = (double)phases["PercentPhase" + (5 - i + 1).ToString()];
 							Row["PercentPhase" + i.ToString().Trim()] = tmp;
 						}
 

@@ -202,9 +202,12 @@ namespace Fennoro
             {
                 // Moves the filled phases to the right end in reverse order. With phaseNo 2,
                 // column 5 gets phase 1 and column 4 gets phase 2, then columns 3 to 1 become "-".
+                // Each phase is read from the row as it was before any column was moved.
+                DataRow phases = tableRow.Table.NewRow();
+                phases.ItemArray = tableRow.ItemArray;
                 for (int i = 5; i >= (5 - phaseNo + 1); i--)
                 {
-                    string tmpStr = (string)tableRow[(5 - i + 1).ToString()];
+                    string tmpStr = (string)phases[(5 - i + 1).ToString()];
                     tableRow[i.ToString().Trim()] = tmpStr;
                 }
 
@@ -229,15 +232,17 @@ namespace Fennoro
         {
             if (phaseNo < 5)
             {
+                DataRow phases = tableRow.Table.NewRow();
+                phases.ItemArray = tableRow.ItemArray;
                 for (int i = 5; i >= (5 - phaseNo + 1); i--)
                 {
-                    object tmpInt1 = tableRow["Correct" + (5 - i + 1).ToString().Trim()];
+                    object tmpInt1 = phases["Correct" + (5 - i + 1).ToString().Trim()];
                     tableRow["Correct" + i.ToString().Trim()] = tmpInt1;
 
-                    object tmpInt2 = tableRow["Wrong" + (5 - i + 1).ToString().Trim()];
+                    object tmpInt2 = phases["Wrong" + (5 - i + 1).ToString().Trim()];
                     tableRow["Wrong" + i.ToString().Trim()] = tmpInt2;
 
-                    object tmpInt3 = tableRow["NotAnswered" + (5 - i + 1).ToString().Trim()];
+                    object tmpInt3 = phases["NotAnswered" + (5 - i + 1).ToString().Trim()];
                     tableRow["NotAnswered" + i.ToString().Trim()] = tmpInt3;
                 }
 
