@@ -221,6 +221,16 @@ namespace Fennoro.Tests
         }
 
         /// <summary>
+        /// Waits until the lesson screen has been scaled to the state it was given (the window
+        /// manager sizes it after it is shown).
+        /// </summary>
+        public static T Scaled<T>(T form) where T : LessonDescription
+        {
+            WaitFor(() => Do(() => Field<FormWindowState>(form, "lastWindowState") == form.WindowState));
+            return form;
+        }
+
+        /// <summary>
         /// The part's home button, as the user leaves it: the part saves its notes, answers and
         /// points as it closes; Main shows, and no lesson screen.
         /// </summary>

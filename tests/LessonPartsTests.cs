@@ -87,8 +87,10 @@ namespace Fennoro.Tests
         public void GrammarPracticeRightAnswerIsCheckedGreenAndScored()
         {
             App.Start();
-            GrammarPractice form = (GrammarPractice)App.OpenPart(2, 1, 1);
+            GrammarPractice form = App.Scaled((GrammarPractice)App.OpenPart(2, 1, 1));
             TextBox box = AnswerBox(form, 1);
+            // The box's number is the only one on the screen.
+            Assert.Single(App.Do(() => form.Controls.OfType<Label>().Where(l => l.Visible && l.Text == "1").ToList()));
             App.Do(() => box.Text = "'s");
             ClickButton(form, "pictureBoxCheckAnswerBtn");
             Assert.Equal(Color.LightGreen, App.Do(() => box.BackColor));
@@ -160,9 +162,11 @@ namespace Fennoro.Tests
         public void ConversationPlaysLineByLineWithTranslation()
         {
             App.Start();
-            Conversation form = (Conversation)App.OpenPart(1, 1);
+            Conversation form = App.Scaled((Conversation)App.OpenPart(1, 1));
             LanguageTextCollection lines = App.Field<LanguageTextCollection>(form, "langTxt");
             Assert.Equal("Hi, Ann. How are you?", App.Do(() => lines[0].label.Text.Trim()));
+            // Each speaker's line starts after the speaker's name.
+            Assert.True(App.Do(() => lines.Characters.All(c => c.label.Right < lines.First(t => t.dialogNo == c.dialogNo).label.Left)));
 
             ClickButton(form, "pictureBoxPersianTxtOnOffBtn");
             Control translation = App.Field<Control>(form, "translationText");

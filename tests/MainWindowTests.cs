@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -30,6 +31,26 @@ namespace Fennoro.Tests
             Assert.Equal(new[] { "Unit 1", "FinalExam", "Appendix" }, SweetLibrary.contentButtons);
             Assert.Equal(partForm, part.GetType().Name);
             App.Home(part);
+        }
+
+        // The level's title beside the unit-list button, the user's name beside the minimize
+        // button, after the screen is scaled: in a unit's lessons and in a part.
+        [Fact]
+        public void LessonScreensShowTheLevelBesideTheUnitListAndTheUserBesideMinimize()
+        {
+            App.Start();
+            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxClassBookBtn")));
+            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(App.Opened<Contents>(), "lessonButtons")[0]));
+            LessonParts parts = App.Scaled(App.Opened<LessonParts>());
+            AssertTitlesInPlace(parts);
+
+            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "partButtons").Any(b => b.Visible)));
+            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "partButtons")[0]));
+            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "part2Buttons").Any(b => b.Visible)));
+            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "part2Buttons")[0]));
+            LearningPart conversation = App.Scaled(App.OpenedPart());
+            AssertTitlesInPlace(conversation);
+            App.Home(conversation);
         }
 
         //==============================
@@ -301,6 +322,14 @@ namespace Fennoro.Tests
                 App.Field<ComboBox>(dialog, "fileNameComboBox").Text = fileName;
                 App.Click(App.Field<Button>(dialog, "openSaveButton"));
             });
+        }
+
+        static void AssertTitlesInPlace(LessonDescription form)
+        {
+            Control unitList = App.Field<Control>(form, "pictureBoxUnitListBtn");
+            Control minimize = App.Field<Control>(form, "pictureBoxMinimizeBtn");
+            Assert.Equal(App.Do(() => new Point(unitList.Left + 2 * unitList.Width, unitList.Top - 2)), App.Do(() => App.Field<Label>(form, "levelName").Location));
+            Assert.Equal(App.Do(() => minimize.Left), App.Do(() => App.Field<Label>(form, "userName").Right));
         }
 
         /// <summary>
