@@ -170,15 +170,7 @@ namespace Fennoro.Tests
         /// </summary>
         public static LearningPart OpenPart(int lesson, int part, int sub = 0, string bookBtn = "pictureBoxClassBookBtn")
         {
-            Do(() => Click(Field<PictureBox>(Main, bookBtn)));
-            Contents contents = Opened<Contents>();
-            Do(() => Click(Field<List<MyPictureBox>>(contents, "lessonButtons")[0]));
-            LessonParts parts = Opened<LessonParts>();
-            WaitFor(() => Do(() => Field<List<MyPictureBox>>(parts, "partButtons").Count(b => b.Visible) >= lesson));
-            Do(() => Click(Field<List<MyPictureBox>>(parts, "partButtons")[lesson - 1]));
-            WaitFor(() => Do(() => Field<List<MyPictureBox>>(parts, "part2Buttons").Count(b => b.Visible) >= part));
-            Do(() => Click(Field<List<MyPictureBox>>(parts, "part2Buttons")[part - 1]));
-            LearningPart form = OpenedPart();
+            LearningPart form = PickPart(OpenLessons(bookBtn), lesson, part);
             if (sub > 0)
             {
                 MyPictureBox practiceBtn = Field<MyPictureBox[]>(form, "PracticeBtn")[sub - 1];
@@ -186,6 +178,29 @@ namespace Fennoro.Tests
                     form = ClickPracticeButton(form, sub);
             }
             return form;
+        }
+
+        /// <summary>
+        /// The book's contents and its first unit, as the user clicks them: the unit's lessons.
+        /// </summary>
+        public static LessonParts OpenLessons(string bookBtn = "pictureBoxClassBookBtn")
+        {
+            Do(() => Click(Field<PictureBox>(Main, bookBtn)));
+            Contents contents = Opened<Contents>();
+            Do(() => Click(Field<List<MyPictureBox>>(contents, "lessonButtons")[0]));
+            return Opened<LessonParts>();
+        }
+
+        /// <summary>
+        /// A lesson and a part of the unit's lessons (counted from 1), as the user clicks them.
+        /// </summary>
+        public static LearningPart PickPart(LessonParts parts, int lesson, int part)
+        {
+            WaitFor(() => Do(() => Field<List<MyPictureBox>>(parts, "partButtons").Count(b => b.Visible) >= lesson));
+            Do(() => Click(Field<List<MyPictureBox>>(parts, "partButtons")[lesson - 1]));
+            WaitFor(() => Do(() => Field<List<MyPictureBox>>(parts, "part2Buttons").Count(b => b.Visible) >= part));
+            Do(() => Click(Field<List<MyPictureBox>>(parts, "part2Buttons")[part - 1]));
+            return OpenedPart();
         }
 
         /// <summary>

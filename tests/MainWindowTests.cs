@@ -39,16 +39,9 @@ namespace Fennoro.Tests
         public void LessonScreensShowTheLevelBesideTheUnitListAndTheUserBesideMinimize()
         {
             App.Start();
-            App.Do(() => App.Click(App.Field<PictureBox>(App.Main, "pictureBoxClassBookBtn")));
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(App.Opened<Contents>(), "lessonButtons")[0]));
-            LessonParts parts = App.Scaled(App.Opened<LessonParts>());
+            LessonParts parts = App.Scaled(App.OpenLessons());
             AssertTitlesInPlace(parts);
-
-            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "partButtons").Any(b => b.Visible)));
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "partButtons")[0]));
-            App.WaitFor(() => App.Do(() => App.Field<List<MyPictureBox>>(parts, "part2Buttons").Any(b => b.Visible)));
-            App.Do(() => App.Click(App.Field<List<MyPictureBox>>(parts, "part2Buttons")[0]));
-            LearningPart conversation = App.Scaled(App.OpenedPart());
+            LearningPart conversation = App.Scaled(App.PickPart(parts, 1, 1));
             AssertTitlesInPlace(conversation);
             App.Home(conversation);
         }

@@ -2155,8 +2155,6 @@ namespace Fennoro
         {
             base.AfterScaleScreen();
             userName.Left = pictureBoxMinimizeBtn.Left - userName.Width;
-            levelName.Top = pictureBoxUnitListBtn.Top - 2;
-            levelName.Left = pictureBoxUnitListBtn.Left + 2 * pictureBoxUnitListBtn.Width;
             CenterLeftToolboxButtons();
             ArrangeFlashButtons();
         }

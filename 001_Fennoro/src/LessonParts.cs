@@ -912,9 +912,6 @@ namespace Fennoro
             base.AfterScaleScreen();
             ArrangePartButtons();
             ArrangePart2Buttons();
-            levelName.Top = pictureBoxUnitListBtn.Top - 2;
-            levelName.Left = pictureBoxUnitListBtn.Left + 2 * pictureBoxUnitListBtn.Width;
-            userName.Left = pictureBoxMinimizeBtn.Left - userName.Width;
         }
 
         private void progressBtn_Click(object sender, EventArgs e)

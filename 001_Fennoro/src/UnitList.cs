@@ -922,6 +922,11 @@ namespace Fennoro
             CenterLeftToolboxButtons();
             // Runs after base scaling so entries restack with their new heights.
             ArrangeFlashUnitNumbers();
+            // The scale puts these back at their designer places; the screen's Shown or
+            // Activated may already have placed them.
+            levelName.Top = pictureBoxUnitListBtn.Top - 2;
+            levelName.Left = pictureBoxUnitListBtn.Left + 2 * pictureBoxUnitListBtn.Width;
+            userName.Left = pictureBoxMinimizeBtn.Left - userName.Width;
         }
 
         protected override void CenterLeftToolboxButtons()
