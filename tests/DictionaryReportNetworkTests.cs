@@ -103,9 +103,9 @@ namespace Fennoro.Tests
         public void ProgressReportWithFourPhasesShowsEachPhaseInItsOwnColumn()
         {
             App.Start();
-            // Unit 2 holds four phases of 15 exercises: none right (no, one and one wrong answer),
-            // then one right.
-            int[][] phases = { new[] { 0, 0 }, new[] { 0, 1 }, new[] { 0, 1 }, new[] { 1, 0 } };
+            // Unit 2 holds four phases of 15 exercises: two right, none right (one wrong answer)
+            // twice, then one right.
+            int[][] phases = { new[] { 2, 0 }, new[] { 0, 1 }, new[] { 0, 1 }, new[] { 1, 0 } };
             for (int p = 0; p < 4; p++)
                 App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,?,1,2,2,?,15,?,?)",
                     SweetLibrary.UserCode, SweetLibrary.BookNo, p + 1, phases[p][0], phases[p][1]);
@@ -117,17 +117,18 @@ namespace Fennoro.Tests
                 ClickBox(rep, "pictureBoxProgressRepBtn");
                 ClickBox(rep, "pictureBoxGridRepBtn");
                 DataGridViewRow unit2 = Rows(rep)[1];
-                Assert.Equal(new[] { "-", "%7", "%0", "%0", "%0" }, App.Do(() => new[] { "1", "2", "3", "4", "5" }.Select(c => unit2.Cells[c].Value.ToString()).ToArray()));
+                Assert.Equal(new[] { "-", "%7", "%0", "%0", "%13" }, App.Do(() => new[] { "1", "2", "3", "4", "5" }.Select(c => unit2.Cells[c].Value.ToString()).ToArray()));
                 ClickBox(rep, "pictureBoxAnswerRepBtn");
                 ClickBox(rep, "pictureBoxGridRepBtn");
                 unit2 = Rows(rep)[1];
-                Assert.Equal(new[] { "1 0 14", "0 1 14", "0 1 14", "0 0 15" }, App.Do(() => new[] { "2", "3", "4", "5" }.Select(c => unit2.Cells["Correct" + c].Value + " " + unit2.Cells["Wrong" + c].Value + " " + unit2.Cells["NotAnswered" + c].Value).ToArray()));
+                Assert.Equal(new[] { "1 0 14", "0 1 14", "0 1 14", "2 0 13" }, App.Do(() => new[] { "2", "3", "4", "5" }.Select(c => unit2.Cells["Correct" + c].Value + " " + unit2.Cells["Wrong" + c].Value + " " + unit2.Cells["NotAnswered" + c].Value).ToArray()));
 
-                // The unit's chart shows the newest phase's 7 %.
+                // The unit's chart is given the grid's phases, with none in column 1.
                 ClickBox(rep, "pictureBoxProgressRepBtn");
                 ClickBox(rep, "pictureBoxChartRepBtn");
                 App.Begin(() => App.Field<ComboBox>(rep, "lessonCombo").SelectedIndex = 2);
                 App.WaitFor(() => App.Do(() => Viewer(rep).ReportSource is SweetOther.PercentOneLessonReportChart), 10);
+                Assert.Equal(new[] { "", "0.07", "0", "0", "0.13" }, App.Do(() => App.Field<DataTable>(rep, "reportPercentOneLessonDataTable").Rows.Cast<DataRow>().Select(r => r["Percent"].ToString()).ToArray()));
                 ClickBox(rep, "pictureBoxCloseBtn");
                 App.WaitFor(() => !App.Do(() => rep.Visible));
                 App.Home(part);

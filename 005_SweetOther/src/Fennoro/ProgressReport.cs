@@ -255,7 +255,7 @@ namespace Fennoro
 					// With fewer than five phases the percent values are moved to the
 					// high-numbered columns in reverse order. For Phase 3, PercentPhase5 takes
 					// phase 1, PercentPhase4 takes phase 2 and PercentPhase3 takes phase 3. The
-					// text columns 1 to 5-Phase are then set to "-".
+					// text columns 1 to 5-Phase are then set to "-" and their percents left empty.
 					if (Phase < 5)
 					{
 						// Each value is read from the row as it was before any column was moved.
@@ -270,6 +270,7 @@ namespace Fennoro
 						for (int i = 5 - Phase; i >= 1; i--)
 						{
 							Row[i.ToString().Trim()] = "-";
+							Row["PercentPhase" + i.ToString()] = DBNull.Value;
 						}
 					}
 					else
