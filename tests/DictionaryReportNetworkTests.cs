@@ -311,6 +311,8 @@ namespace Fennoro.Tests
         {
             App.Begin(() => App.Click(App.Field<MyButton>(conf, button)));
             T form = App.Opened<T>();
+            // As a user closes it: once it is the active window (Mono drops a close that comes while the modal ConfigurationNetwork is still active).
+            App.WaitFor(() => App.Do(() => Form.ActiveForm == form));
             App.Do(() => form.Close());
             App.WaitFor(() => !App.Do(() => form.Visible));
         }
