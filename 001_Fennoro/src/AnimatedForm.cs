@@ -97,7 +97,8 @@ namespace Fennoro
 			}
 
 				// show the form in x time with animated type requested
-			AnimateWindow(this.Handle, 1000, AW_ACTIVATE | animationTypeValueForAPI);
+			if (animationType != AnimationTypes.None)
+				AnimateWindow(this.Handle, 1000, AW_ACTIVATE | animationTypeValueForAPI);
 			}
 		
 
