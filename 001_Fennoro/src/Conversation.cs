@@ -28,8 +28,8 @@ namespace Fennoro
         private bool isPlaySpeedNormal = true;
         private int translationTopSav;
         /// <summary>
-        /// This holds the current text font size. AfterScaleScreen scales it again from its last
-        /// value.
+        /// This holds the current text font size. AfterScaleScreen recomputes it from the pattern
+        /// font size.
         /// </summary>
         private double fontSize;
         #region Designer Generated Codes
@@ -1231,7 +1231,7 @@ namespace Fennoro
             // scaled size. The positions are then recomputed for the new font.
             if (this.langTxt.CalculateTextLines() <= 4)
             {
-                this.fontSize = ResizeForm.ScaleImage(this.fontSize) * 1.3;
+                this.fontSize = ResizeForm.ScaleImage(this.langTxtPattern.Font.Size) * 1.3;
                 Font fontLangTxt = new Font(this.langTxtPattern.Font.Name, (float)this.fontSize, this.langTxtPattern.Font.Style, this.langTxtPattern.Font.Unit);
                 this.langTxt.SetTextFont(fontLangTxt);
                 this.langTxt.SetTopAndCrnIndexAfterResize(WindowState);
