@@ -135,7 +135,7 @@ namespace Fennoro {
                         ColorBand[i].ViewHight = 0;
                     } else {
                         val = tStr.Substring(startIndex, stopIndex - startIndex);
-                        ColorBand[i].Y2 = Convert.ToInt32(val);
+                        ColorBand[i].Y2 = Convert.ToInt32(val) / 15;
 
                         startIndex = stopIndex + 1;
                         val = tStr.Substring(startIndex);
