@@ -378,7 +378,7 @@ namespace Fennoro
         {
             for (int i = 0; i < wordsStatus.Count; i++)
             {
-                if (wordsStatus[i].Group == 0)
+                if (wordsStatus[i].Group == 0 && !wordsStatus[i].Dropped)
                 {
                     crnIndex = i;
                     // Reuses the correct-drop path. sayCorrect false lets the listener tell an
