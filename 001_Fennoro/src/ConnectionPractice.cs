@@ -711,10 +711,10 @@ namespace Fennoro
 					{
 						readDscrpLine = translationStr;
 					}
-					while (translationStr.Substring(0, 1) == "2")
+					while (translationStr.Length > 0 && translationStr.Substring(0, 1) == "2")
 					{
 						translationStr = SweetLibrary.GetStringFromFile(translationFile).Trim();
-						if (translationStr.Substring(0, 1) == "2")
+						if (translationStr.Length > 0 && translationStr.Substring(0, 1) == "2")
 						{
 							readDscrpLine = readDscrpLine + translationStr.Substring(1);
 						}

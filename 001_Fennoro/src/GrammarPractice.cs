@@ -365,7 +365,7 @@ namespace Fennoro
                     {
                         tmpLine = SweetLibrary.GetStringFromFile(translationFile).Trim();
                         
-                        if(tmpLine.Substring(0, 1) == "2")
+                        if(tmpLine.Length > 0 && tmpLine.Substring(0, 1) == "2")
                         {
                             line += tmpLine.Substring(1);
                         }
@@ -527,6 +527,7 @@ namespace Fennoro
                             labelNo ++;
                             answerNo += " ";
                             bigBoxAnswer = false;
+                            bool prevPutMiddleOfLine = putMiddleOfLine;
                             practiceWithAnswerBox.SetStatement(this, ref langText, noSpace, actionForReplace);
                             
                             if(line.Substring(0, 1) == "4" || line.Substring(0, 1) == "5")
@@ -550,7 +551,7 @@ namespace Fennoro
                             {
                                 practiceWithAnswerBox.SetAnswerForEvaluate(practiceWithAnswerBox.AnswerBoxes.Count - 1, answerForUserEvaluate);
 
-                                if(putMiddleOfLine == true)
+                                if(prevPutMiddleOfLine == true)
                                 {
                                     practiceWithAnswerBox.SetAnswerStatus(practiceWithAnswerBox.AnswerBoxes.Count - 1, AnswerStatus.ShowSampleAnswer);
                                 }
@@ -1275,7 +1276,7 @@ namespace Fennoro
             OleDbConnection aConnection = new OleDbConnection();
             aConnection.ConnectionString = SweetLibrary.dbConnectionString;
             aConnection.Open();
-            string strSQL="select count(*) from UserAnswer where UserCode=" + SweetLibrary.UserCode.ToString() + " and BookNo=" + SweetLibrary.BookNo.ToString() + " and IsClassBook =" + isClassBook.ToString() + " and UnitNo=" + SweetLibrary.unitNo.ToString() + " and LessonNo=" + SweetLibrary.lessonNo.ToString() + " and PartNo =" + SweetLibrary.partNo.ToString() + " and SubpartNo =" + SweetLibrary.subPartNo.ToString();
+            string strSQL="select count(*) from UserAnswer where UserCode=" + SweetLibrary.UserCode.ToString() + " and BookNo=" + SweetLibrary.BookNo.ToString() + " and IsClassBook =" + isClassBook.ToString() + " and UnitNo=" + SweetLibrary.unitNo.ToString() + " and LessonNo=" + SweetLibrary.lessonNo.ToString() + " and PartNo =" + SweetLibrary.partNo.ToString() + " and SubpartNo =" + subpartNo.ToString();
             OleDbCommand aCommand = new OleDbCommand(strSQL,aConnection);
 
             try
@@ -1285,7 +1286,7 @@ namespace Fennoro
                 if(recordCount > 0)
                 {
                     DataSet aDataSet = new DataSet();
-                    OleDbDataAdapter aDataAdapter = new OleDbDataAdapter("select * from UserAnswer where UserCode=" + SweetLibrary.UserCode.ToString() + " and BookNo=" + SweetLibrary.BookNo.ToString() + " and IsClassBook =" + isClassBook.ToString() + " and UnitNo=" + SweetLibrary.unitNo.ToString() + " and LessonNo=" + SweetLibrary.lessonNo.ToString() + " and PartNo =" + SweetLibrary.partNo.ToString() + " and SubpartNo =" + SweetLibrary.subPartNo.ToString(), aConnection);
+                    OleDbDataAdapter aDataAdapter = new OleDbDataAdapter("select * from UserAnswer where UserCode=" + SweetLibrary.UserCode.ToString() + " and BookNo=" + SweetLibrary.BookNo.ToString() + " and IsClassBook =" + isClassBook.ToString() + " and UnitNo=" + SweetLibrary.unitNo.ToString() + " and LessonNo=" + SweetLibrary.lessonNo.ToString() + " and PartNo =" + SweetLibrary.partNo.ToString() + " and SubpartNo =" + subpartNo.ToString(), aConnection);
                     aDataAdapter.Fill(aDataSet,"UserAnswer");
                     
                     for(int i = 0; i < aDataSet.Tables["UserAnswer"].Rows.Count; ++ i)
