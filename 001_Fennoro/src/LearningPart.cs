@@ -1476,7 +1476,7 @@ namespace Fennoro
                                 this.lessonBtnClicked = false;
                                 // subPartNo is 1-based for practice subparts, so subpart 1
                                 // highlights PracticeBtn[0].
-                                if (unitSubPartNum > 0 && SweetLibrary.subPartNo != 0)
+                                if (unitSubPartNum > 0 && SweetLibrary.subPartNo != 0 && PracticeBtn[SweetLibrary.subPartNo - 1] != null)
                                     PracticeBtn[SweetLibrary.subPartNo - 1].ShowAlwaysClicked();
                             }
                         }
