@@ -109,6 +109,8 @@ namespace Fennoro
                 inMaximizeAtLoadingState = true;
                 this.WindowState = FormWindowState.Maximized;
             }
+            else
+                this.WindowState = FormWindowState.Normal;
             this.userName.Text = SweetLibrary.UserName;
             this.levelName.Text = SweetLibrary.RetLevelStr();
         }
