@@ -591,9 +591,11 @@ namespace Fennoro
                         part2Buttons[i].Top = top;
                         part2Buttons[i].BringToFront();
                     }
+                    if (SweetLibrary.selectedBook == SweetLibrary.BookTypes.Begin1)
+                        SweetLibrary.VirtualLearningMovieFileName = "";
                     if (SweetLibrary.selectedBook == SweetLibrary.BookTypes.Begin1 &&
                         SweetLibrary.FileSectionExists(descFile, "{{unit" +
-                                SweetLibrary.unitNo +
+                                SweetLibrary.RetUnitStringForRSCFile(SweetLibrary.unitNo) +
                                 '_' + lessonNo.ToString() +
                                                      "_movie_beg}}") == true)
                     {
@@ -934,7 +936,8 @@ namespace Fennoro
            levelName.Top = pictureBoxUnitListBtn.Top - 2;
            levelName.Left =  pictureBoxUnitListBtn.Left +  2 * pictureBoxUnitListBtn.Width;
            userName.Left = pictureBoxMinimizeBtn.Left - userName.Width;
-           partButtons[SweetLibrary.lastSelectedLessonNo - 1].ShowAlwaysClicked();
+           if (SweetLibrary.lastSelectedLessonNo >= 1 && SweetLibrary.lastSelectedLessonNo <= partButtons.Count)
+               partButtons[SweetLibrary.lastSelectedLessonNo - 1].ShowAlwaysClicked();
         }
 
         /// <summary>
