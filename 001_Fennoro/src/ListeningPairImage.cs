@@ -331,8 +331,11 @@ namespace Fennoro
             {
                 // Pair 2 unlocks pictures 4 and 5. Both stay enabled after a wrong pick so the
                 // learner can try again.
-                PictureImage(Convert.ToByte(selectedPairIndex * 2)).Enabled = true;
-                PictureImage(Convert.ToByte(selectedPairIndex * 2 + 1)).Enabled = true;
+                if (SubPracticeSpeakerButton(selectedPairIndex).Enabled)
+                {
+                    PictureImage(Convert.ToByte(selectedPairIndex * 2)).Enabled = true;
+                    PictureImage(Convert.ToByte(selectedPairIndex * 2 + 1)).Enabled = true;
+                }
                 Cursor.Show();
             }
             else
