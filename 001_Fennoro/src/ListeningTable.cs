@@ -1145,6 +1145,7 @@ namespace Fennoro
             // and also clears the entries.
             checkAnswerBtn.Visible = false;
             pictureBoxCheckAnswerBtn.Visible = false;
+            practiceDataGrid.EndEdit();
             for (int row = 0; row < answerStatus.Count; row++)
             {
                 // "row" indexes answerStatus entries, each naming its own table row and column.
