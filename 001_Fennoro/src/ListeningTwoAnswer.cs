@@ -257,8 +257,8 @@ namespace Fennoro
             if (LoadPracticePicture() == true)
             {
                 SetPictureSize();
-                pictureBox1.Height = photoBackImg.Height;
-                pictureBox1.Width = photoBackImg.Width;
+                photoBackImg.Height = pictureBox1.Height;
+                photoBackImg.Width = pictureBox1.Width;
 
                 // The frame is 14 px larger than the picture, leaving a 7 px border on each side.
                 // A 200 x 150 picture gets a 214 x 164 frame.
