@@ -220,7 +220,10 @@ namespace Fennoro
                 {
                     for (Byte j = 0; j < maxCheckBox; j++)
                     {
-                        checkBoxes[i * maxCheckBox + j].Enabled = true;
+                        if (i * maxCheckBox + j < checkBoxes.Count)
+                        {
+                            checkBoxes[i * maxCheckBox + j].Enabled = true;
+                        }
                     }
                 }
                 subPracticeTimer.Enabled = false;
