@@ -613,7 +613,7 @@ namespace Fennoro
                     {
                         subPartNo = 1;
                     }
-                    partName = "{{unit" + SweetLibrary.RetUnitStringForRSCFile(unitNo) + SweetLibrary.AxNestdeLevelStr + "_" + SweetLibrary.partNo.ToString().Trim() + "_" + SweetLibrary.SubPartNoToAlphabet((byte)subPartNo);
+                    partName = "{{unit" + SweetLibrary.RetUnitStringForRSCFile(unitNo) + SweetLibrary.AxNestdeLevelStr + "_" + partNo.ToString().Trim() + "_" + SweetLibrary.SubPartNoToAlphabet((byte)subPartNo);
                 }
                 if (SweetLibrary.SeekSection(lanFile, partName + "_beg}}"))
                 {
