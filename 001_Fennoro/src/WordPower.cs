@@ -425,9 +425,10 @@ namespace Fennoro
             groupImage4.Top = Height;
             groupBackImg4.Top = Height + (groupBackTop[4] - groupImageTop[4]);  
 
-            // Only groupImage1 decides when the loop stops. With its designer top of 247, it moves
-            // 0, 15 … 240, which is 16 steps, and the bottom row rises the same 240 pixels.
-            while (groupImage1.Top + 15 < groupImageTop[1])
+            // Only groupImage1's saved top decides when the loop stops, tracked by groupImage0, which
+            // always moves. With a top of 247, it moves 0, 15 … 240, which is 16 steps, and the
+            // bottom row rises the same 240 pixels.
+            while (groupImage0.Top + 15 < groupImageTop[1])
             {
                 groupImage0.Top = groupImage0.Top + 15;
                 groupBackImg0.Top = groupBackImg0.Top + 15;
