@@ -480,14 +480,13 @@ namespace Fennoro
                     // Walks XOfs across the group's elements, taking off each element's length,
                     // until it falls within one. For example, element lengths 10 and 8 with XOfs
                     // 14 stop on the second element at offset 4.
-                    while (addyOfs > ((TextBox)langTxt[elementIndex].label).Text.Length)
+                    while (addyOfs >= ((TextBox)langTxt[elementIndex].label).Text.Length)
                     {
                         addyOfs -= ((TextBox)langTxt[elementIndex].label).Text.Length;
                         ++elementIndex;
                     }
                     // Width of the text up to and including the character at addyOfs, so the note
-                    // sits just right of that character. Substring throws if addyOfs equals the
-                    // length, which the <= exit of the loop above allows.
+                    // sits just right of that character.
                     leftOfNote = ((TextBox)langTxt[elementIndex].label).Left +
                         TextRenderer.MeasureText(((TextBox)langTxt[elementIndex].label).Text.Substring(0, addyOfs + 1),
                         ((TextBox)langTxt[elementIndex].label).Font).Width;
@@ -503,7 +502,7 @@ namespace Fennoro
                     while (pracAns[elementIndex].dependNo != dependNo) ++elementIndex;
 
                     addyOfs = notes[noteIndex].XOfs;
-                    while (addyOfs > ((TextBox)pracAns[elementIndex].label).Text.Length)
+                    while (addyOfs >= ((TextBox)pracAns[elementIndex].label).Text.Length)
                     {
                         addyOfs -= ((TextBox)pracAns[elementIndex].label).Text.Length;
                         ++elementIndex;
@@ -517,9 +516,9 @@ namespace Fennoro
                     }
                     break;
 
-                // Description elements are not grouped, so the walk starts at element 0 and not at
-                // a dependNo.
+                // Description elements are not grouped, so the walk starts at the element itself.
                 case NotesOnTextType.PracticeDescription:
+                    elementIndex = dependNo;
                     addyOfs = notes[noteIndex].XOfs;
                     while (addyOfs > ((TextBox)pracDes[elementIndex]).Text.Length)
                     {
@@ -552,7 +551,7 @@ namespace Fennoro
             {
                 case NotesOnTextType.LangText:
                     while (langTxt[elementIndex].dependNo != dependNo) ++elementIndex;
-                    while (addyOfs > ((TextBox)langTxt[elementIndex].label).Text.Length)
+                    while (addyOfs >= ((TextBox)langTxt[elementIndex].label).Text.Length)
                     {
                         addyOfs -= ((TextBox)langTxt[elementIndex].label).Text.Length;
                         ++elementIndex;
@@ -570,7 +569,7 @@ namespace Fennoro
                     while (pracAns[elementIndex].dependNo != dependNo) ++elementIndex;
 
                     addyOfs = note.XOfs;
-                    while (addyOfs > ((TextBox)pracAns[elementIndex].label).Text.Length)
+                    while (addyOfs >= ((TextBox)pracAns[elementIndex].label).Text.Length)
                     {
                         addyOfs -= ((TextBox)pracAns[elementIndex].label).Text.Length;
                         ++elementIndex;
@@ -585,6 +584,7 @@ namespace Fennoro
                     break;
 
                 case NotesOnTextType.PracticeDescription:
+                    elementIndex = dependNo;
                     addyOfs = note.XOfs;
                     while (addyOfs > ((TextBox)pracDes[elementIndex]).Text.Length)
                     {
@@ -659,16 +659,16 @@ namespace Fennoro
                 default:
                     break;
             }
-            // A click beside the text anchors to the last character of the clicked element alone;
-            // the group offset built up above is not added.
+            // A click beside the text anchors to the last character of the clicked element, added
+            // to the group offset built up above.
             if (fromFormSurface)
-                return txt.Length - 1;
+                return index + txt.Length - 1;
             else
             {
                 // Finds the first prefix wider than mouseX and takes the character before it. If
                 // no prefix is wider, the loop ends without adding a character, so a click past
-                // the measured text maps to the group start. mouseX must be relative to the
-                // element.
+                // the measured text maps to the element's first character. mouseX must be
+                // relative to the element.
                 for (int i = 0; i < txt.Length; ++i)
                 {
                     if (TextRenderer.MeasureText(txt.Substring(0, i), font).Width > mouseX)
@@ -979,7 +979,7 @@ namespace Fennoro
 
                 if (textIndex != -1)
                 {
-                    AddNote(textIndex, mouseX, fromFormSurface);
+                    AddNote(textIndex, fromFormSurface ? mouseX : mouseX - LeftOfElement(textIndex), fromFormSurface);
                     return true;
                 }
                 return false;
