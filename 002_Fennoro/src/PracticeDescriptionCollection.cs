@@ -103,6 +103,7 @@ namespace Fennoro {
                 this[i].Name = "practiceDescription" + i.ToString().Trim();
                 form.Controls.Add(this[i]);
                 form.Controls.Add(this[i].Tooltp);
+                this[i].MouseClick -= new System.Windows.Forms.MouseEventHandler(ClickHandler);
                 this[i].MouseClick += new System.Windows.Forms.MouseEventHandler(ClickHandler);
                 // Keeps the labels above other controls on the form.
                 this[i].BringToFront();
@@ -157,9 +158,9 @@ namespace Fennoro {
         /// must be called prior to a resize of the parent form 
         /// </summary>///////
         public void MakeReadyForResize(SweetLibrary.RectArea area) {
-            // Only the stored area changes; the note mover and existing labels keep their old
+            // The stored area and the note mover's area change; existing labels keep their old
             // values.
-            textArea = area;
+            TextArea = area;
         }
         /// <summary>////////
         /// save the active practice description text window area
