@@ -61,11 +61,13 @@ namespace Fennoro
             {
                 this[i].label.Visible = visible;
                 this.SetPracticeWithAnswerBoxtVisibleProperty(i, visible);
-                this.answerBoxes[i + 1].AnswerTextBox.Visible = true;
+                if (this[i].answerType != SweetLibrary.AnswerBoxType.NotExists)
+                    this.answerBoxes[i + 1].AnswerTextBox.Visible = visible;
                 if (visible)
                 {
                     this[i].label.BringToFront();
-                    this.answerBoxes[i + 1].AnswerTextBox.BringToFront();
+                    if (this[i].answerType != SweetLibrary.AnswerBoxType.NotExists)
+                        this.answerBoxes[i + 1].AnswerTextBox.BringToFront();
                 }
             }
             if (visible)
@@ -166,15 +168,14 @@ namespace Fennoro
             Size s;
 
             // Only one side of a "///" split is kept. The part after it is used when it is longer
-            // than pos; otherwise Substring(1, pos) is used, which skips the first character and
-            // keeps the marker's first slash.
+            // than pos; otherwise the part before the marker is used.
             int pos = statement.IndexOf("///");
             if (pos != -1)
             {
                 if (statement.Substring(pos + 3).Length > pos)
                     statement = statement.Substring(pos + 3);
                 else
-                    statement = statement.Substring(1, pos);
+                    statement = statement.Substring(0, pos);
             }
 
             s = TextRenderer.MeasureText(statement, textFont);
