@@ -233,11 +233,13 @@ namespace Fennoro
             con.ConnectionString = SweetLibrary.dbConnectionString;
             con.Open();
             
-            FileStream fs = new FileStream(fileName, FileMode.Create);
-            // UTF-16 with a byte-order mark. Restore skips that prefix before seeking sections.
-            System.IO.StreamWriter textFile = new StreamWriter(fs, System.Text.Encoding.Unicode);
+            FileStream fs = null;
+            System.IO.StreamWriter textFile = null;
             try
             {
+                fs = new FileStream(fileName, FileMode.Create);
+                // UTF-16 with a byte-order mark. Restore skips that prefix before seeking sections.
+                textFile = new StreamWriter(fs, System.Text.Encoding.Unicode);
                 string sCmd = "select * from Configuration";
                 OleDbCommand ocom = new OleDbCommand(sCmd, con);
                 OleDbDataReader r = ocom.ExecuteReader();
@@ -355,7 +357,8 @@ namespace Fennoro
             finally
             {
                 con.Close();
-                fs.Close();
+                if (fs != null)
+                    fs.Close();
             }
         }
 
