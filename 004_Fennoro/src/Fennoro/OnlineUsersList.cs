@@ -88,7 +88,9 @@ namespace Fennoro
                 oleDbConnection1.Close();
             }
 
-            // If Fill failed, the table lookup finds nothing and the grid is left empty.
+            // If Fill failed, an empty table with the same columns is bound and the grid is left empty.
+            if (ds.Tables["SweetUser"] == null)
+                ds.Tables.Add("SweetUser").Columns.AddRange(new DataColumn[] { new DataColumn("Code", typeof(int)), new DataColumn("Name"), new DataColumn("BookNo"), new DataColumn("LastInteractionTime"), new DataColumn("Minutes") });
             reportGrid.DataSource = ds.Tables["SweetUser"];
         }
         private void UsersList_Activated(object sender, EventArgs e)
