@@ -261,14 +261,14 @@ namespace Fennoro
 		}
 		private void reportGrid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			this.orderByStr = this.reportGrid.Columns[e.ColumnIndex].Name;
+			string columnName = this.reportGrid.Columns[e.ColumnIndex].Name;
 			// Clicking the current sort column again does nothing. There is no descending order.
-			if (this.orderByStr == this.lastOrderByStr)
+			if (columnName == this.lastOrderByStr)
 			{
 				return;
 			}
-            this.lastOrderByStr = this.orderByStr;
-			string text = this.orderByStr;
+            this.lastOrderByStr = columnName;
+			string text = columnName;
 			// Display columns map to their data columns, so the level sorts by numeric BookNo.
 			if (text == "LevelStr")
 			{
