@@ -110,7 +110,7 @@ namespace WindowsFormsApplication1
                 // Empty or unparsable fields throw from Int16.Parse, and then all three fields are
                 // marked.
                 MakeControlRedForError();
-                
+                isValidDate = false;
             }
         }
 
@@ -161,7 +161,7 @@ namespace WindowsFormsApplication1
                 return false;
             }
 
-            if (mn > 12)
+            if ((mn > 12) | (mn < 1))
             {
                 month.BackColor = Color.LightPink;
                 return false;
