@@ -137,6 +137,8 @@ namespace Fennoro
         soundFileIsReady = false;
         waveFileName = fileName;
         CreateSoundFile();
+        if (mbwWriter == null)
+          return;
         CreateCaptureBuffer();
         soundBuffer.Start(true);
       }
@@ -152,6 +154,9 @@ namespace Fennoro
       {
         // Clearing the flag ends the polling loop in WaitThread.
         soundCapturing = false;
+        Thread pollThread = captureSoundNotifyThread;
+        if (pollThread != null)
+          pollThread.Join();
         soundBuffer.Stop();
         // Drains whatever was captured after the last poll before the header is patched.
         RecordCapturedData();
@@ -175,7 +180,7 @@ namespace Fennoro
     // StopRecord
     private void CreateSoundFile()
     {
-      // An empty name leaves no file open, and later writes then fail.
+      // An empty name leaves no file open, and capture then does not start.
       if (waveFileName.Length == 0)
       {
         return;
@@ -458,8 +463,9 @@ namespace Fennoro
       catch (Exception err)
       {
         CriticalError(ref err, "OpenFileForPlay");
+        return false;
       }
-      // Also true when opening failed with an exception, after the error message was shown.
+      // True only when opening succeeded.
       return true;
     }
     /// <summary>
