@@ -337,13 +337,14 @@ namespace Fennoro
                     if (currentEntry < 0 & currentRecNo > 1)
                     {
                         currentRecNo -= maxDisplayedEntries;
+                        currentEntry = (short)(maxDisplayedEntries - 1);
                         if (currentRecNo < 1)
                         {
+                            currentEntry = (short)(currentRecNo + maxDisplayedEntries - 2);
                             currentRecNo = 1;
                         }
 
                         displayChanged = true;
-                        currentEntry = (short)(maxDisplayedEntries - 1);
                     }
                     else
                     {
@@ -356,16 +357,17 @@ namespace Fennoro
                     break;
                 case Keys.Down:
                     this.currentEntry++;
-                    if (currentEntry >= maxDisplayedEntries & currentRecNo + maxDisplayedEntries < wordScrollBar.Maximum)
+                    if (currentEntry >= maxDisplayedEntries & currentRecNo + maxDisplayedEntries <= wordScrollBar.Maximum)
                     {
                         currentRecNo += maxDisplayedEntries;
-                        if (currentRecNo >= wordScrollBar.Maximum)
+                        currentEntry = 0;
+                        if (currentRecNo > wordScrollBar.Maximum - maxDisplayedEntries + 1)
                         {
-                            currentRecNo = wordScrollBar.Maximum - maxDisplayedEntries;
+                            currentEntry = (short)(currentRecNo - (wordScrollBar.Maximum - maxDisplayedEntries + 1));
+                            currentRecNo = wordScrollBar.Maximum - maxDisplayedEntries + 1;
                         }
 
                         displayChanged = true;
-                        currentEntry = 0;
                     }
                     else
                     {
@@ -388,9 +390,9 @@ namespace Fennoro
                     break;
                 case Keys.PageDown:
                     currentRecNo += maxDisplayedEntries;
-                    if (currentRecNo >= wordScrollBar.Maximum)
+                    if (currentRecNo > wordScrollBar.Maximum - maxDisplayedEntries + 1)
                     {
-                        currentRecNo = wordScrollBar.Maximum - maxDisplayedEntries;
+                        currentRecNo = wordScrollBar.Maximum - maxDisplayedEntries + 1;
                     }
 
                     displayChanged = true;
