@@ -300,7 +300,7 @@ namespace Fennoro
                 }
 
                 // recur backwards
-                I = I - 1;
+                I = fndRecord - 1;
 
                 // make sure in bounds happens when 1 or hasn't entered loop
                 if (I >= 1)
@@ -323,7 +323,7 @@ namespace Fennoro
                     }
                     else
                     {
-                        tmpRdWord = tmpRdWord.Substring(1);
+                        tmpRdWord = tmpRdWord.Length > 0 ? tmpRdWord.Substring(1) : tmpRdWord;
                     }
                 }
 
@@ -354,7 +354,7 @@ namespace Fennoro
                         }
                         else
                         {
-                            tmpRdWord = tmpRdWord.Substring(1);
+                            tmpRdWord = tmpRdWord.Length > 0 ? tmpRdWord.Substring(1) : tmpRdWord;
                         }
                     }         // if
                 }            // while
