@@ -44,6 +44,15 @@ namespace Fennoro.Tests
             // "h" matches hello, hi and how: the first of them is selected.
             App.Do(() => App.Field<TextBox>(dict, "srchWord").Text = "h");
             App.WaitFor(() => SelectedWord(dict) == "hello");
+            // "ni" matches nice and night; the search meets night, and nice before it is found.
+            App.Do(() => App.Field<TextBox>(dict, "srchWord").Text = "ni");
+            App.WaitFor(() => SelectedWord(dict) == "nice");
+
+            // Down past the first page's last row turns to a page that ends on the last word.
+            TextBox box = App.Field<TextBox>(dict, "srchWord");
+            App.Do(() => App.Call(box, "OnKeyUp", new KeyEventArgs(Keys.Down)));
+            App.Do(() => App.Call(box, "OnKeyUp", new KeyEventArgs(Keys.Down)));
+            Assert.Equal("welcome", App.Do(() => dict.Controls.OfType<MyLabel>().OrderBy(l => l.Top).Last().Text));
 
             // The last word is shown on a last page that ends on it, not at the top of the list.
             App.Do(() => App.Field<TextBox>(dict, "srchWord").Text = "wel");

@@ -42,6 +42,20 @@ namespace Fennoro.Tests
         }
 
         [Fact]
+        public void ListeningTableChecksTheCellStillBeingTyped()
+        {
+            App.Start();
+            LearningPart form = App.OpenPart(2, 3, 1);
+            DataGridView grid = App.Field<DataGridView>(form, "practiceDataGrid");
+
+            // The check picture box takes no focus, so the cell is still being edited.
+            App.Do(() => { grid.CurrentCell = grid[3, 0]; grid.BeginEdit(false); grid.EditingControl.Text = "hello"; });
+            App.Do(() => App.Click(App.Field<PictureBox>(form, "pictureBoxCheckAnswerBtn")));
+            Assert.Equal(Color.LightGreen, App.Do(() => grid.Rows[0].Cells[3].Style.BackColor));
+            App.Home(form);
+        }
+
+        [Fact]
         public void ListeningTwoAnswerUnlocksAfterTheItemPlaysTakesTheRightAnswerAndScoresOnNext()
         {
             App.Start();

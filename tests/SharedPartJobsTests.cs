@@ -49,6 +49,23 @@ namespace Fennoro.Tests
         }
 
         [Fact]
+        public void ANoteAddedOnTheTextStandsAtTheClickedCharacter()
+        {
+            App.Start();
+            LearningPart part = App.OpenPart(2, 1, 1);
+            PracticeDescriptionCollection text = App.Field<PracticeDescriptionCollection>(part, "practiceDscrp");
+            int middle = App.Do(() => text[0].Width / 2);
+
+            AddNoteMode(part);
+            App.Do(() => App.Call(text[0], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, middle, 5, 0)));
+            MyNote note = App.Do(() => text.Notes.Single());
+            Assert.InRange(App.Do(() => note.Left - text[0].Left), middle / 2, middle + middle / 2);
+            App.Do(() => note.NoteText = "note at the click");
+            App.Home(part);
+            DeleteNotes();
+        }
+
+        [Fact]
         public void NoteMovedOnTheFormKeepsItsNewPlaceAndADeletedNoteIsGone()
         {
             App.Start();
