@@ -261,14 +261,13 @@ namespace Fennoro
 		}
 		private void reportGrid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
-			string columnName = this.reportGrid.Columns[e.ColumnIndex].Name;
+			string text = this.reportGrid.Columns[e.ColumnIndex].Name;
 			// Clicking the current sort column again does nothing. There is no descending order.
-			if (columnName == this.lastOrderByStr)
+			if (text == this.lastOrderByStr)
 			{
 				return;
 			}
-            this.lastOrderByStr = columnName;
-			string text = columnName;
+            this.lastOrderByStr = text;
 			// Display columns map to their data columns, so the level sorts by numeric BookNo.
 			if (text == "LevelStr")
 			{
