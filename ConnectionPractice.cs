@@ -809,11 +809,11 @@ namespace Fennoro
 						connectionClm2Type = ConnectionColumnType.Photo;
 						if (PracticeBtn[0] != null)
 						{
-							practiceArea2.height = PracticeBtn[0].Top - practiceArea.top - ((MyLabel)practiceDscrp[0]).Height / 2;
+							practiceArea2.height = PracticeBtn[0].Top - practiceArea2.top - ((MyLabel)practiceDscrp[0]).Height / 2;
 						}
 						else
 						{
-							practiceArea2.height = partButtons[0].Top - practiceArea.top - ((MyLabel)practiceDscrp[0]).Height / 2;
+							practiceArea2.height = partButtons[0].Top - practiceArea2.top - ((MyLabel)practiceDscrp[0]).Height / 2;
 						}
 						picClm2Height = Convert.ToInt32((practiceArea2.height - picClm2Offset * clmn2RecCnt )/ clmn2RecCnt);
 						break;
@@ -1366,10 +1366,20 @@ namespace Fennoro
 			practiceWithAnswerBox2.Clear();
 			if (column1Pics != null)
 			{
+				for (int i = 0; i < column1Pics.Count; i++)
+				{
+					column1Pics[i].BackgroundImage?.Dispose();
+					column1Pics[i].Dispose();
+				}
 				column1Pics.Clear();
 			}
 			if (column2Pics != null)
 			{
+				for (int i = 0; i < column2Pics.Count; i++)
+				{
+					column2Pics[i].BackgroundImage?.Dispose();
+					column2Pics[i].Dispose();
+				}
 				column2Pics.Clear();
 			}
 			answerStatus.Clear();

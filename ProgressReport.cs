@@ -285,13 +285,13 @@ namespace Fennoro
 				}
 				else
 				{
-					// A missing unit 1 is padded here only when the first reported lesson is 2.
-					// Other gaps are padded with the lessons strictly between LessonCursor and
-					// LessonNo. ReportCursor is not moved, so the next pass builds the row for
+					// A missing unit 1 is padded here with the units before the first reported
+					// lesson. Other gaps are padded with the lessons strictly between LessonCursor
+					// and LessonNo. ReportCursor is not moved, so the next pass builds the row for
 					// LessonNo.
-					if (LessonNo == 2 & LessonCursor == 1 & !isThereUnit1Report)
+					if (LessonNo >= 2 & LessonCursor == 1 & !isThereUnit1Report)
 					{
-						AddPercentDataTableRow(1, 1);
+						AddPercentDataTableRow(1, (byte)(LessonNo - 1));
 					}
 					else if (LessonNo > LessonCursor + 1)
 					{
@@ -440,9 +440,9 @@ namespace Fennoro
 				}
 				else
 				{
-					if (LessonNo == 2 & LessonCursor == 1 & !isThereUnit1Report)
+					if (LessonNo >= 2 & LessonCursor == 1 & !isThereUnit1Report)
 					{
-						AddAnsweredDataTableRow(1,1);
+						AddAnsweredDataTableRow(1, (byte)(LessonNo - 1));
 					}
 					else if (LessonNo > LessonCursor + 1)
 					{
@@ -694,15 +694,15 @@ namespace Fennoro
 
 						if (ok)
 						{
-							if (Row["Correct"].ToString().Trim() != "" & Convert.ToInt32(Row["Correct"].ToString()) != 0)
+							if (Row["Correct"].ToString().Trim() != "" && Convert.ToInt32(Row["Correct"].ToString()) != 0)
 							{
 								ok = false;
 							}
-							if (Row["Wrong"].ToString().Trim() != "" & Convert.ToInt32(Row["Wrong"].ToString()) != 0)
+							if (Row["Wrong"].ToString().Trim() != "" && Convert.ToInt32(Row["Wrong"].ToString()) != 0)
 							{
 								ok = false;
 							}
-							if (Row["NotAnswered"].ToString().Trim() != "" & Convert.ToInt32(Row["NotAnswered"].ToString()) != 0)
+							if (Row["NotAnswered"].ToString().Trim() != "" && Convert.ToInt32(Row["NotAnswered"].ToString()) != 0)
 							{
 								ok = false;
 							}

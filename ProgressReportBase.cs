@@ -296,7 +296,8 @@ namespace Fennoro
             });
 
             Int16 myLoopIndex = 0;
-            byte myExpectedLesson = 1;
+            // Starts before lesson 1, so a missing lesson 1 is padded like any other gap below.
+            byte myExpectedLesson = 0;
             byte tmpPhase = 0;
 
             //Create a header for every column

@@ -149,6 +149,37 @@ namespace Fennoro.Tests
         }
 
         [Fact]
+        public void ProgressReportOfAUserWhoseFirstReportedUnitIsTheThirdKeepsEachUnitInItsRow()
+        {
+            App.Start();
+            LearningPart part = OpenLesson();
+            // A level of three units; the user's only phase is in unit 3: 3 right and 1 wrong of 15.
+            byte units = SweetLibrary.endUnit;
+            App.Scalar("update LessonPoint set UserCode=? where UserCode=?", -SweetLibrary.UserCode, SweetLibrary.UserCode);
+            App.Scalar("insert into LessonPoint (UserCode,CDNo,IsClassBook,LessonNo,EqLessonNo,Phase,TotalExercises,TotalPoints,TotalWrongAnswered) values(?,?,1,3,3,1,15,3,1)", SweetLibrary.UserCode, SweetLibrary.BookNo);
+            try
+            {
+                SweetLibrary.endUnit = 3;
+                ProgressReport rep = OpenReport(part);
+                ClickBox(rep, "pictureBoxProgressRepBtn");
+                ClickBox(rep, "pictureBoxGridRepBtn");
+                Assert.Equal(new[] { "Unit 1 -", "Unit 2 -", "Unit 3 %20", "Unit 4 -" }, App.Do(() => Rows(rep).Select(r => r.Cells["Part"].Value + " " + r.Cells["5"].Value).ToArray()));
+                ClickBox(rep, "pictureBoxAnswerRepBtn");
+                ClickBox(rep, "pictureBoxGridRepBtn");
+                Assert.Equal(new[] { "0 0 0", "0 0 0", "3 1 11", "0 0 0" }, App.Do(() => Rows(rep).Select(r => r.Cells["Correct5"].Value + " " + r.Cells["Wrong5"].Value + " " + r.Cells["NotAnswered5"].Value).ToArray()));
+                ClickBox(rep, "pictureBoxCloseBtn");
+                App.WaitFor(() => !App.Do(() => rep.Visible));
+                App.Home(part);
+            }
+            finally
+            {
+                SweetLibrary.endUnit = units;
+                App.Scalar("delete from LessonPoint where UserCode=?", SweetLibrary.UserCode);
+                App.Scalar("update LessonPoint set UserCode=? where UserCode=?", SweetLibrary.UserCode, -SweetLibrary.UserCode);
+            }
+        }
+
+        [Fact]
         public void ProgressReportOneLessonChartOfAnUnvisitedUnitSaysThereIsNoChart()
         {
             App.Start();

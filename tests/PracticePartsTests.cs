@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.Caching;
 using System.Windows.Forms;
 using Xunit;
 
@@ -168,6 +169,38 @@ namespace Fennoro.Tests
 
             App.Home(form);
             Assert.Equal(new[] { 2, 0 }, App.Points(2, 5, 2));
+        }
+
+        [Fact]
+        public void ConnectionPracticePhotoColumnFitsAboveThePracticeButtonsAndARescaleRebuildsIt()
+        {
+            App.Start();
+            // The same practice with its second column as photos, under the picture frame; the
+            // program reads the lesson file again once it is out of its cache.
+            string file = Path.Combine(App.Dir, "Levels", "2", "lssn2101.rsc");
+            byte[] shipped = File.ReadAllBytes(file);
+            File.WriteAllText(file, File.ReadAllText(file).Replace("picfile_beg}}\r\nNONE", "picfile_beg}}\r\nu1pic.jpg")
+                .Replace("TEXT\r\nTEXT\r\n1 Hi\r\n2 Bye\r\na Hello\r\nb Goodbye", "TEXT\r\nPHOTO\r\n1 Hi\r\n2 Bye\r\na tom.jpg\r\nb ann.jpg"), System.Text.Encoding.Unicode);
+            MemoryCache.Default.Remove(SweetLibrary.avDataPath + "lssn2101.rsc");
+            try
+            {
+                LearningPart form = App.Scaled(App.OpenPart(2, 5, 2));
+                List<PictureBox> pictures = App.Field<List<PictureBox>>(form, "column2Pics");
+                Assert.True(App.Do(() => pictures.Last().Bottom <= App.Field<MyPictureBox[]>(form, "PracticeBtn")[0].Top));
+
+                // The window is restored and maximized again: each rescale builds the column anew.
+                List<PictureBox> first = App.Do(() => pictures.ToList());
+                foreach (FormWindowState state in new[] { FormWindowState.Normal, FormWindowState.Maximized })
+                    App.Do(() => App.Call(form, "SetFormSize", state));
+                Assert.True(App.Do(() => first.All(p => p.IsDisposed)));
+                Assert.Equal(2, App.Do(() => pictures.Count(p => p.Parent == form)));
+                App.Home(form);
+            }
+            finally
+            {
+                File.WriteAllBytes(file, shipped);
+                MemoryCache.Default.Remove(SweetLibrary.avDataPath + "lssn2101.rsc");
+            }
         }
 
         [Fact]
