@@ -178,10 +178,11 @@ namespace Fennoro.Tests
             // The same practice with its second column as photos, under the picture frame; the
             // program reads the lesson file again once it is out of its cache.
             string file = Path.Combine(App.Dir, "Levels", "2", "lssn2101.rsc");
+            string cached = SweetLibrary.avDataPath + "lssn2101.rsc";
             byte[] shipped = File.ReadAllBytes(file);
             File.WriteAllText(file, File.ReadAllText(file).Replace("picfile_beg}}\r\nNONE", "picfile_beg}}\r\nu1pic.jpg")
                 .Replace("TEXT\r\nTEXT\r\n1 Hi\r\n2 Bye\r\na Hello\r\nb Goodbye", "TEXT\r\nPHOTO\r\n1 Hi\r\n2 Bye\r\na tom.jpg\r\nb ann.jpg"), System.Text.Encoding.Unicode);
-            MemoryCache.Default.Remove(SweetLibrary.avDataPath + "lssn2101.rsc");
+            MemoryCache.Default.Remove(cached);
             try
             {
                 LearningPart form = App.Scaled(App.OpenPart(2, 5, 2));
@@ -199,7 +200,7 @@ namespace Fennoro.Tests
             finally
             {
                 File.WriteAllBytes(file, shipped);
-                MemoryCache.Default.Remove(SweetLibrary.avDataPath + "lssn2101.rsc");
+                MemoryCache.Default.Remove(cached);
             }
         }
 
